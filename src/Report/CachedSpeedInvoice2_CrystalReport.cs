@@ -1,0 +1,82 @@
+namespace WebService1.Report
+{
+    
+    /// <summary>
+    /// Summary description for CachedSpeedInvoice2_CrystalReport.
+    /// </summary>
+    [global::System.Drawing.ToolboxBitmapAttribute(typeof(global::CrystalDecisions.Shared.ExportOptions), "report.bmp")]
+    public class CachedSpeedInvoice2_CrystalReport : global::System.ComponentModel.Component, global::CrystalDecisions.ReportSource.ICachedReport
+    {
+        public CachedSpeedInvoice2_CrystalReport()
+        {
+        }
+        
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        [global::System.ComponentModel.Browsable(false)]
+        public virtual bool IsCacheable
+        {
+            get
+            {
+                return true;
+            }
+            set
+            {
+                // do nothing
+            }
+        }
+        
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        [global::System.ComponentModel.Browsable(false)]
+        public virtual bool ShareDBLogonInfo
+        {
+            get
+            {
+                return false;
+            }
+            set
+            {
+                // do nothing
+            }
+        }
+        
+        [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        [global::System.ComponentModel.Browsable(false)]
+        public virtual global::System.TimeSpan CacheTimeOut
+        {
+            get
+            {
+                return global::CrystalDecisions.ReportSource.CachedReportConstants.DEFAULT_TIMEOUT;
+            }
+            set
+            {
+                // do nothing
+            }
+        }
+        
+        #region ICachedReport Members
+        
+        public virtual global::CrystalDecisions.CrystalReports.Engine.ReportDocument CreateReport()
+        {
+            global::WebService1.Report.SpeedInvoice2_CrystalReport rpt = new global::WebService1.Report.SpeedInvoice2_CrystalReport();
+            rpt.Site = this.Site;
+            return rpt;
+        }
+        
+        public virtual string GetCustomizedCacheKey(global::CrystalDecisions.Shared.RequestContext request)
+        {
+            string key = null;
+            
+            // The default cache key is produced by concatenating the following strings (in same order):
+            // --the report's full resource name
+            // --SelectFormula property of the report document
+            // --ParameterFieldInfo.ToString
+            // --LogOnInfo.ToString
+            // --If the report uses saved data, the ReportDocument.FormatEngine.ToString
+            // --If the report is drill down sub report, the ReportDocument.DataDefController.ToString
+            
+            return key;
+        }
+        
+        #endregion
+    }
+}

@@ -7,10 +7,7 @@ namespace WebService1
     /// <summary>
     /// Summary description for Service1
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    public class Service1 : System.Web.Services.WebService
+    public partial class Service1 : System.Web.Services.WebService
     {
         [WebMethod]
         public void BelitPrint(int BelitId,int RemotePrinterId, string UserName, int Few)

@@ -12,8 +12,6 @@ using System.Web.Services;
 using System.Configuration;
 using WebService1.DA;
 using WebService1.DATA;
-using WebService1.COMMON;
-using WebService1.REPORTS;
 using System.Web.Configuration;
 
 namespace WebService1

@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Web.Services;
-using WebService1.DAL;
 using WebService1.DA;
 using WebService1.DATA;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 
 using WebService1.DA;
 using WebService1.DATA;
-using WebService1.UTILITY;
 using WebService1.DTO;
 using System.Globalization;
 
@@ -18,7 +17,7 @@ namespace WebService1
     [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [System.ComponentModel.ToolboxItem(false)]
-    public class Service1 : System.Web.Services.WebService
+    public partial class Service1 : System.Web.Services.WebService
     {
 
         [WebMethod]

@@ -11,7 +11,6 @@ using System.Drawing.Printing;
 using System.IO.Ports;
 using Microsoft.Win32;
 using System.Collections.ObjectModel;
-using System.AddIn.Contract;
 using CrystalDecisions.Shared;
 using System.Reflection;
 using System.Messaging;

@@ -17,10 +17,7 @@ using WebService1.DATA;
 
 namespace WebService1
 {
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    public class Service1 : System.Web.Services.WebService
+    public partial class Service1 : System.Web.Services.WebService
     {
         #region MyPrintHandle
         public void SetPrintAndroid(DATA.SpeedInvoice_DataSet ds, int _PlaceId, string _PrinterNameKey, string _PaperSizeKey, string _PlaceName, Boolean _Outer,

@@ -9,7 +9,7 @@ using CrystalDecisions.Shared;
 
 namespace WebService1.Report
 {
-    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public class CachedCustomerPaper_CrystalReport : Component, ICachedReport
     {
         public CachedCustomerPaper_CrystalReport()

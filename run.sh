@@ -1,8 +1,10 @@
 #!/usr/bin/env bash
 # Starts the whole program on 127.0.0.1: the SQL Server stand-in (stubs/SqlServer), the ASP.NET host
-# (fastcgi-mono-server4 serving src/) and nginx in front of it.
+# (fastcgi-mono-server4 serving src/) and nginx in front of it. The printers that the settings tables
+# name are CUPS queues (./run.sh printer NAME adds one); cupsd is started when it is not running.
 #   ./run.sh start   build, start everything on data/pos.db, print the service URL, run until Ctrl-C
 #   ./run.sh test    build, start everything on a fresh database, run the tests in tests/, stop
+#   ./run.sh printer NAME...   add CUPS queues for printers that the settings tables name
 set -euo pipefail
 ROOT=$(cd "$(dirname "$0")" && pwd)
 MODE=${1:-start}
@@ -10,9 +12,15 @@ HTTP_PORT=${HTTP_PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
 SQL_PORT=$(grep -o 'Data Source=127.0.0.1,[0-9]*' "$ROOT/src/Web.config" | cut -d, -f2)
 
-for tool in dotnet mono fastcgi-mono-server4 nginx curl; do
-  command -v "$tool" >/dev/null || { echo "missing: $tool (see README: apt-get install mono-complete mono-fastcgi-server4 nginx-light)" >&2; exit 1; }
+for tool in dotnet mono fastcgi-mono-server4 nginx curl cupsd lpadmin; do
+  command -v "$tool" >/dev/null || { echo "missing: $tool (see README for the packages)" >&2; exit 1; }
 done
+pgrep -x cupsd >/dev/null || cupsd
+if [ "$MODE" = printer ]; then
+  shift
+  for name in "$@"; do lpadmin -p "$name" -E -v file:///dev/null -P "$ROOT/stubs/Printers/Receipt.ppd" 2>/dev/null; done
+  exit 0
+fi
 
 if [ "$MODE" = test ]; then DATA="$ROOT/data/test"; rm -rf "$DATA"; else DATA="$ROOT/data"; fi
 mkdir -p "$DATA/spool" "$DATA/nginx"
@@ -21,6 +29,7 @@ export PRINT_SPOOL="$DATA/spool"
 dotnet build "$ROOT/src/WebService1.csproj" -nologo -v q
 dotnet build "$ROOT/stubs/SqlServer/SqlServer.csproj" -nologo -v q
 STANDIN="$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll"
+export PRINTER_PPD="$ROOT/stubs/Printers/Receipt.ppd"
 export POS_SQL="dotnet $STANDIN --database $DATA/pos.db --schema $ROOT/src/App_Data/Schema.sql"
 
 PIDS=()

@@ -298,6 +298,11 @@ namespace WebService1.DA
                 int StartDateIndex = dr.GetOrdinal("StartDate");
                 int StartTimeIndex = dr.GetOrdinal("StartTime");
                 int FNaghdIndex = dr.GetOrdinal("FNaghd");
+                int FNesiehIndex = dr.GetOrdinal("FNesieh");
+                int FcartIndex = dr.GetOrdinal("Fcart");
+                int TotalDiscountIndex = dr.GetOrdinal("TotalDiscount");
+                int TotalChargeIndex = dr.GetOrdinal("TotalCharge");
+                int TotalProductIndex = dr.GetOrdinal("TotalProduct");
                 int SubTotalPriceeIndex = dr.GetOrdinal("SubTotalPrice");
                 int TotalPriceIndex = dr.GetOrdinal("TotalPrice");
                 int DeskNumberIndex = dr.GetOrdinal("DeskNumber");
@@ -324,6 +329,16 @@ namespace WebService1.DA
                     myData.StartTime = Convert.ToString(dr[StartTimeIndex]);
                 if (!dr.IsDBNull(FNaghdIndex))
                     myData.FNaghd = Convert.ToDecimal(dr[FNaghdIndex]);
+                if (!dr.IsDBNull(FNesiehIndex))
+                    myData.FNesieh = Convert.ToDecimal(dr[FNesiehIndex]);
+                if (!dr.IsDBNull(FcartIndex))
+                    myData.Fcart = Convert.ToDecimal(dr[FcartIndex]);
+                if (!dr.IsDBNull(TotalDiscountIndex))
+                    myData.TotalDiscount = Convert.ToDecimal(dr[TotalDiscountIndex]);
+                if (!dr.IsDBNull(TotalChargeIndex))
+                    myData.TotalCharge = Convert.ToDecimal(dr[TotalChargeIndex]);
+                if (!dr.IsDBNull(TotalProductIndex))
+                    myData.TotalProduct = Convert.ToDecimal(dr[TotalProductIndex]);
                 if (!dr.IsDBNull(SubTotalPriceeIndex))
                     myData.SubTotalPrice = Convert.ToDecimal(dr[SubTotalPriceeIndex]);
                 if (!dr.IsDBNull(TotalPriceIndex))
@@ -800,7 +815,7 @@ namespace WebService1.DA
                            " set CustomerId=@CustomerId,InvoiceVasetehId=@InvoiceVasetehId,UserId=@UserId,StatusId=@StatusId,StartDate=@StartDate,StartTime=@StartTime" +
                            ",DeskNumber=@DeskNumber" +
                            ",Outer_Order=@Outer_Order" +
-                           ",FNaghd=@FNaghd,FNesieh=@FNesieh,SubTotalPrice=@SubTotalPrice,TotalDiscount=@TotalDiscount,TotalCharge=@TotalCharge" +
+                           ",FNaghd=@FNaghd,FNesieh=@FNesieh,Fcart=@Fcart,SubTotalPrice=@SubTotalPrice,TotalDiscount=@TotalDiscount,TotalCharge=@TotalCharge" +
                            ",TotalPrice=@TotalPrice,Description=@Description,TotalProduct=@TotalProduct,SaveFlag=@SaveFlag,InvoiceType=@InvoiceType" +
                            ",ShiftId=@ShiftId,LocationId=@LocationId " +
                            ",FewGuest=@FewGuest " +
@@ -822,6 +837,7 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@Outer_Order", myData.Outer_Order);
             m_sqlcommand.Parameters.AddWithValue("@FNaghd", myData.FNaghd);
             m_sqlcommand.Parameters.AddWithValue("@FNesieh", myData.FNesieh);
+            m_sqlcommand.Parameters.AddWithValue("@Fcart", myData.Fcart);
             m_sqlcommand.Parameters.AddWithValue("@SubTotalPrice", myData.SubTotalPrice);
             m_sqlcommand.Parameters.AddWithValue("@TotalDiscount", myData.TotalDiscount);
             m_sqlcommand.Parameters.AddWithValue("@TotalCharge", myData.TotalCharge);

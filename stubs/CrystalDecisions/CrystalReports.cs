@@ -76,7 +76,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             string spool = Environment.GetEnvironmentVariable("PRINT_SPOOL") ?? Path.GetTempPath();
             Directory.CreateDirectory(spool);
             string file = string.Format("{0:yyyyMMddHHmmssfff}-{1:D5}-{2}.txt", DateTime.Now, Interlocked.Increment(ref jobNumber), GetType().Name);
-            File.WriteAllText(Path.Combine(spool, file), job.ToString(), Encoding.UTF8);
+            File.WriteAllText(Path.Combine(spool, file), job.ToString(), new UTF8Encoding(false));
         }
 
         static string Format(object value)

@@ -1,0 +1,64 @@
+// Calls the started service over SOAP 1.1 and loads rows through the SQL Server stand-in.
+// The README's test command starts the program and sets SERVICE_URL, POS_SQL and PRINT_SPOOL.
+using System.Diagnostics;
+using System.Globalization;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Xml.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Service
+{
+    static readonly HttpClient http = new() { Timeout = TimeSpan.FromMinutes(2) };
+    public static readonly XNamespace Ns = "http://tempuri.org/";
+    static readonly string url = Environment.GetEnvironmentVariable("SERVICE_URL") ?? "http://127.0.0.1:8080/Service1.asmx";
+    public static readonly string Spool = Environment.GetEnvironmentVariable("PRINT_SPOOL");
+
+    /// <summary>Calls a web method and answers its Result element (null for a void method).</summary>
+    public static XElement Call(string method, params (string Name, object Value)[] args)
+    {
+        var body = new XElement(Ns + method, args.Select(a => new XElement(Ns + a.Name,
+            a.Value is bool b ? (b ? "true" : "false") : Convert.ToString(a.Value, CultureInfo.InvariantCulture))));
+        XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
+        var envelope = new XDocument(new XElement(soap + "Envelope", new XElement(soap + "Body", body)));
+        var content = new StringContent(envelope.ToString(), Encoding.UTF8);
+        content.Headers.ContentType = new MediaTypeHeaderValue("text/xml") { CharSet = "utf-8" };
+        content.Headers.Add("SOAPAction", $"\"http://tempuri.org/{method}\"");
+        var response = http.PostAsync(url, content).Result;
+        string text = response.Content.ReadAsStringAsync().Result;
+        Assert.True(response.IsSuccessStatusCode, method + ": " + text);
+        return XDocument.Parse(text).Descendants(Ns + method + "Result").FirstOrDefault();
+    }
+
+    public static string Value(this XElement element, string name) => element.Element(Ns + name)?.Value;
+
+    public static List<XElement> Items(this XElement element) => element.Elements().ToList();
+
+    /// <summary>Runs T-SQL on the stand-in's database.</summary>
+    public static void Sql(string sql)
+    {
+        string[] command = Environment.GetEnvironmentVariable("POS_SQL").Split(' ', 2);
+        var start = new ProcessStartInfo(command[0]) { RedirectStandardError = true, RedirectStandardOutput = true };
+        foreach (string arg in command[1].Split(' ')) start.ArgumentList.Add(arg);
+        start.ArgumentList.Add("--sql");
+        start.ArgumentList.Add(sql);
+        using var process = Process.Start(start);
+        string error = process.StandardError.ReadToEnd();
+        process.WaitForExit();
+        Assert.True(process.ExitCode == 0, error);
+    }
+
+    /// <summary>Empties the printer spool.</summary>
+    public static void ClearSpool()
+    {
+        if (Directory.Exists(Spool)) foreach (string file in Directory.GetFiles(Spool)) File.Delete(file);
+    }
+
+    /// <summary>The printed jobs, oldest first.</summary>
+    public static List<string> Printed() =>
+        Directory.Exists(Spool) ? Directory.GetFiles(Spool).OrderBy(f => f).Select(File.ReadAllText).ToList() : new List<string>();
+
+    public static string Printer(this string job) => job.Split('\n').First(l => l.StartsWith("Printer: "))[9..].Trim();
+}

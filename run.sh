@@ -38,7 +38,7 @@ trap stop EXIT
 
 $POS_SQL --port "$SQL_PORT" > "$DATA/sqlserver.log" 2>&1 &
 PIDS+=($!)
-fastcgi-mono-server4 /applications=/:"$ROOT/src/" /socket=tcp:127.0.0.1:$FCGI_PORT > "$DATA/fastcgi.log" 2>&1 &
+MONO_ENV_OPTIONS=--debug fastcgi-mono-server4 /applications=/:"$ROOT/src/" /socket=tcp:127.0.0.1:$FCGI_PORT > "$DATA/fastcgi.log" 2>&1 &
 PIDS+=($!)
 cat > "$DATA/nginx/nginx.conf" <<CONF
 worker_processes 1;

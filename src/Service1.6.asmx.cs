@@ -214,7 +214,7 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
 
                         for (int i = 0; i < FewPrintBoofeh; i++)
                         {
-                            SetPrintForBack(MySpeedInvoice_DataSetNew, "DefaultRestBoofPrinterName", "DefaultRestBoofPaperSize", " سفارشات مشتری ", Outer_OrderInvoice, UserId, NewMode, KitchenInvoiceVerLine, KitchenInvoiceHorLine, FlineLeft, FlineRight);
+                            SetPrintForBack(MySpeedInvoice_DataSetNew, "DefaultRestBoofPrinterName", "DefaultRestBoofPaperSize", " سفارشات مشتری ", Outer_OrderInvoice, UserId, NewMode, KitchenInvoiceHorLine, KitchenInvoiceVerLine, FlineLeft, FlineRight);
                         }
                     }
                 }
@@ -285,7 +285,7 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
                     {
                         for (int i = 0; i < FewPrintBoofeh; i++)
                         {
-                            SetPrintAndroid(NewBofeData, 1, Boofeh_PrinterName, Boofeh_PaperName, " بوفه", Outer_OrderInvoice, UserId, NewMode, FontNameOfSarbarg1, FontStyleOfSarbarg1, FontSizeOfSarbarg1, FontColorOfSarbarg1, KitchenInvoiceRepBorder, KitchenInvoiceHorLine, KitchenInvoiceVerLine, KitchenInvoiceRight,RePrint);
+                            SetPrintAndroid(NewBofeData, 2, Boofeh_PrinterName, Boofeh_PaperName, " بوفه", Outer_OrderInvoice, UserId, NewMode, FontNameOfSarbarg1, FontStyleOfSarbarg1, FontSizeOfSarbarg1, FontColorOfSarbarg1, KitchenInvoiceRepBorder, KitchenInvoiceHorLine, KitchenInvoiceVerLine, KitchenInvoiceRight,RePrint);
                         }
 
 
@@ -302,7 +302,7 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
 
                             for (int i = 0; i < FewPrintModir; i++)
                             {
-                                SetPrintAndroid(NewBofeData, 1, Boofeh_PrinterName, Boofeh_PaperName, " بوفه", Outer_OrderInvoice, UserId, NewMode, FontNameOfSarbarg1, FontStyleOfSarbarg1, FontSizeOfSarbarg1, FontColorOfSarbarg1, KitchenInvoiceRepBorder, KitchenInvoiceHorLine, KitchenInvoiceVerLine, KitchenInvoiceRight,RePrint);
+                                SetPrintAndroid(NewBofeData, 2, Boofeh_PrinterName, Boofeh_PaperName, " بوفه", Outer_OrderInvoice, UserId, NewMode, FontNameOfSarbarg1, FontStyleOfSarbarg1, FontSizeOfSarbarg1, FontColorOfSarbarg1, KitchenInvoiceRepBorder, KitchenInvoiceHorLine, KitchenInvoiceVerLine, KitchenInvoiceRight,RePrint);
                             }
                         }
 
@@ -674,7 +674,7 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
                     {
                         for (int i = 0; i < FewPrintNoBofeh; i++)
                         {
-                            SetPrintAndroid(NewBofeData, 3, PrinterName, PaperName, " صندوق ", Outer_OrderInvoice, UserId, NewMode, FontNameOfSarbarg1, FontStyleOfSarbarg1, FontSizeOfSarbarg1, FontColorOfSarbarg1, KitchenInvoiceRepBorder, KitchenInvoiceHorLine, KitchenInvoiceVerLine, KitchenInvoiceRight,RePrint);
+                            SetPrintAndroid(NewBofeData, 2, PrinterName, PaperName, " صندوق ", Outer_OrderInvoice, UserId, NewMode, FontNameOfSarbarg1, FontStyleOfSarbarg1, FontSizeOfSarbarg1, FontColorOfSarbarg1, KitchenInvoiceRepBorder, KitchenInvoiceHorLine, KitchenInvoiceVerLine, KitchenInvoiceRight,RePrint);
                         }
                         bool PrintKitchenForModir = MyPcDefaultDA.GetBoolByName(SelectedServerName, "PrintKitchenForModir");
 
@@ -689,7 +689,7 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
 
                             for (int i = 0; i < FewPrintModir; i++)
                             {
-                                SetPrintAndroid(NewBofeData, 3, PrinterName, PaperName, " صندوق ", Outer_OrderInvoice, UserId, NewMode, FontNameOfSarbarg1, FontStyleOfSarbarg1, FontSizeOfSarbarg1, FontColorOfSarbarg1, KitchenInvoiceRepBorder, KitchenInvoiceHorLine, KitchenInvoiceVerLine, KitchenInvoiceRight,RePrint);
+                                SetPrintAndroid(NewBofeData, 2, PrinterName, PaperName, " صندوق ", Outer_OrderInvoice, UserId, NewMode, FontNameOfSarbarg1, FontStyleOfSarbarg1, FontSizeOfSarbarg1, FontColorOfSarbarg1, KitchenInvoiceRepBorder, KitchenInvoiceHorLine, KitchenInvoiceVerLine, KitchenInvoiceRight,RePrint);
                             }
                         }
                     }

@@ -255,7 +255,7 @@ namespace WebService1
                             int Left1 = setupNetDA.GetIdByName(1, "KitchenInvoiceLeft");
                             for (int j = 0; j < FewPrintBoofeh; j++)
                             {
-                                SetPrintForBack(speedInvoice_DataSet, "DefaultRestBoofPrinterName", "DefaultRestBoofPaperSize", " سفارشات مشتری ", outerOrder, UserId, NewMode, VerLines, HorLines, Left1, Right1);
+                                SetPrintForBack(speedInvoice_DataSet, "DefaultRestBoofPrinterName", "DefaultRestBoofPaperSize", " سفارشات مشتری ", outerOrder, UserId, NewMode, HorLines, VerLines, Left1, Right1);
                             }
                         }
 
@@ -308,7 +308,7 @@ namespace WebService1
                         for (int j = 0; j < FewPrintBoofeh; j++)
                         {
 
-                            SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 1, PrinterName, PaperName, " بوفه",
+                            SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName, " بوفه",
                                 outerOrder, UserId, NewMode, FontName, FontStyle, FontSize, ForeColorCode, RepBorder,
                                 HorLines, VerLines, Right);
 
@@ -323,7 +323,7 @@ namespace WebService1
                             int FewPrintModir = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintModir");
                             for (int j = 0; j < FewPrintModir; j++) // پرینت سفارشات در مدیر
                             {
-                                SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 1, PrinterName, PaperName, " بوفه",
+                                SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName, " بوفه",
                                     outerOrder, UserId, NewMode, FontName, FontStyle, FontSize, ForeColorCode,
                                     RepBorder, HorLines, VerLines, Right);
                             }
@@ -612,7 +612,7 @@ namespace WebService1
                     {
                         for (int j = 0; j < FewPrintBoofeh; j++)
                         {
-                            SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 3, PrinterName, PaperName, " صندوق ", outerOrder, UserId, NewMode, FontName, FontStyle, FontSize, ForeColorCode, RepBorder, HorLines, VerLines, Right);
+                            SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName, " صندوق ", outerOrder, UserId, NewMode, FontName, FontStyle, FontSize, ForeColorCode, RepBorder, HorLines, VerLines, Right);
 
                         }
                         bool PrintKitchenForModir = myPcDefaultDA.GetBoolByName(ServerSqlName, "PrintKitchenForModir");
@@ -623,7 +623,7 @@ namespace WebService1
                             int FewPrintModir = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintModir");
                             for (int j = 0; j < FewPrintModir; j++) // پرینت سفارشات در مدیر
                             {
-                                SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 3, PrinterName, PaperName, " صندوق ", outerOrder, UserId, NewMode, FontName, FontStyle, FontSize, ForeColorCode, RepBorder, HorLines, VerLines, Right);
+                                SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName, " صندوق ", outerOrder, UserId, NewMode, FontName, FontStyle, FontSize, ForeColorCode, RepBorder, HorLines, VerLines, Right);
                             }
                         }
                     }

@@ -50,7 +50,7 @@ INSERT INTO MyPcDefault (PcName, Name, StringValue) VALUES ('pos-server', 'Defau
 INSERT INTO MyPcDefault (PcName, Name, StringValue) VALUES ('pos-server', 'DefaultRestBoofPrinterName', 'BuffetPrinter');
 INSERT INTO MyPcDefault (PcName, Name, StringValue) VALUES ('pos-server', 'DefaultRestBoofPaperSize', 'Roll80');
 INSERT INTO MyPcDefault (PcName, Name, IntegerValue) VALUES ('pos-server', 'FewPrintCustomer', 1);
-INSERT INTO SetupNet (UserId, Name, IntegerValue) VALUES (1, 'KitchenInvoiceRight', 100);
+INSERT INTO SetupNet (UserId, Name, IntegerValue) VALUES (1, 'KitchenInvoiceRight', 2);
 INSERT INTO SetupNet (UserId, Name, StringValue) VALUES (1, 'SpeedInvoiceSarbarg1', 'Welcome');
 INSERT INTO Status VALUES (1, 'Saved');
 INSERT INTO Status VALUES (2, 'Open');

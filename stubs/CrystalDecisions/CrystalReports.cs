@@ -64,8 +64,14 @@ namespace CrystalDecisions.CrystalReports.Engine
             foreach (var parameter in DataDefinition.ParameterFields.Named)
                 job.AppendLine("Parameter " + parameter.Name + " = " + Format(parameter.Value));
             foreach (var section in ReportDefinition.Sections.Named)
-                foreach (var text in section.ReportObjects.Named.Where(o => o.Text != null))
-                    job.AppendLine("Text " + section.Name + "." + text.Name + " = " + text.Text + (text.ObjectFormat.EnableSuppress ? " (suppressed)" : ""));
+            {
+                if (section.SectionFormat.EnableSuppress) job.AppendLine("Suppressed " + section.Name);
+                foreach (var item in section.ReportObjects.Named)
+                {
+                    if (item.Text != null) job.AppendLine("Text " + section.Name + "." + item.Name + " = " + item.Text);
+                    if (item.ObjectFormat.EnableSuppress) job.AppendLine("Suppressed " + section.Name + "." + item.Name);
+                }
+            }
             if (dataSource != null)
                 foreach (DataTable table in dataSource.Tables)
                 {

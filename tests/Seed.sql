@@ -83,3 +83,11 @@ INSERT INTO BankAccounts VALUES (2, 2, 5, '2002', '1', '2', '3', 'customer', 'No
 INSERT INTO Room VALUES (101, 1, 1);
 INSERT INTO Room VALUES (102, 0, 0);
 INSERT INTO Room_Customer VALUES (1, 2);
+INSERT INTO MyPcDefault (PcName, Name, BooleanValue) VALUES ('pos-server', 'RestFoodTafkik', 1);
+INSERT INTO MyPcDefault (PcName, Name, BooleanValue) VALUES ('pos-server', 'PrintAllOrderInBack', 1);
+INSERT INTO MyPcDefault (PcName, Name, IntegerValue) VALUES ('pos-server', 'FewPrintBoofeh', 1);
+INSERT INTO Setup1 (Name, BooleanValue) VALUES ('DoPrintOfCustomerPaper', 1);
+INSERT INTO Setup1 (Name, IntegerValue) VALUES ('FewPrintOfCustomerPaper', 1);
+INSERT INTO Setup1 (Name, IntegerValue) VALUES ('KitchenIdOfCustomerPaper', 2);
+INSERT INTO SetupNet (UserId, Name, BooleanValue) VALUES (1, 'KitchenInvoiceHorLine', 1);
+INSERT INTO Kalam VALUES (1, 'Knowledge is power', 'Ferdowsi');

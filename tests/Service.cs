@@ -19,7 +19,7 @@ public static class Service
     /// <summary>Calls a web method and answers its Result element (null for a void method).</summary>
     public static XElement Call(string method, params (string Name, object Value)[] args)
     {
-        var body = new XElement(Ns + method, args.Select(a => new XElement(Ns + a.Name,
+        var body = new XElement(Ns + method, args.Select(a => a.Value as XElement ?? new XElement(Ns + a.Name,
             a.Value is bool b ? (b ? "true" : "false") : Convert.ToString(a.Value, CultureInfo.InvariantCulture))));
         XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
         var envelope = new XDocument(new XElement(soap + "Envelope", new XElement(soap + "Body", body)));
@@ -36,8 +36,8 @@ public static class Service
 
     public static List<XElement> Items(this XElement element) => element.Elements().ToList();
 
-    /// <summary>Runs T-SQL on the stand-in's database.</summary>
-    public static void Sql(string sql)
+    /// <summary>Runs T-SQL on the stand-in's database and answers the rows that it selects.</summary>
+    public static List<string[]> Sql(string sql)
     {
         string[] command = Environment.GetEnvironmentVariable("POS_SQL").Split(' ', 2);
         var start = new ProcessStartInfo(command[0]) { RedirectStandardError = true, RedirectStandardOutput = true };
@@ -45,9 +45,35 @@ public static class Service
         start.ArgumentList.Add("--sql");
         start.ArgumentList.Add(sql);
         using var process = Process.Start(start);
-        string error = process.StandardError.ReadToEnd();
+        var error = process.StandardError.ReadToEndAsync();
+        string output = process.StandardOutput.ReadToEnd();
         process.WaitForExit();
-        Assert.True(process.ExitCode == 0, error);
+        Assert.True(process.ExitCode == 0, error.Result);
+        return output.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.TrimEnd('\r').Split('\t')).ToList();
+    }
+
+    static readonly Lazy<bool> seeded = new(() =>
+    {
+        Sql(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Seed.sql")));
+        // The printers that Seed.sql names are installed as CUPS queues, before the service first prints.
+        foreach (string printer in new[] { "GrillPrinter", "ColdPrinter", "BarPrinter", "CounterPrinter", "GatePrinter", "ManagerPrinter", "InvoicePrinter", "CashDeskPrinter", "BuffetPrinter" })
+            Process.Start("lpadmin", new[] { "-p", printer, "-E", "-v", "file:///dev/null", "-P", Environment.GetEnvironmentVariable("PRINTER_PPD") }).WaitForExit();
+        return true;
+    });
+
+    /// <summary>Loads the shared rows once for the whole run.</summary>
+    public static void Seed() => _ = seeded.Value;
+
+    /// <summary>A restaurant order of the given items (product, kitchen, quantity) in store 1 for customer 1.</summary>
+    public static int Order(int user, int desk, params (int Product, int Kitchen, decimal Few)[] items)
+    {
+        int id = int.Parse(Call("InsertInvoiceRest", ("CustomerId", 1), ("UserId", user), ("StatusId", 2), ("LocationId", 1), ("DeskNumber", desk),
+            ("Outer_Order", false), ("SubTotalPrice", "0"), ("TotalCharge", "0"), ("TotalDiscount", "0"), ("TotalPrice", "0"),
+            ("Description", "desk " + desk), ("TotalProduct", items.Length), ("FewGuest", 2)).Value);
+        foreach (var item in items)
+            Call("InsertInvoiceItem", ("SpeedInvoiceId", id), ("AnbarId", 1), ("ProductId", item.Product), ("Few", item.Few),
+                ("Description", "item " + item.Product), ("KitchenId", item.Kitchen), ("OtherKitchen", 0));
+        return id;
     }
 
     /// <summary>Empties the printer spool.</summary>

@@ -4,7 +4,8 @@
 // the product's own schema (T-SQL CREATE TABLE and CREATE PROCEDURE) when its file is missing.
 //
 // Usage: SqlServerStandIn --port 14330 --database data/pos.db --schema src/App_Data/Schema.sql [--sql "..."]
-// With --sql the statements are run on the database and the program ends (used to load rows).
+// With --sql the statements are run on the database, the rows they answer are written tab-separated
+// to the standard output, and the program ends (used to load and read rows).
 using System.Net;
 using System.Net.Sockets;
 using Microsoft.Data.Sqlite;
@@ -39,7 +40,14 @@ public static class Program
         {
             using var connection = new SqliteConnection(connectionString);
             connection.Open();
-            foreach (string statement in TSql.Split(sql)) Execute(connection, TSql.Translate(statement, schema));
+            foreach (string statement in TSql.Split(sql))
+            {
+                using var command = connection.CreateCommand();
+                command.CommandText = TSql.Translate(statement, schema);
+                using var reader = command.ExecuteReader();
+                while (reader.Read())
+                    Console.WriteLine(string.Join("\t", Enumerable.Range(0, reader.FieldCount).Select(i => reader.IsDBNull(i) ? "NULL" : Convert.ToString(reader.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))));
+            }
             return 0;
         }
         var listener = new TcpListener(IPAddress.Loopback, int.Parse(options["port"]));

@@ -16,6 +16,7 @@ for tool in dotnet mono fastcgi-mono-server4 nginx curl cupsd lpadmin; do
   command -v "$tool" >/dev/null || { echo "missing: $tool (see README for the packages)" >&2; exit 1; }
 done
 pgrep -x cupsd >/dev/null || cupsd
+for _ in $(seq 1 30); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 1; done
 if [ "$MODE" = printer ]; then
   shift
   for name in "$@"; do lpadmin -p "$name" -E -v file:///dev/null -P "$ROOT/stubs/Printers/Receipt.ppd" 2>/dev/null; done

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Xml.Linq;
 using Xunit;
 
 // J01: the service is up and tells the server's date in the Persian calendar.
@@ -12,5 +13,16 @@ public class ServiceTests
         var today = DateTime.Now;
         string expected = $"{calendar.GetYear(today):0000}/{calendar.GetMonth(today):00}/{calendar.GetDayOfMonth(today):00}";
         Assert.Equal(expected, Service.Call("GetCurrentShamsiDateFromServer").Value);
+    }
+
+    [Fact]
+    public void WsdlListsEveryWebMethod()
+    {
+        string url = (Environment.GetEnvironmentVariable("SERVICE_URL") ?? "http://127.0.0.1:8080/Service1.asmx") + "?wsdl";
+        var wsdl = XDocument.Parse(new HttpClient().GetStringAsync(url).Result);
+        XNamespace ns = "http://schemas.xmlsoap.org/wsdl/";
+        var operations = wsdl.Descendants(ns + "portType").First().Elements(ns + "operation").Select(o => (string)o.Attribute("name")).ToList();
+        Assert.Equal(105, operations.Distinct().Count());
+        Assert.Contains("RestInvoicePrintAndroid", operations);
     }
 }

@@ -6,6 +6,7 @@
 #   ./run.sh test    build, start everything on a fresh database, run the tests in tests/, stop
 #   ./run.sh printer NAME...   add CUPS queues for printers that the settings tables name
 set -euo pipefail
+export PATH="$PATH:/usr/sbin:/sbin"
 ROOT=$(cd "$(dirname "$0")" && pwd)
 MODE=${1:-start}
 HTTP_PORT=${HTTP_PORT:-8080}

@@ -14,7 +14,7 @@ public class Session
 {
     const byte Batch = 0x01, Rpc = 0x03, Reply = 0x04, Attention = 0x06, TransactionManager = 0x0E, Login7 = 0x10, PreLogin = 0x12;
     const int PacketSize = 4096;
-    static readonly DateTime SqlEpoch = new(1900, 1, 1);
+    public static readonly DateTime SqlEpoch = new(1900, 1, 1);
     static long transactionNumber;
 
     readonly TcpClient client;
@@ -39,7 +39,7 @@ public class Session
             while (true)
             {
                 var (type, status, payload) = ReadMessage();
-                if ((status & 0x08) != 0 && transactionId != 0) { Run("ROLLBACK"); transactionId = 0; }
+                if ((status & 0x08) != 0 && transactionId != 0) { Program.Execute(db, "ROLLBACK"); transactionId = 0; }
                 var reply = new Tokens();
                 switch (type)
                 {
@@ -254,7 +254,7 @@ public class Session
         descriptor[0] = 8;
         if (request == 5)
         {
-            Run("BEGIN");
+            Program.Execute(db, "BEGIN");
             transactionId = Interlocked.Increment(ref transactionNumber);
             BitConverter.GetBytes(transactionId).CopyTo(descriptor, 1);
             reply.EnvChange(8, descriptor, new byte[] { 0 });
@@ -262,18 +262,11 @@ public class Session
         else if (request == 7 || request == 8)
         {
             BitConverter.GetBytes(transactionId).CopyTo(descriptor, 1);
-            try { Run(request == 7 ? "COMMIT" : "ROLLBACK"); } catch (SqliteException) { }
+            try { Program.Execute(db, request == 7 ? "COMMIT" : "ROLLBACK"); } catch (SqliteException) { }
             transactionId = 0;
             reply.EnvChange((byte)(request == 7 ? 9 : 10), new byte[] { 0 }, descriptor);
         }
         reply.Done(0xFD, 0, 0, 0);
-    }
-
-    void Run(string sql)
-    {
-        using var command = db.CreateCommand();
-        command.CommandText = sql;
-        command.ExecuteNonQuery();
     }
 }
 
@@ -426,7 +419,7 @@ public class Tokens
                 if (isNull) { Byte(0); break; }
                 DateTime t = v is DateTime dt ? dt : DateTime.Parse(Convert.ToString(v), System.Globalization.CultureInfo.InvariantCulture);
                 Byte(8);
-                Int((t.Date - new DateTime(1900, 1, 1)).Days);
+                Int((t.Date - Session.SqlEpoch).Days);
                 Int((int)Math.Round(t.TimeOfDay.TotalMilliseconds * 0.3));
                 break;
             case Column.Kind.NVarChar:
@@ -541,8 +534,8 @@ public class PayloadReader
             case 0x6D: return b.Length == 4 ? (double)BitConverter.ToSingle(b) : BitConverter.ToDouble(b);
             case 0x6E: return b.Length == 4 ? BitConverter.ToInt32(b) / 10000m : (((long)BitConverter.ToInt32(b, 0) << 32) | BitConverter.ToUInt32(b, 4)) / 10000m;
             default:
-                if (b.Length == 4) return new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2));
-                return new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
+                if (b.Length == 4) return Session.SqlEpoch.AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2));
+                return Session.SqlEpoch.AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
         }
     }
 }

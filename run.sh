@@ -31,7 +31,7 @@ export PRINT_SPOOL="$DATA/spool"
 dotnet build "$ROOT/src/WebService1.csproj" -nologo -v q
 dotnet build "$ROOT/stubs/SqlServer/SqlServer.csproj" -nologo -v q
 STANDIN="$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll"
-export PRINTER_PPD="$ROOT/stubs/Printers/Receipt.ppd"
+export RUN_SH="$ROOT/run.sh"
 export POS_SQL="dotnet $STANDIN --database $DATA/pos.db --schema $ROOT/src/App_Data/Schema.sql"
 
 PIDS=()

@@ -1,5 +1,5 @@
 // Calls the started service over SOAP 1.1 and loads rows through the SQL Server stand-in.
-// The README's test command starts the program and sets SERVICE_URL, POS_SQL and PRINT_SPOOL.
+// The README's test command starts the program and sets SERVICE_URL, POS_SQL, PRINT_SPOOL and RUN_SH.
 using System.Diagnostics;
 using System.Globalization;
 using System.Net.Http.Headers;
@@ -56,8 +56,7 @@ public static class Service
     {
         Sql(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Seed.sql")));
         // The printers that Seed.sql names are installed as CUPS queues, before the service first prints.
-        foreach (string printer in new[] { "GrillPrinter", "ColdPrinter", "BarPrinter", "CounterPrinter", "GatePrinter", "ManagerPrinter", "InvoicePrinter", "CashDeskPrinter", "BuffetPrinter" })
-            Process.Start("lpadmin", new[] { "-p", printer, "-E", "-v", "file:///dev/null", "-P", Environment.GetEnvironmentVariable("PRINTER_PPD") }).WaitForExit();
+        Process.Start(Environment.GetEnvironmentVariable("RUN_SH"), new[] { "printer", "GrillPrinter", "ColdPrinter", "BarPrinter", "CounterPrinter", "GatePrinter", "ManagerPrinter", "InvoicePrinter", "CashDeskPrinter", "BuffetPrinter" }).WaitForExit();
         return true;
     });
 

@@ -61,7 +61,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             job.AppendLine("Report: " + GetType().Name);
             job.AppendLine("Printer: " + PrintOptions.PrinterName);
             job.AppendLine("Copies: " + nCopies);
-            foreach (var parameter in DataDefinition.ParameterFields.Named)
+            foreach (var parameter in DataDefinition.ParameterFields.Named.Where(p => p.Value != null))
                 job.AppendLine("Parameter " + parameter.Name + " = " + Format(parameter.Value));
             foreach (var section in ReportDefinition.Sections.Named)
             {
@@ -119,19 +119,27 @@ namespace CrystalDecisions.CrystalReports.Engine
         public Sections Sections { get; } = new Sections();
     }
 
-    public class Sections
+    /// <summary>Items of a layout that is not in the project: each is made on first use by its name.</summary>
+    public class MadeOnFirstUse<T>
     {
-        readonly Dictionary<string, Section> byName = new Dictionary<string, Section>();
-        internal IEnumerable<Section> Named { get { return byName.Values; } }
-        public Section this[string name]
+        readonly Dictionary<string, T> byName = new Dictionary<string, T>();
+        readonly Func<string, T> make;
+        internal MadeOnFirstUse(Func<string, T> make) { this.make = make; }
+        internal IEnumerable<T> Named { get { return byName.Values; } }
+        public T this[string name]
         {
             get
             {
-                Section section;
-                if (!byName.TryGetValue(name, out section)) byName[name] = section = new Section(name);
-                return section;
+                T found;
+                if (!byName.TryGetValue(name, out found)) byName[name] = found = make(name);
+                return found;
             }
         }
+    }
+
+    public class Sections : MadeOnFirstUse<Section>
+    {
+        internal Sections() : base(name => new Section(name)) { }
         // The designer's section n is named "Section" + (n + 1).
         public Section this[int index] { get { return this["Section" + (index + 1)]; } }
     }
@@ -150,21 +158,11 @@ namespace CrystalDecisions.CrystalReports.Engine
         public bool EnableSuppress { get; set; }
     }
 
-    public class ReportObjects
+    // Without the layout the kind of a named object is unknown, so an object made on first use is of
+    // every kind: each kind below derives from the one before.
+    public class ReportObjects : MadeOnFirstUse<ReportObject>
     {
-        readonly Dictionary<string, ReportObject> byName = new Dictionary<string, ReportObject>();
-        internal IEnumerable<ReportObject> Named { get { return byName.Values; } }
-        // Without the layout the kind of a named object is unknown, so an object made on first use is of
-        // every kind: each kind below derives from the one before.
-        public ReportObject this[string name]
-        {
-            get
-            {
-                ReportObject found;
-                if (!byName.TryGetValue(name, out found)) byName[name] = found = new BlobFieldObject { Name = name };
-                return found;
-            }
-        }
+        internal ReportObjects() : base(name => new BlobFieldObject { Name = name }) { }
     }
 
     public class ReportObject
@@ -218,19 +216,9 @@ namespace CrystalDecisions.CrystalReports.Engine
         public ParameterFieldDefinitions ParameterFields { get; } = new ParameterFieldDefinitions();
     }
 
-    public class ParameterFieldDefinitions
+    public class ParameterFieldDefinitions : MadeOnFirstUse<ParameterFieldDefinition>
     {
-        readonly Dictionary<string, ParameterFieldDefinition> byName = new Dictionary<string, ParameterFieldDefinition>();
-        internal IEnumerable<ParameterFieldDefinition> Named { get { return byName.Values.Where(p => p.Value != null); } }
-        public ParameterFieldDefinition this[string name]
-        {
-            get
-            {
-                ParameterFieldDefinition field;
-                if (!byName.TryGetValue(name, out field)) byName[name] = field = new ParameterFieldDefinition(name);
-                return field;
-            }
-        }
+        internal ParameterFieldDefinitions() : base(name => new ParameterFieldDefinition(name)) { }
         public ParameterFieldDefinition this[int index] { get { return this["Parameter" + (index + 1)]; } }
     }
 

@@ -40,10 +40,10 @@ public static class Program
         {
             using var connection = new SqliteConnection(connectionString);
             connection.Open();
-            foreach (string statement in TSql.Split(sql))
+            foreach (string statement in TSql.Statements(sql, schema))
             {
                 using var command = connection.CreateCommand();
-                command.CommandText = TSql.Translate(statement, schema);
+                command.CommandText = statement;
                 using var reader = command.ExecuteReader();
                 while (reader.Read())
                     Console.WriteLine(string.Join("\t", Enumerable.Range(0, reader.FieldCount).Select(i => reader.IsDBNull(i) ? "NULL" : Convert.ToString(reader.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))));

@@ -124,7 +124,7 @@ public class Session
         reply.UShort(ack.Length);
         reply.Bytes(ack.ToArray());
         reply.EnvChange(1, Tokens.BVarCharBytes("WebService1"), Tokens.BVarCharBytes("master"));
-        reply.EnvChange(7, new byte[] { 5, 0x09, 0x04, 0xD0, 0x00, 0x34 }, new byte[] { 0 });
+        reply.EnvChange(7, new byte[] { 5 }.Concat(Tokens.Collation).ToArray(), new byte[] { 0 });
         reply.EnvChange(4, Tokens.BVarCharBytes(PacketSize.ToString()), Tokens.BVarCharBytes(PacketSize.ToString()));
         reply.Done(0xFD, 0, 0, 0);
     }
@@ -135,8 +135,7 @@ public class Session
     {
         int offset = SkipHeaders(payload);
         string sql = Encoding.Unicode.GetString(payload, offset, payload.Length - offset);
-        var statements = TSql.Split(sql).Select(s => TSql.Translate(s, schema)).ToList();
-        RunStatements(statements, new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), reply, false);
+        RunStatements(TSql.Statements(sql, schema), new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), reply, false);
     }
 
     void RunRpc(byte[] payload, Tokens reply)
@@ -156,7 +155,7 @@ public class Session
         List<string> statements;
         if (procedure == "#10")
         {
-            statements = TSql.Split((string)parameters[0].Value).Select(s => TSql.Translate(s, schema)).ToList();
+            statements = TSql.Statements((string)parameters[0].Value, schema);
             parameters.RemoveRange(0, Math.Min(2, parameters.Count));
         }
         else if (schema.Procedures.TryGetValue(procedure.Replace("dbo.", ""), out var stored)) statements = stored.Statements;
@@ -321,7 +320,7 @@ public class Tokens
     public void Long(long v) => Bytes(BitConverter.GetBytes(v));
     public void BVarChar(string s) => Bytes(BVarCharBytes(s));
     public static byte[] BVarCharBytes(string s) => new[] { (byte)s.Length }.Concat(Encoding.Unicode.GetBytes(s)).ToArray();
-    static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+    public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
     int lastDone = -1;
 
     public void Done(byte token, ushort status, ushort curCmd, long count)

@@ -54,6 +54,9 @@ public static class TSql
         return statements;
     }
 
+    /// <summary>The statements of a text, each translated.</summary>
+    public static List<string> Statements(string sql, Schema schema) => Split(sql).Select(s => Translate(s, schema)).ToList();
+
     static void Add(List<string> statements, StringBuilder current)
     {
         if (current.ToString().Trim().Length > 0) statements.Add(current.ToString().Trim());

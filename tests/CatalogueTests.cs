@@ -19,6 +19,8 @@ public class CatalogueTests
         Assert.Equal("11", Service.Call("GetmyProductByFanniCode", ("ProductFanniCode", "F-S11")).Value("ProductId"));
         Assert.Equal(new[] { "Garden salad" }, Names("GetmyProductListByPartioalName", "ProductName", "WHERE ProductName LIKE '%salad%'"));
         Assert.Equal("11", Service.Call("GetProductByOtherCode", ("ProductCode", "6260000000011")).Value("ProductId"));
+        // A code that no row holds answers nothing, as an unknown product does.
+        Assert.Null(Service.Call("GetProductByOtherCode", ("ProductCode", "6260000000099")));
         Assert.Equal(new[] { "6260000000010", "6260000000011" }, Names("FindAllProductCodes", "ProductCode", ""));
     }
 
@@ -42,6 +44,7 @@ public class CatalogueTests
         Assert.Equal("Glass", Service.Call("UOMGetById", ("UOM_Id", 2)).Value("UOMName"));
         Assert.Equal(new[] { "K10", "T12" }, Service.Call("FindAllPro_UOM").Items().Select(i => i.Value("ProductCode")));
         Assert.Equal("15000.00", Service.Call("ProUOMGetByCode", ("ProCode", "K10")).Value("SalePrice"));
+        Assert.Null(Service.Call("ProUOMGetByCode", ("ProCode", "X99")));
         Assert.Equal(new[] { "15000.00", "14000.00" }, Names("FindAllPro_SellType", "Price", "WHERE ProductId = 10"));
         Assert.Equal(new[] { "Retail", "Wholesale" }, Names("FindAllSellType", "SellTypeName"));
     }
@@ -149,9 +152,23 @@ public class CatalogueTests
     }
 
     [Fact]
-    public void CriteriaThatIsNotSqlAnswersAnEmptyList()
+    public void CriteriaThatIsNotSqlAnswersAFault()
     {
-        Assert.Empty(Service.Call("FindAllRest_ProductMenu", ("Criteria", "WHERE this is not sql")).Items());
-        Assert.Empty(Service.Call("FindAllPPC_ProductMenuCategory", ("Criteria", "ORDER BY")).Items());
+        Service.Fault("FindAllRest_ProductMenu", ("Criteria", "WHERE this is not sql"));
+        foreach (string method in new[] { "FindAllPPC_ProductMenuCategory", "FindAllPPC_ProductMenu", "FindAllPPC_ProductMenuItem", "FindAllRest_ProductMenuItem",
+            "FindAllCustomer", "FindCustomerEtebar", "FindMororeHesabHaRizList", "FindMororeHesabHaRizSanadIndexList", "FindMororeHesabHaRizInvoiceItemsList" })
+            Service.Fault(method, ("Criteria", "ORDER BY"));
+    }
+
+    [Fact]
+    public void ARowThatDoesNotConvertAnswersAFaultNotAShortList()
+    {
+        Service.Sql("INSERT INTO RestInvoiceCommentMenu (RestInvoiceCommentMenuId, TabName, IsActive) VALUES (9, 'Draft', 1); INSERT INTO PPC_ProductMenu (TabName, IsActive) VALUES ('Draft', 1)");
+        try
+        {
+            Service.Fault("RestInvoiceCommentMenuFindDTO", ("Criteria", ""));
+            Service.Fault("ProductMenuFindDTO", ("Criteria", ""));
+        }
+        finally { Service.Sql("DELETE FROM RestInvoiceCommentMenu WHERE TabName = 'Draft'; DELETE FROM PPC_ProductMenu WHERE TabName = 'Draft'"); }
     }
 }

@@ -19,6 +19,21 @@ public static class Service
     /// <summary>Calls a web method and answers its Result element (null for a void method).</summary>
     public static XElement Call(string method, params (string Name, object Value)[] args)
     {
+        var (ok, text) = Send(method, args);
+        Assert.True(ok, method + ": " + text);
+        return XDocument.Parse(text).Descendants(Ns + method + "Result").FirstOrDefault();
+    }
+
+    /// <summary>Calls a web method that must fail and answers the text of its SOAP fault.</summary>
+    public static string Fault(string method, params (string Name, object Value)[] args)
+    {
+        var (ok, text) = Send(method, args);
+        Assert.False(ok, method + " answered no fault");
+        return XDocument.Parse(text).Descendants("faultstring").Single().Value;
+    }
+
+    static (bool, string) Send(string method, (string Name, object Value)[] args)
+    {
         var body = new XElement(Ns + method, args.Select(a => a.Value as XElement ?? new XElement(Ns + a.Name,
             a.Value is bool b ? (b ? "true" : "false") : Convert.ToString(a.Value, CultureInfo.InvariantCulture))));
         XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
@@ -27,9 +42,7 @@ public static class Service
         content.Headers.ContentType = new MediaTypeHeaderValue("text/xml") { CharSet = "utf-8" };
         content.Headers.Add("SOAPAction", $"\"http://tempuri.org/{method}\"");
         var response = http.PostAsync(url, content).Result;
-        string text = response.Content.ReadAsStringAsync().Result;
-        Assert.True(response.IsSuccessStatusCode, method + ": " + text);
-        return XDocument.Parse(text).Descendants(Ns + method + "Result").FirstOrDefault();
+        return (response.IsSuccessStatusCode, response.Content.ReadAsStringAsync().Result);
     }
 
     public static string Value(this XElement element, string name) => element.Element(Ns + name)?.Value;

@@ -41,7 +41,7 @@ CREATE TABLE dbo.PPC_ProductMenuCategory (PPC_ProductMenuCategoryId int, Categor
 GO
 CREATE TABLE dbo.PPC_ProductMenu (PPC_ProductMenuId int IDENTITY(1,1), PPC_ProductMenuCategoryId int, TabName nvarchar(100), TabOrder int, IsActive bit, Shenaseh int, myTimeStamp rowversion)
 GO
-CREATE TABLE dbo.PPC_ProductMenuItem (PPC_ProductMenuItemId int IDENTITY(1,1), PPC_ProductMenuId int, ButtonNo int, Product_AnbarID int, ProductId int, ProductCode nvarchar(50), ProductMinName nvarchar(100), IsActive bit, HasOtherKitchen bit, myTimeStamp rowversion)
+CREATE TABLE dbo.PPC_ProductMenuItem (PPC_ProductMenuItemId int IDENTITY(1,1), PPC_ProductMenuId int, ButtonNo int, Product_AnbarID int, ProductCode nvarchar(50), ProductMinName nvarchar(100), IsActive bit, HasOtherKitchen bit, myTimeStamp rowversion)
 GO
 CREATE TABLE dbo.Pro_SellType (Pro_SellTypeId int, ProductId int, SellTypeId int, Price decimal(18,2))
 GO

@@ -35,7 +35,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@AdjustmentId", Adjustment_Id);
             m_sqlconn.Open();
-            SqlDataReader DR = m_sqlcommand.ExecuteReader();
+            SqlDataReader DR;
+            try { DR = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             int ColumnIndex;
             try
             {
@@ -92,7 +94,9 @@ namespace WebService1.DA
 
             m_sqlcommand.Parameters.Clear();
             m_sqlconn.Open();
-            SqlDataReader DR = m_sqlcommand.ExecuteReader();
+            SqlDataReader DR;
+            try { DR = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
 
             int ColumnIndex;
             try
@@ -131,6 +135,7 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally { m_sqlconn.Close(); }
 

@@ -40,7 +40,9 @@ public class AdjustmentTypeDA
             m_sqlcommand.Parameters.AddWithValue("@AdjustmentTypeId", AdjustmentType_Id);
 
             m_sqlconn.Open();
-            System.Data.SqlClient.SqlDataReader sqlReader = m_sqlcommand.ExecuteReader();
+            System.Data.SqlClient.SqlDataReader sqlReader;
+            try { sqlReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 sqlReader.Read();
@@ -81,7 +83,9 @@ public class AdjustmentTypeDA
             m_sqlcommand.Parameters.Clear();
 
             m_sqlconn.Open();
-            System.Data.SqlClient.SqlDataReader sqlReader = m_sqlcommand.ExecuteReader();
+            System.Data.SqlClient.SqlDataReader sqlReader;
+            try { sqlReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
        
             try
             {
@@ -105,7 +109,7 @@ public class AdjustmentTypeDA
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             finally
             {

@@ -35,7 +35,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@ReportKey", ReportKey);
             m_sqlcommand.Parameters.AddWithValue("@ReportNameOfUser", (object)ReportNameOfUser ?? string.Empty);
             m_sqlconn.Open();
-            SqlDataReader datareader = m_sqlcommand.ExecuteReader();
+            SqlDataReader datareader;
+            try { datareader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
 
             try
             {

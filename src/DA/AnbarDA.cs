@@ -37,7 +37,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             //open connection
             m_sqlconn.Open();
-            SqlDataReader DataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader DataReader;
+            try { DataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (DataReader.Read())
@@ -60,6 +62,7 @@ namespace WebService1.DA
             catch (Exception e)
             {
                 Exception exp = e;
+                throw;
             }
             finally
             {

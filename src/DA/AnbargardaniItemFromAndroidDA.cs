@@ -46,7 +46,7 @@ namespace WebService1.DA
                     }
                     catch (Exception)
                     {
-
+                        throw;
                     }
                 }
             }

@@ -104,7 +104,7 @@ namespace WebService1.DA
                     }
                     catch (Exception)
                     {
-
+                        throw;
                     }
                 }
             }
@@ -151,7 +151,7 @@ namespace WebService1.DA
                     }
                     catch (Exception)
                     {
-
+                        throw;
                     }
                 }
             }

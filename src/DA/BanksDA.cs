@@ -57,6 +57,7 @@ namespace WebService1.DA
                     }
                     catch
                     {
+                        throw;
                     }
                 }
             }

@@ -34,7 +34,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@CustomerId", CustomerId);
 
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();

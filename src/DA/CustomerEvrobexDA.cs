@@ -152,7 +152,7 @@ namespace WebService1.DA
                     }  
                     catch (Exception)
                     {
-
+                        throw;
                     }
                 }
             }
@@ -208,7 +208,7 @@ namespace WebService1.DA
                     }
                     catch (Exception)
                     {
-
+                        throw;
                     }
                 }
             }

@@ -52,7 +52,7 @@ namespace WebService1.DA
                     }
                     catch (Exception)
                     {
-
+                        throw;
                     }
                 }
             }

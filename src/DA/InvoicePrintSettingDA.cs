@@ -53,6 +53,7 @@ namespace WebService1.DA
                 catch (Exception ex)
                 {
                     mytran.Rollback();
+                    throw;
                 }
                 finally
                 {
@@ -207,7 +208,9 @@ namespace WebService1.DA
 
 
             m_sqlconn.Open();
-            SqlDataReader m_SqlDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader m_SqlDataReader;
+            try { m_SqlDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 m_SqlDataReader.Read();
@@ -227,6 +230,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 m_SqlDataReader.Close();
+                throw;
             }
             finally
             {
@@ -265,7 +269,9 @@ namespace WebService1.DA
 
 
             m_sqlconn.Open();
-            SqlDataReader m_SqlDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader m_SqlDataReader;
+            try { m_SqlDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 m_SqlDataReader.Read();
@@ -285,6 +291,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 m_SqlDataReader.Close();
+                throw;
             }
             finally
             {
@@ -324,7 +331,9 @@ namespace WebService1.DA
 
 
             m_sqlconn.Open();
-            SqlDataReader m_SqlDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader m_SqlDataReader;
+            try { m_SqlDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 m_SqlDataReader.Read();
@@ -344,6 +353,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 m_SqlDataReader.Close();
+                throw;
             }
             finally
             {
@@ -382,7 +392,9 @@ namespace WebService1.DA
 
 
             m_sqlconn.Open();
-            SqlDataReader m_SqlDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader m_SqlDataReader;
+            try { m_SqlDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 m_SqlDataReader.Read();
@@ -402,6 +414,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 m_SqlDataReader.Close();
+                throw;
             }
             finally
             {
@@ -438,7 +451,9 @@ namespace WebService1.DA
 
 
             m_sqlconn.Open();
-            SqlDataReader m_SqlDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader m_SqlDataReader;
+            try { m_SqlDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 m_SqlDataReader.Read();
@@ -448,7 +463,7 @@ namespace WebService1.DA
                     int ord1 = m_SqlDataReader.GetOrdinal("FloatValue");
                     if (!m_SqlDataReader.IsDBNull(ord1))
                         myval = m_SqlDataReader[ord1].ToString();
-                    Setup1Value = (float)Convert.ToDecimal(myval);
+                    Setup1Value = Convert.ToSingle(myval);
                     m_SqlDataReader.Close();
                 }
                 else
@@ -460,6 +475,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 m_SqlDataReader.Close();
+                throw;
             }
             finally
             {
@@ -498,7 +514,9 @@ namespace WebService1.DA
 
 
             m_sqlconn.Open();
-            SqlDataReader m_SqlDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader m_SqlDataReader;
+            try { m_SqlDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 m_SqlDataReader.Read();
@@ -518,6 +536,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 m_SqlDataReader.Close();
+                throw;
             }
             finally
             {
@@ -554,7 +573,9 @@ namespace WebService1.DA
 
 
             m_sqlconn.Open();
-            SqlDataReader m_SqlDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader m_SqlDataReader;
+            try { m_SqlDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 m_SqlDataReader.Read();
@@ -574,6 +595,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 m_SqlDataReader.Close();
+                throw;
             }
             finally
             {

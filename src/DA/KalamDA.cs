@@ -33,7 +33,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@NUM", ranNum);
             m_sqlconn.Open();
-            SqlDataReader m_SqlDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader m_SqlDataReader;
+            try { m_SqlDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 m_SqlDataReader.Read();

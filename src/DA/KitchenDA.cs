@@ -31,7 +31,9 @@ namespace WebService1.DA
             this.m_sqlcommand.Parameters.AddWithValue("@KitchenId", Kitchen_Id);
 
             this.m_sqlconn.Open();
-            SqlDataReader dr = this.m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = this.m_sqlcommand.ExecuteReader(); }
+            catch { this.m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();
@@ -96,7 +98,9 @@ namespace WebService1.DA
 
             this.m_sqlconn.Open();
 
-            SqlDataReader dr = this.m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = this.m_sqlcommand.ExecuteReader(); }
+            catch { this.m_sqlconn.Close(); throw; }
             try
             {
                 while (dr.Read())
@@ -119,6 +123,7 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally
             {

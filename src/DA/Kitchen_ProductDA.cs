@@ -61,6 +61,7 @@ namespace WebService1.DA
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
                 }
 

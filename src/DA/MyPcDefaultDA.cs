@@ -27,7 +27,7 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@PcName", PcName);
             m_sqlcommand.Parameters.AddWithValue("@Name", Name);
-            this.m_sqlconn.Open(); SqlDataReader reader = this.m_sqlcommand.ExecuteReader(); try
+            this.m_sqlconn.Open(); SqlDataReader reader; try { reader = this.m_sqlcommand.ExecuteReader(); } catch { this.m_sqlconn.Close(); throw; } try
             {
                 reader.Read();
                 int ordinal = reader.GetOrdinal("StringValue");
@@ -107,7 +107,7 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@PcName", PcName);
             m_sqlcommand.Parameters.AddWithValue("@Name", Name);
-            this.m_sqlconn.Open(); SqlDataReader reader = this.m_sqlcommand.ExecuteReader(); try
+            this.m_sqlconn.Open(); SqlDataReader reader; try { reader = this.m_sqlcommand.ExecuteReader(); } catch { this.m_sqlconn.Close(); throw; } try
             {
                 reader.Read();
                 int ordinal = reader.GetOrdinal("BooleanValue");
@@ -133,7 +133,7 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@PcName", PcName);
             m_sqlcommand.Parameters.AddWithValue("@Name", Name);
-            this.m_sqlconn.Open(); SqlDataReader reader = this.m_sqlcommand.ExecuteReader(); try
+            this.m_sqlconn.Open(); SqlDataReader reader; try { reader = this.m_sqlcommand.ExecuteReader(); } catch { this.m_sqlconn.Close(); throw; } try
             {
                 reader.Read();
                 int ordinal = reader.GetOrdinal("IntegerValue");

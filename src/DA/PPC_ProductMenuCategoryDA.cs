@@ -55,7 +55,7 @@ namespace WebService1.DA
                   }
                   catch (Exception ex)
                   {
-
+                      throw;
                   }
 
               }

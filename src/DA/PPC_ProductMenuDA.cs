@@ -69,7 +69,7 @@ namespace WebService1.DA
                         }
                     }
                     catch (Exception)
-                    { }
+                    { throw; }
                 }
             }
             return list;

@@ -78,7 +78,7 @@ namespace WebService1.DA
                             }
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception) { throw; }
                 }
             }
             return list;

@@ -30,7 +30,9 @@ namespace WebService1.DA
             m_sqlcommand.CommandText += Criteria;
             m_sqlcommand.Parameters.Clear();
             m_sqlconn.Open();
-            SqlDataReader datareader = m_sqlcommand.ExecuteReader();
+            SqlDataReader datareader;
+            try { datareader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (datareader.Read())
@@ -54,7 +56,7 @@ namespace WebService1.DA
             catch (Exception  ex)
             {
                 Exception exp = ex;
-                
+                throw;
             }
             finally
             {

@@ -41,7 +41,9 @@ namespace WebService1.DA
             this.m_sqlcommand.Parameters.AddWithValue("@ProductCode", ProCode);
 
             this.m_sqlconn.Open();
-            SqlDataReader dr = this.m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = this.m_sqlcommand.ExecuteReader(); }
+            catch { this.m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();
@@ -82,6 +84,7 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
+                pro = null;
             }
             finally
             {
@@ -112,7 +115,9 @@ namespace WebService1.DA
             this.m_sqlcommand.Parameters.AddWithValue("@Pro_UOMId", ProUOM_Id);
 
             this.m_sqlconn.Open();
-            SqlDataReader dr = this.m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = this.m_sqlcommand.ExecuteReader(); }
+            catch { this.m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();
@@ -143,6 +148,7 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
+                pro = null;
             }
             finally
             {
@@ -173,7 +179,9 @@ namespace WebService1.DA
                          PercentDiscount  FROM         dbo.Pro_UOM  ";
             this.m_sqlcommand.Parameters.Clear();
             this.m_sqlconn.Open();
-            SqlDataReader dr = this.m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = this.m_sqlcommand.ExecuteReader(); }
+            catch { this.m_sqlconn.Close(); throw; }
             try
             {
                 while (dr.Read())

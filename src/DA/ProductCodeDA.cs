@@ -32,7 +32,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@ProductCode", (object)ProCode ?? System.DBNull.Value);
 
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();
@@ -50,6 +52,7 @@ namespace WebService1.DA
             catch (System.Exception ex)
             {
                 System.Exception ex2 = ex;
+                myData = null;
             }
             finally
             {
@@ -71,7 +74,9 @@ namespace WebService1.DA
 
             m_sqlconn.Open();
 
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
 
@@ -98,7 +103,7 @@ namespace WebService1.DA
             catch (System.Exception ex)
             {
                 System.Exception ex2 = ex;
-
+                throw;
             }
             finally
             {

@@ -30,7 +30,9 @@ public class ProductDA
         m_sqlcommand.CommandText = "SELECT  ProductId,   AnbarId,ProductSubGroupId,UOMId, ProductCode, ProductName, AvePurchasePrice, PurchasePrice, SalePrice, IsActive, ISNULL(dbo.Product.Model, '') AS Model, P_Country, Description,  KitchenId,   PlaceId , Personeli, Include_MaliatAvarez , Maliat, Avarez ,PercentDiscount,HasOtherKitchen,OtherKitchenId,DiscountValue ,  ForceDiscountByValue, CASE WHEN ISNULL(dbo.Product.ForceDiscountByValue, 0)= 0 THEN ISNULL(dbo.Product.SalePrice, 0)  - ISNULL(dbo.Product.SalePrice, 0) * ISNULL(dbo.Product.PercentDiscount, 0) / 100 ELSE  ISNULL(dbo.Product.SalePrice, 0) - ISNULL(dbo.Product.DiscountValue, 0) END AS SalePriceAfterDiscount,  dbo.Product.MasrafkonandehPrice, dbo.Product.LastSalePrice, dbo.Product.PhiTamamShodehAfterMaliatAvarez, dbo.Product.Vazn,  dbo.Product.Picture  FROM         dbo.Product " + Criteria;
         m_sqlcommand.Parameters.Clear();
         m_sqlconn.Open();
-        SqlDataReader myreader = m_sqlcommand.ExecuteReader();
+        SqlDataReader myreader;
+        try { myreader = m_sqlcommand.ExecuteReader(); }
+        catch { m_sqlconn.Close(); throw; }
         try
         {
             int Ordinal_ProductId = myreader.GetOrdinal("ProductId");
@@ -109,6 +111,7 @@ public class ProductDA
         catch (Exception ex)
         {
             myreader.Close();           
+            throw;
         }
         finally
         {
@@ -128,7 +131,9 @@ public class ProductDA
         m_sqlcommand.Parameters.AddWithValue("@ProductId", (object)Product_Id);
 
         m_sqlconn.Open();
-        SqlDataReader myreader = m_sqlcommand.ExecuteReader();
+        SqlDataReader myreader;
+        try { myreader = m_sqlcommand.ExecuteReader(); }
+        catch { m_sqlconn.Close(); throw; }
         try
         {
             myreader.Read();
@@ -215,7 +220,9 @@ public class ProductDA
         m_sqlcommand.Parameters.AddWithValue("@ProductId", (object)ProductId);
 
         m_sqlconn.Open();
-        SqlDataReader myreader = m_sqlcommand.ExecuteReader();
+        SqlDataReader myreader;
+        try { myreader = m_sqlcommand.ExecuteReader(); }
+        catch { m_sqlconn.Close(); throw; }
         try
         {
             myreader.Read();
@@ -261,7 +268,9 @@ public class ProductDA
         m_sqlcommand.Parameters.AddWithValue("@ProductCode", (object)ProductCode ?? string.Empty);
 
         m_sqlconn.Open();
-        SqlDataReader myreader = m_sqlcommand.ExecuteReader();
+        SqlDataReader myreader;
+        try { myreader = m_sqlcommand.ExecuteReader(); }
+        catch { m_sqlconn.Close(); throw; }
         try
         {
             myreader.Read();
@@ -325,7 +334,9 @@ public class ProductDA
         m_sqlcommand.Parameters.AddWithValue("@ProductCode", (object)ProductCode);
 
         m_sqlconn.Open();
-        SqlDataReader myreader = m_sqlcommand.ExecuteReader();
+        SqlDataReader myreader;
+        try { myreader = m_sqlcommand.ExecuteReader(); }
+        catch { m_sqlconn.Close(); throw; }
         try
         {
             myreader.Read();
@@ -411,7 +422,9 @@ public class ProductDA
         m_sqlcommand.Parameters.AddWithValue("@ProductFanniCode", (object)ProductFanniCode ?? string.Empty);
 
         m_sqlconn.Open();
-        SqlDataReader myreader = m_sqlcommand.ExecuteReader();
+        SqlDataReader myreader;
+        try { myreader = m_sqlcommand.ExecuteReader(); }
+        catch { m_sqlconn.Close(); throw; }
         try
         {
             myreader.Read();
@@ -474,7 +487,9 @@ public class ProductDA
         m_sqlcommand.CommandText = "SELECT     dbo.Product_Anbar.AnbarId, dbo.Product_Anbar.ProductId,  ISNULL(dbo.Product.ProductFanniCode, '') AS ProductFanniCode,  ISNULL(dbo.Product.ProductCode, '') AS ProductCode, dbo.Product.ProductName,  dbo.Product.SalePrice, dbo.Product_Anbar.Exist,ISNULL(dbo.Product.Model, '') AS Model  FROM         dbo.Product INNER JOIN  dbo.Product_Anbar ON dbo.Product.ProductId = dbo.Product_Anbar.ProductId " + Criteria;
         m_sqlcommand.Parameters.Clear();
         m_sqlconn.Open();
-        SqlDataReader myreader = m_sqlcommand.ExecuteReader();
+        SqlDataReader myreader;
+        try { myreader = m_sqlcommand.ExecuteReader(); }
+        catch { m_sqlconn.Close(); throw; }
         try
         {
             int Ordinal_AnbarId = myreader.GetOrdinal("AnbarId");
@@ -522,7 +537,9 @@ public class ProductDA
         m_sqlcommand.CommandText = "SELECT     dbo.Product_Anbar.AnbarId, dbo.Product_Anbar.ProductId,  dbo.Anbar.AnbarName, ISNULL(dbo.Product.ProductFanniCode, '') AS ProductFanniCode,  ISNULL(dbo.Product.ProductCode, '') AS ProductCode, dbo.Product.ProductName,  dbo.Product.SalePrice, dbo.Product_Anbar.Exist,ISNULL(dbo.Product.Model, '') AS Model  FROM         dbo.Product INNER JOIN  dbo.Product_Anbar ON dbo.Product.ProductId = dbo.Product_Anbar.ProductId INNER JOIN  dbo.Anbar ON dbo.Product_Anbar.AnbarId = dbo.Anbar.AnbarId " + Criteria;
         m_sqlcommand.Parameters.Clear();
         m_sqlconn.Open();
-        SqlDataReader myreader = m_sqlcommand.ExecuteReader();
+        SqlDataReader myreader;
+        try { myreader = m_sqlcommand.ExecuteReader(); }
+        catch { m_sqlconn.Close(); throw; }
         try
         {
             int Ordinal_AnbarId = myreader.GetOrdinal("AnbarId");

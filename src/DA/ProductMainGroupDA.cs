@@ -29,7 +29,9 @@ namespace WebService1.DA
 
             m_sqlcommand.Parameters.Clear();
             m_sqlconn.Open();
-            SqlDataReader TheDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader TheDataReader;
+            try { TheDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (TheDataReader.Read())
@@ -45,6 +47,7 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally
             {

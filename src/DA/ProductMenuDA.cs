@@ -37,7 +37,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@PPC_ProductMenuId", PPC_ProductMenuId);
             m_sqlconn.Open();
-            SqlDataReader DR = m_sqlcommand.ExecuteReader();
+            SqlDataReader DR;
+            try { DR = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             int ColumnIndex;
             try
             {
@@ -208,7 +210,9 @@ namespace WebService1.DA
             m_sqlcommand.CommandType = CommandType.Text;
             m_sqlcommand.CommandText = Query;
             m_sqlconn.Open();
-            SqlDataReader DR = m_sqlcommand.ExecuteReader();
+            SqlDataReader DR;
+            try { DR = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (DR.Read())
@@ -226,6 +230,7 @@ namespace WebService1.DA
             catch (Exception Ex)
             {
                 DR.Close();
+                throw;
             }
             finally { m_sqlconn.Close(); }
 

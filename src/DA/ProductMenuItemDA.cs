@@ -81,9 +81,10 @@ namespace WebService1.DA
             m_sqlcommand.CommandText =
 
 @" 
-SELECT     TOP (100) PERCENT dbo.PPC_ProductMenuItem.ProductId, dbo.Product.ProductName 
+SELECT     TOP (100) PERCENT dbo.Product.ProductId, dbo.Product.ProductName 
 FROM         dbo.PPC_ProductMenuItem INNER JOIN
-      dbo.Product ON dbo.PPC_ProductMenuItem.ProductId = dbo.Product.ProductId 
+      dbo.Product_Anbar ON dbo.PPC_ProductMenuItem.Product_AnbarID = dbo.Product_Anbar.Product_AnbarID INNER JOIN
+      dbo.Product ON dbo.Product_Anbar.ProductId = dbo.Product.ProductId 
 WHERE     (dbo.PPC_ProductMenuItem.PPC_ProductMenuId = @PPC_ProductMenuId) 
 ORDER BY dbo.PPC_ProductMenuItem.PPC_ProductMenuItemId 
 ";
@@ -176,7 +177,9 @@ FROM         dbo.PPC_ProductMenuItem INNER JOIN
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.CommandText += Criteria;
             m_sqlconn.Open();
-            SqlDataReader myReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader myReader;
+            try { myReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (myReader.Read())
@@ -206,6 +209,7 @@ FROM         dbo.PPC_ProductMenuItem INNER JOIN
             {
 
                 myReader.Close();
+                throw;
             }//End catch
             finally
             {
@@ -267,7 +271,9 @@ Where PPC_ProductMenuItemId=@PPC_ProductMenuItemId ";
             m_sqlcommand.Parameters.AddWithValue("@PPC_ProductMenuItemId", PPC_ProductMenuItemId);
             m_sqlconn.Open();
 
-            SqlDataReader myReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader myReader;
+            try { myReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 myReader.Read();
@@ -339,7 +345,9 @@ Where PPC_ProductMenuItemId=@PPC_ProductMenuItemId ";
             m_sqlcommand.Parameters.AddWithValue("@ButtonNo", ButtonNo);
             m_sqlconn.Open();
 
-            SqlDataReader myReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader myReader;
+            try { myReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 myReader.Read();

@@ -62,7 +62,7 @@ namespace WebService1.DA
                     }
                     catch (Exception ex)
                     {
-
+                        throw;
                     }
                 }
             }

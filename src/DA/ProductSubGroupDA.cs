@@ -29,9 +29,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
 
             m_sqlconn.Open();
-            SqlDataReader datareader = m_sqlcommand.ExecuteReader();
             try
             {
+                SqlDataReader datareader = m_sqlcommand.ExecuteReader();
                 while (datareader.Read())
                 {
                     ProductSubGroupDATA _ProductSubGroupDATA = new ProductSubGroupDATA();
@@ -51,7 +51,7 @@ namespace WebService1.DA
             catch (Exception  ex)
             {
                 Exception exp = ex;
-                
+                throw;
             }
             finally
             {

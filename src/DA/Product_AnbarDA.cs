@@ -46,7 +46,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
 
             m_sqlconn.Open();
-            System.Data.SqlClient.SqlDataReader sqlReader = m_sqlcommand.ExecuteReader();
+            System.Data.SqlClient.SqlDataReader sqlReader;
+            try { sqlReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
 
             try
             {
@@ -69,6 +71,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 sqlReader.Close();
+                throw;
             }
             finally
             {
@@ -102,7 +105,9 @@ namespace WebService1.DA
            
 
             m_sqlconn.Open();
-            System.Data.SqlClient.SqlDataReader sqlReader = m_sqlcommand.ExecuteReader();
+            System.Data.SqlClient.SqlDataReader sqlReader;
+            try { sqlReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 sqlReader.Read();
@@ -174,7 +179,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@AnbarId", _AnbarId);
           
             m_sqlconn.Open();
-            System.Data.SqlClient.SqlDataReader sqlReader = m_sqlcommand.ExecuteReader();
+            System.Data.SqlClient.SqlDataReader sqlReader;
+            try { sqlReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 sqlReader.Read();
@@ -243,7 +250,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@AnbarId", _AnbarId);
 
             m_sqlconn.Open();
-            System.Data.SqlClient.SqlDataReader sqlReader = m_sqlcommand.ExecuteReader();
+            System.Data.SqlClient.SqlDataReader sqlReader;
+            try { sqlReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 sqlReader.Read();

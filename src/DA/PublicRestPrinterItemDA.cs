@@ -84,6 +84,7 @@ namespace WebService1.DA
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
                 }
             }

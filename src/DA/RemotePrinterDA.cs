@@ -34,7 +34,9 @@ namespace WebService1.DA
 
           m_sqlcommand.Parameters.Clear();
           m_sqlconn.Open();
-          SqlDataReader thereader = m_sqlcommand.ExecuteReader();
+          SqlDataReader thereader;
+          try { thereader = m_sqlcommand.ExecuteReader(); }
+          catch { m_sqlconn.Close(); throw; }
 
           try
           {
@@ -53,7 +55,7 @@ namespace WebService1.DA
           }
           catch (Exception)
           {
-
+              throw;
           }
           finally
           {
@@ -75,7 +77,9 @@ namespace WebService1.DA
           m_sqlcommand.Parameters.Clear();
           m_sqlcommand.Parameters.AddWithValue("@RemotePrinterId", RemotePrinterId);
           m_sqlconn.Open();
-          SqlDataReader thereader = m_sqlcommand.ExecuteReader();
+          SqlDataReader thereader;
+          try { thereader = m_sqlcommand.ExecuteReader(); }
+          catch { m_sqlconn.Close(); throw; }
 
           try
           {

@@ -60,7 +60,7 @@ namespace WebService1.DA
                     }
                     catch (Exception ex)
                     {
-
+                        throw;
                     }
                 }
 

@@ -33,7 +33,9 @@ namespace WebService1.DA
             this.m_sqlcommand.CommandText = @"SELECT  RestInvoiceCommentMenuId,TabName,TabOrder,IsActive, ISNULL(Shenaseh, 0) AS Shenaseh  FROM   dbo.RestInvoiceCommentMenu ";
             this.m_sqlcommand.CommandText += Criteria;
             this.m_sqlconn.Open();
-            SqlDataReader dr = this.m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = this.m_sqlcommand.ExecuteReader(); }
+            catch { this.m_sqlconn.Close(); throw; }
             try
             {
                 while (dr.Read())
@@ -51,6 +53,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 dr.Close();
+                throw;
             }
             finally
             {
@@ -65,7 +68,9 @@ namespace WebService1.DA
             this.m_sqlcommand.CommandType = CommandType.Text;
             this.m_sqlcommand.CommandText = @"SELECT  RestInvoiceCommentMenuId,TabName,TabOrder,IsActive, ISNULL(Shenaseh, 0) AS Shenaseh  FROM   dbo.RestInvoiceCommentMenu ";
             this.m_sqlconn.Open();
-            SqlDataReader dr = this.m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = this.m_sqlcommand.ExecuteReader(); }
+            catch { this.m_sqlconn.Close(); throw; }
             try
             {
                 while (dr.Read())
@@ -83,6 +88,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 dr.Close();
+                throw;
             }
             finally
             {

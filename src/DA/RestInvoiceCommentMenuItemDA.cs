@@ -47,7 +47,9 @@ namespace WebService1.DA
  
             m_sqlconn.Open();
 
-            SqlDataReader reader = m_sqlcommand.ExecuteReader();
+            SqlDataReader reader;
+            try { reader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             
             try
             {             
@@ -73,6 +75,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 reader.Close();
+                throw;
             }
             finally
             {
@@ -99,7 +102,9 @@ namespace WebService1.DA
 
             m_sqlconn.Open();
 
-            SqlDataReader reader = m_sqlcommand.ExecuteReader();
+            SqlDataReader reader;
+            try { reader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
 			
             try
             {
@@ -125,6 +130,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 reader.Close();
+                throw;
             }
             finally
             {

@@ -34,8 +34,8 @@ namespace WebService1.DA
             this.m_sqlcommand.Parameters.Clear();
             adapter.SelectCommand = this.m_sqlcommand;
             this.m_sqlconn.Open();
-            adapter.Fill(aTable, "RestInvoiceLocation");
-            this.m_sqlconn.Close();
+            try { adapter.Fill(aTable, "RestInvoiceLocation"); }
+            finally { this.m_sqlconn.Close(); }
             return aTable;
         }
 
@@ -52,7 +52,9 @@ namespace WebService1.DA
 
             m_sqlconn.Open();
 
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (dr.Read())
@@ -75,6 +77,7 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally
             {
@@ -95,7 +98,9 @@ namespace WebService1.DA
             this.m_sqlcommand.Parameters.AddWithValue("@LocationId", Location_Id);
 
             this.m_sqlconn.Open();
-            SqlDataReader dr = this.m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = this.m_sqlcommand.ExecuteReader(); }
+            catch { this.m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();

@@ -57,7 +57,7 @@ namespace WebService1.DA
                   }
                   catch (Exception ex)
                   {
-
+                      throw;
                   }
 
               }

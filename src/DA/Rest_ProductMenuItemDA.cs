@@ -76,7 +76,7 @@ namespace WebService1.DA
                     }
                     catch (Exception e)
                     {
-
+                        throw;
                     }
                 }
             }

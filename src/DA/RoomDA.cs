@@ -37,7 +37,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@RoomNumber", RoomNumber);
             m_sqlconn.Open();
 
-            SqlDataReader reader = m_sqlcommand.ExecuteReader();
+            SqlDataReader reader;
+            try { reader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
 
             try
             {
@@ -78,7 +80,9 @@ namespace WebService1.DA
 
             m_sqlconn.Open();
 
-            SqlDataReader reader = m_sqlcommand.ExecuteReader();
+            SqlDataReader reader;
+            try { reader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
 
 
 

@@ -40,7 +40,9 @@ namespace WebService1.DA
 
             m_sqlconn.Open();
 
-            SqlDataReader reader = m_sqlcommand.ExecuteReader();
+            SqlDataReader reader;
+            try { reader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
 
             try
             {

@@ -76,6 +76,7 @@ namespace WebService1.DA
                     }
                     catch (Exception e)
                     {
+                        throw;
                     }
                 }
             }
@@ -146,6 +147,7 @@ namespace WebService1.DA
                     }
                     catch (Exception e)
                     {
+                        throw;
                     }
                 }
             }

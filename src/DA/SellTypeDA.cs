@@ -54,8 +54,7 @@ namespace WebService1.DA
 
                     cm.Parameters.Clear();
 
-                    // Any failure while opening or reading is swallowed. The caller then gets the
-                    // rows read so far, or an empty list, with no sign that an error happened.
+                    // Any failure while opening or reading is passed on to the caller.
                     try
                     {
                         cn.Open();
@@ -78,6 +77,7 @@ namespace WebService1.DA
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
             }

@@ -29,7 +29,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@UserId", UserId);
             m_sqlcommand.Parameters.AddWithValue("@Name", Setup1Name);
             m_sqlconn.Open();
-            SqlDataReader TheDataReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader TheDataReader;
+            try { TheDataReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 TheDataReader.Read();

@@ -98,7 +98,9 @@ namespace WebService1.DA
            m_sqlcommand.Parameters.Clear();
            m_sqlcommand.Parameters.AddWithValue("@Name", Setup1Name);
            m_sqlconn.Open();
-           SqlDataReader reader = m_sqlcommand.ExecuteReader();
+           SqlDataReader reader;
+           try { reader = m_sqlcommand.ExecuteReader(); }
+           catch { m_sqlconn.Close(); throw; }
            try
            {
                reader.Read();
@@ -138,7 +140,9 @@ namespace WebService1.DA
            m_sqlcommand.Parameters.Clear();
            m_sqlcommand.Parameters.AddWithValue("@Name", Setup1Name);
            m_sqlconn.Open();
-           SqlDataReader reader = m_sqlcommand.ExecuteReader();
+           SqlDataReader reader;
+           try { reader = m_sqlcommand.ExecuteReader(); }
+           catch { m_sqlconn.Close(); throw; }
            try
            {
                reader.Read();
@@ -180,7 +184,9 @@ namespace WebService1.DA
            m_sqlcommand.Parameters.Clear();
            m_sqlcommand.Parameters.AddWithValue("@Name", Setup1Name);
            m_sqlconn.Open();
-           SqlDataReader reader = m_sqlcommand.ExecuteReader();
+           SqlDataReader reader;
+           try { reader = m_sqlcommand.ExecuteReader(); }
+           catch { m_sqlconn.Close(); throw; }
            try
            {
                reader.Read();
@@ -220,7 +226,9 @@ namespace WebService1.DA
            m_sqlcommand.Parameters.Clear();
            m_sqlcommand.Parameters.AddWithValue("@Name", Setup1Name);
            m_sqlconn.Open();
-           SqlDataReader reader = m_sqlcommand.ExecuteReader();
+           SqlDataReader reader;
+           try { reader = m_sqlcommand.ExecuteReader(); }
+           catch { m_sqlconn.Close(); throw; }
            try
            {
                reader.Read();
@@ -259,7 +267,9 @@ namespace WebService1.DA
            m_sqlcommand.Parameters.Clear();
            m_sqlcommand.Parameters.AddWithValue("@Name", Setup1Name);
            m_sqlconn.Open();
-           SqlDataReader reader = m_sqlcommand.ExecuteReader();
+           SqlDataReader reader;
+           try { reader = m_sqlcommand.ExecuteReader(); }
+           catch { m_sqlconn.Close(); throw; }
            try
            {
                reader.Read();

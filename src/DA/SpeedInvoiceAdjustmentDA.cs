@@ -34,23 +34,31 @@ namespace WebService1.DA
 
 
             m_sqlconn.Open();
-            SqlDataReader reader = m_sqlcommand.ExecuteReader();
-            while (reader.Read())
+            SqlDataReader reader;
+            try { reader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
+            try
             {
-                SpeedInvoiceAdjustmentDATA aSpeedInvoiceAdjustmentDATA = new SpeedInvoiceAdjustmentDATA();
+                while (reader.Read())
+                {
+                    SpeedInvoiceAdjustmentDATA aSpeedInvoiceAdjustmentDATA = new SpeedInvoiceAdjustmentDATA();
 
-                aSpeedInvoiceAdjustmentDATA.SpeedInvoiceAdjustmentId = Convert.ToInt32(reader["SpeedInvoiceAdjustmentId"]);
-                aSpeedInvoiceAdjustmentDATA.AdjustmentId = Convert.ToInt32(reader["AdjustmentId"]);
-                aSpeedInvoiceAdjustmentDATA.SpeedInvoiceId = SpeedInvoiceId;
-                aSpeedInvoiceAdjustmentDATA.Ispercent = Convert.ToBoolean(reader["IsPercent"]);
-                aSpeedInvoiceAdjustmentDATA.BaseValue = Convert.ToDecimal(reader["BaseValue"]);
-                aSpeedInvoiceAdjustmentDATA.Amount = Convert.ToDecimal(reader["Amount"]);
-                aSpeedInvoiceAdjustmentDATA.CommentLine = Convert.ToString(reader["CommentLine"]);
+                    aSpeedInvoiceAdjustmentDATA.SpeedInvoiceAdjustmentId = Convert.ToInt32(reader["SpeedInvoiceAdjustmentId"]);
+                    aSpeedInvoiceAdjustmentDATA.AdjustmentId = Convert.ToInt32(reader["AdjustmentId"]);
+                    aSpeedInvoiceAdjustmentDATA.SpeedInvoiceId = SpeedInvoiceId;
+                    aSpeedInvoiceAdjustmentDATA.Ispercent = Convert.ToBoolean(reader["IsPercent"]);
+                    aSpeedInvoiceAdjustmentDATA.BaseValue = Convert.ToDecimal(reader["BaseValue"]);
+                    aSpeedInvoiceAdjustmentDATA.Amount = Convert.ToDecimal(reader["Amount"]);
+                    aSpeedInvoiceAdjustmentDATA.CommentLine = Convert.ToString(reader["CommentLine"]);
 
-                m_List.Add(aSpeedInvoiceAdjustmentDATA);
+                    m_List.Add(aSpeedInvoiceAdjustmentDATA);
+                }
             }
-            reader.Close();
-            m_sqlconn.Close();
+            finally
+            {
+                reader.Close();
+                m_sqlconn.Close();
+            }
 
             return m_List;
         }
@@ -91,8 +99,8 @@ theCommand.Parameters.AddWithValue("@CommentLine",SpeedInvoiceAdjustment_Data.Co
 
 
             m_sqlconn.Open();
-            m_sqlcommand.ExecuteNonQuery();
-            m_sqlconn.Close();
+            try { m_sqlcommand.ExecuteNonQuery(); }
+            finally { m_sqlconn.Close(); }
 
         }
         public void DeleteForAndroid(int SpeedInvoiceId)

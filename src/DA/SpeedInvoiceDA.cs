@@ -189,7 +189,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@UserId", User_Id);
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (dr.Read())
@@ -226,7 +228,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@UserId", User_Id);
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (dr.Read())
@@ -286,7 +290,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceId", SpeedInvoice_Id);
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 // The result of Read is not checked. A missing row is detected only through the
@@ -300,6 +306,8 @@ namespace WebService1.DA
                 int FNaghdIndex = dr.GetOrdinal("FNaghd");
                 int FNesiehIndex = dr.GetOrdinal("FNesieh");
                 int FcartIndex = dr.GetOrdinal("Fcart");
+                int BankAccountIdForCartIndex = dr.GetOrdinal("BankAccountIdForCart");
+                int ShiftIdIndex = dr.GetOrdinal("ShiftId");
                 int TotalDiscountIndex = dr.GetOrdinal("TotalDiscount");
                 int TotalChargeIndex = dr.GetOrdinal("TotalCharge");
                 int TotalProductIndex = dr.GetOrdinal("TotalProduct");
@@ -333,6 +341,10 @@ namespace WebService1.DA
                     myData.FNesieh = Convert.ToDecimal(dr[FNesiehIndex]);
                 if (!dr.IsDBNull(FcartIndex))
                     myData.Fcart = Convert.ToDecimal(dr[FcartIndex]);
+                if (!dr.IsDBNull(BankAccountIdForCartIndex))
+                    myData.BankAccountIdForCart = Convert.ToInt32(dr[BankAccountIdForCartIndex]);
+                if (!dr.IsDBNull(ShiftIdIndex))
+                    myData.ShiftId = Convert.ToInt32(dr[ShiftIdIndex]);
                 if (!dr.IsDBNull(TotalDiscountIndex))
                     myData.TotalDiscount = Convert.ToDecimal(dr[TotalDiscountIndex]);
                 if (!dr.IsDBNull(TotalChargeIndex))
@@ -428,7 +440,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceId", SpeedInvoice_Id);
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();
@@ -536,7 +550,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceId", SpeedInvoice_Id);
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();
@@ -607,7 +623,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@UserId", UserId);
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();
@@ -793,6 +811,7 @@ namespace WebService1.DA
                 {
 
                     tan.Rollback();
+                    throw;
                 }
                 finally
                 {
@@ -880,7 +899,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@DeskNumber", DeskNumber);
             m_sqlconn.Open();
 
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
 
@@ -924,7 +945,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceId", SpeedInvoiceId);
             m_sqlconn.Open();
 
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
 
@@ -961,7 +984,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceId", SpeedInvoiceId);
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();
@@ -1003,7 +1028,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceId", SpeedInvoiceId);
             m_sqlconn.Open();
-            SqlDataReader dr = m_sqlcommand.ExecuteReader();
+            SqlDataReader dr;
+            try { dr = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 dr.Read();

@@ -164,8 +164,8 @@ namespace WebService1.DA
         }
 
         /// <summary>
-        /// Reads all items of one invoice and attaches each product. If reading fails, the rows
-        /// read so far are returned with no exception. A missing invoice gives an empty list.
+        /// Reads all items of one invoice and attaches each product. If reading fails, the error
+        /// is passed on to the caller. A missing invoice gives an empty list.
         /// </summary>
         public List<SpeedInvoiceItemDATA> FillSpeedInvoiceListAndroid(int Speedinvoice_ID)
         {
@@ -177,7 +177,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceID", Speedinvoice_ID);
             m_sqlconn.Open();
 
-            SqlDataReader drd = m_sqlcommand.ExecuteReader();
+            SqlDataReader drd;
+            try { drd = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (drd.Read())
@@ -226,6 +228,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 drd.Close();
+                throw;
             }
             finally
             {
@@ -257,7 +260,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceID", Speedinvoice_ID);
             m_sqlconn.Open();
 
-            SqlDataReader drd = m_sqlcommand.ExecuteReader();
+            SqlDataReader drd;
+            try { drd = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (drd.Read())
@@ -407,9 +412,10 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
-                // A failure anywhere in the delete or the inserts is rolled back and not rethrown.
-                // The caller gets no exception, and the invoice keeps its previous items.
+                // A failure anywhere in the delete or the inserts is rolled back and rethrown, so
+                // the caller sees it and the invoice keeps its previous items.
                 Strans.Rollback();
+                throw;
             }
             finally
             {
@@ -486,7 +492,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceId", SpeedInvoiceId);
             m_sqlconn.Open();
 
-            SqlDataReader drd = m_sqlcommand.ExecuteReader();
+            SqlDataReader drd;
+            try { drd = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (drd.Read())

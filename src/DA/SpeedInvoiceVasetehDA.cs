@@ -56,6 +56,7 @@ namespace WebService1.DA
                     }
                     catch (Exception MyException)
                     {
+                        throw;
                     }
                 }//using(..
             }//using(..

@@ -38,7 +38,9 @@ FROM         dbo.Status ";
             m_sqlcommand.Parameters.Clear();
  
             m_sqlconn.Open();
-            SqlDataReader myReader = m_sqlcommand.ExecuteReader();
+            SqlDataReader myReader;
+            try { myReader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 int StatusId = myReader.GetOrdinal("StatusId");

@@ -37,7 +37,9 @@ namespace WebService1.DA
                 m_sqlcommand.Parameters.Clear();
                 m_sqlcommand.Parameters.AddWithValue("@id", UOM_Id);
                 m_sqlconn.Open();
-                SqlDataReader DR = m_sqlcommand.ExecuteReader();
+                SqlDataReader DR;
+                try { DR = m_sqlcommand.ExecuteReader(); }
+                catch { m_sqlconn.Close(); throw; }
                 int ColumnIndex;
                 try
                 {
@@ -71,7 +73,9 @@ namespace WebService1.DA
                 m_sqlcommand.CommandText = " SELECT    UOMId, UOMName  FROM         dbo.UOM ";
                 m_sqlcommand.Parameters.Clear();
                 m_sqlconn.Open();
-             SqlDataReader   DR = m_sqlcommand.ExecuteReader();
+                SqlDataReader DR;
+                try { DR = m_sqlcommand.ExecuteReader(); }
+                catch { m_sqlconn.Close(); throw; }
 
              int ColumnIndex;
                 try
@@ -96,6 +100,7 @@ namespace WebService1.DA
                 catch (Exception ex)
                 {
                     DR.Close();
+                    throw;
                 }
                 finally { m_sqlconn.Close(); }
                 return GLData;

@@ -31,7 +31,9 @@ namespace WebService1.DA
                                         " FROM    dbo.Users "+ Criteria+" ORDER BY UserName";
             m_sqlcommand.Parameters.Clear();
             m_sqlconn.Open();
-            SqlDataReader datareader = m_sqlcommand.ExecuteReader();
+            SqlDataReader datareader;
+            try { datareader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (datareader.Read())
@@ -51,7 +53,7 @@ namespace WebService1.DA
             catch (Exception  ex)
             {
                 Exception exp = ex;
-                
+                throw;
             }
             finally
             {
@@ -72,7 +74,9 @@ namespace WebService1.DA
             m_sqlcommand.Parameters.Clear();
             m_sqlcommand.Parameters.AddWithValue("@UserId", UserId);
             m_sqlconn.Open();
-            SqlDataReader datareader = m_sqlcommand.ExecuteReader();
+            SqlDataReader datareader;
+            try { datareader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 datareader.Read();
@@ -122,7 +126,9 @@ namespace WebService1.DA
                                         " "+Criteria+" ORDER BY UserName";
             m_sqlcommand.Parameters.Clear();
             m_sqlconn.Open();
-            SqlDataReader datareader = m_sqlcommand.ExecuteReader();
+            SqlDataReader datareader;
+            try { datareader = m_sqlcommand.ExecuteReader(); }
+            catch { m_sqlconn.Close(); throw; }
             try
             {
                 while (datareader.Read())
@@ -157,7 +163,7 @@ namespace WebService1.DA
             catch (Exception  ex)
             {
                 Exception exp = ex;
-                
+                throw;
             }
             finally
             {

@@ -151,8 +151,9 @@ namespace WebService1
             {
                 // تعریف اینکه یکی از فیلدهای نمایش داده شدن
                 _FieldObject = _Details.ReportObjects[advancedDATASet[i].FieldName] as FieldObject;
-                // Each column heading is the text object named after the field with "1" appended.
-                _TextObject = _Details.ReportObjects[advancedDATASet[i].FieldName + "1"] as TextObject;
+                // Each column heading is the text object named after the field with "1" appended,
+                // in the title-detail section above the details.
+                _TextObject = _TitleDetail.ReportObjects[advancedDATASet[i].FieldName + "1"] as TextObject;
                 if (advancedDATASet[i].Namayesh)
                 {
                     if (_FieldObject != null)
@@ -224,7 +225,7 @@ namespace WebService1
                         }
                     }
                 }
-                else
+                else if (_FieldObject != null)
                 {
                     // Columns switched off in the layout hide both the field and its heading.
                     _FieldObject.ObjectFormat.EnableSuppress = true;
@@ -236,16 +237,19 @@ namespace WebService1
             // The leftmost placed column gets no left border, so a vertical line never sits on the
             // slip's left edge.
             _FieldObject = _Details.ReportObjects[advancedDATASet[ttt].FieldName] as FieldObject;
-            _TextObject = _Details.ReportObjects[advancedDATASet[ttt].FieldName + "1"] as TextObject;
-            _FieldObject.Border.LeftLineStyle = LineStyle.NoLine;
-            _TextObject.Border.LeftLineStyle = LineStyle.NoLine;
+            _TextObject = _TitleDetail.ReportObjects[advancedDATASet[ttt].FieldName + "1"] as TextObject;
+            if (_FieldObject != null)
+            {
+                _FieldObject.Border.LeftLineStyle = LineStyle.NoLine;
+                _TextObject.Border.LeftLineStyle = LineStyle.NoLine;
+            }
 
             // This continues from the index where the first loop stopped. If all columns fit, i
             // already equals Count and nothing runs.
             for (; i < advancedDATASet.Count; i++)
             {
                 _FieldObject = _Details.ReportObjects[advancedDATASet[i].FieldName] as FieldObject;
-                _TextObject = _Details.ReportObjects[advancedDATASet[i].FieldName + "1"] as TextObject;
+                _TextObject = _TitleDetail.ReportObjects[advancedDATASet[i].FieldName + "1"] as TextObject;
                 if (_FieldObject != null)
                 {
                     _FieldObject.ObjectFormat.EnableSuppress = true;

@@ -126,7 +126,7 @@ namespace WebService1
                     for (k = 0; k < showSetting.Count; k++)
                     {
                         fo = section3.ReportObjects[showSetting[k].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        txtObj = section3.ReportObjects[showSetting[k].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                        txtObj = section2.ReportObjects[showSetting[k].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                         if (showSetting[k].Namayesh)
                         {
                             if (fo != null)
@@ -177,24 +177,27 @@ namespace WebService1
                                 }
                             }
                         }
-                        else
+                        else if (fo != null)
                         {
                             fo.ObjectFormat.EnableSuppress = true;
                             txtObj.ObjectFormat.EnableSuppress = true;
                         }
                     }
                     fo = section3.ReportObjects[showSetting[NextTitrNoshow].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    txtObj = section3.ReportObjects[showSetting[NextTitrNoshow].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    txtObj = section2.ReportObjects[showSetting[NextTitrNoshow].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
 
-                    fo.Border.LeftLineStyle = LineStyle.NoLine;
-                    txtObj.Border.LeftLineStyle = LineStyle.NoLine;
+                    if (fo != null)
+                    {
+                        fo.Border.LeftLineStyle = LineStyle.NoLine;
+                        txtObj.Border.LeftLineStyle = LineStyle.NoLine;
+                    }
 
                     for (int i = k;
                          i < showSetting.Count;
                          i++)
                     {
                         fo = section3.ReportObjects[showSetting[i].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        txtObj = section3.ReportObjects[showSetting[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                        txtObj = section2.ReportObjects[showSetting[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                         if (fo != null)
                         {
                             fo.ObjectFormat.EnableSuppress = true;

@@ -483,7 +483,7 @@ namespace WebService1
 
                         }
                     }
-                    else
+                    else if (_LabelObject != null)
                     {
                         _LabelObject.ObjectFormat.EnableSuppress = true;
                         _LabelObject_Title.ObjectFormat.EnableSuppress = true;
@@ -496,8 +496,11 @@ namespace WebService1
                 var _LabelObject2 = (SpeedInvoice1_CrystalReport.ReportDefinition.Sections["Section3"].ReportObjects[AdvancedPrintSetupDATA[k].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject);
                 var _LabelObject_Title2 = (SpeedInvoice1_CrystalReport.ReportDefinition.Sections["Section3"].ReportObjects[AdvancedPrintSetupDATA[k].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject);
 
-                _LabelObject2.Border.LeftLineStyle = LineStyle.NoLine;
-                _LabelObject_Title2.Border.LeftLineStyle = LineStyle.NoLine;
+                if (_LabelObject2 != null)
+                {
+                    _LabelObject2.Border.LeftLineStyle = LineStyle.NoLine;
+                    _LabelObject_Title2.Border.LeftLineStyle = LineStyle.NoLine;
+                }
                 // This loop hides every column from the overflow point to the end of the list. It
                 // checks only the field object for null, and then suppresses both the field and
                 // its title.
@@ -1108,7 +1111,7 @@ namespace WebService1
 
                             }
                         }
-                        else
+                        else if (_LabelObject != null)
                         {
                             _LabelObject.ObjectFormat.EnableSuppress = true;
                             _LabelObject_Title.ObjectFormat.EnableSuppress = true;
@@ -1120,8 +1123,11 @@ namespace WebService1
                     var _LabelObject2 = (SpeedInvoiceRasmi_CrystalReport.ReportDefinition.Sections["Section3"].ReportObjects[AdvancedPrintSetupDATA[k].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject);
                     var _LabelObject_Title2 = (SpeedInvoiceRasmi_CrystalReport.ReportDefinition.Sections["Section3"].ReportObjects[AdvancedPrintSetupDATA[k].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject);
 
-                    _LabelObject2.Border.LeftLineStyle = LineStyle.NoLine;
-                    _LabelObject_Title2.Border.LeftLineStyle = LineStyle.NoLine;
+                    if (_LabelObject2 != null)
+                    {
+                        _LabelObject2.Border.LeftLineStyle = LineStyle.NoLine;
+                        _LabelObject_Title2.Border.LeftLineStyle = LineStyle.NoLine;
+                    }
                     // This loop suppresses each column from the first one that did not fit up to
                     // the end of the list.
                     for (int i = w; i < AdvancedPrintSetupDATA.Count; i++)

@@ -450,7 +450,7 @@ namespace WebService1
                         }
                     }
                 }
-                else
+                else if (theFO != null)
                 {
                     theFO.ObjectFormat.EnableSuppress = true;
                     theTO.ObjectFormat.EnableSuppress = true;
@@ -460,8 +460,11 @@ namespace WebService1
             // استثنا فیلدی که در بِرایت فضای استفاده نشده داره
             theFO = DetailSection1.ReportObjects[ApsDataList[TheLargestWidthIndex].FieldName] as FieldObject;
             theTO = DetailSection1.ReportObjects[ApsDataList[TheLargestWidthIndex].FieldName + "1"] as TextObject;
-            theFO.Border.LeftLineStyle = LineStyle.NoLine;
-            theTO.Border.LeftLineStyle = LineStyle.NoLine;
+            if (theFO != null)
+            {
+                theFO.Border.LeftLineStyle = LineStyle.NoLine;
+                theTO.Border.LeftLineStyle = LineStyle.NoLine;
+            }
 
             // حذف بقیه فیلدهایی که در بِرایت فضای استفاده نشده دارند
             for (int i = MinWidthIndex; i < ApsDataList.Count; i++)
@@ -1085,7 +1088,7 @@ namespace WebService1
                                 }
                             }
                         }
-                        else
+                        else if (theFO != null)
                         {
                             theFO.ObjectFormat.EnableSuppress = true;
                             theTO.ObjectFormat.EnableSuppress = true;
@@ -1095,8 +1098,11 @@ namespace WebService1
                     // استثنا فیلدی که در بِرایت فضای استفاده نشده داره
                     theFO = DetailSection1.ReportObjects[ApsDataList[TheLargestWidthIndex].FieldName] as FieldObject;
                     theTO = DetailSection1.ReportObjects[ApsDataList[TheLargestWidthIndex].FieldName + "1"] as TextObject;
-                    theFO.Border.LeftLineStyle = LineStyle.NoLine;
-                    theTO.Border.LeftLineStyle = LineStyle.NoLine;
+                    if (theFO != null)
+                    {
+                        theFO.Border.LeftLineStyle = LineStyle.NoLine;
+                        theTO.Border.LeftLineStyle = LineStyle.NoLine;
+                    }
 
                     // حذف بقیه فیلدهایی که در بِرایت فضای استفاده نشده دارند
                     for (int i = MinWidthIndex; i < ApsDataList.Count; i++)

@@ -265,8 +265,11 @@ namespace WebService1
             // along the page edge. If no column was placed, index 0 is used.
             myFieldObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[aDATAs[myLastEnableSuppress].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
             myTextObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[aDATAs[myLastEnableSuppress].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-            myFieldObject.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
-            myTextObject.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
+            if (myFieldObject != null)
+            {
+                myFieldObject.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
+                myTextObject.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
+            }
             // If every column fit, firstKhaliKhali equals the count and this loop does nothing.
             for (int hj = firstKhaliKhali; hj < aDATAs.Count; hj++)
             {

@@ -183,9 +183,9 @@ namespace WebService1
             for (; index < temp.Count; index++)
             {
                 // Each column pairs a data field with a heading text object named the same plus
-                // "1". Both must exist in the section.
+                // "1"; the heading sits in the section of the title box.
                 FildObj = HeaderSection.ReportObjects[temp[index].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                TextObj = HeaderSection.ReportObjects[temp[index].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                TextObj = DetailSection.ReportObjects[temp[index].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                 // A hidden column is suppressed and takes no width. A visible entry whose field is
                 // not in the section is skipped entirely.
                 if (temp[index].Namayesh)
@@ -256,7 +256,7 @@ namespace WebService1
                         }
                     }
                 }
-                else
+                else if (FildObj != null)
                 {
                     FildObj.ObjectFormat.EnableSuppress = true;
                     TextObj.ObjectFormat.EnableSuppress = true;
@@ -267,13 +267,16 @@ namespace WebService1
             // border is cleared so no vertical line is drawn at the outer edge. If no column was
             // placed, this falls back to entry 0.
             FildObj = HeaderSection.ReportObjects[temp[LastIndex].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-            TextObj = HeaderSection.ReportObjects[temp[LastIndex].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-            FildObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
-            TextObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
+            TextObj = DetailSection.ReportObjects[temp[LastIndex].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+            if (FildObj != null)
+            {
+                FildObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
+                TextObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
+            }
             for (int i = index; i < temp.Count; i++)
             {
                 FildObj = HeaderSection.ReportObjects[temp[i].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                TextObj = HeaderSection.ReportObjects[temp[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                TextObj = DetailSection.ReportObjects[temp[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                 if (FildObj != null)
                 {
                     FildObj.ObjectFormat.EnableSuppress = true;

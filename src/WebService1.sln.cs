@@ -452,7 +452,7 @@ namespace WebService1
 
                         }
                     }
-                    else
+                    else if (RowValue != null)
                     {
                         RowValue.ObjectFormat.EnableSuppress = true;
                         RowText.ObjectFormat.EnableSuppress = true;
@@ -465,8 +465,11 @@ namespace WebService1
                 // entry is used.
                 CrystalDecisions.CrystalReports.Engine.FieldObject RowValue1 = detailSection1.ReportObjects[TameSpeedINV[cc1].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                 CrystalDecisions.CrystalReports.Engine.TextObject RowText1 = detailSection1.ReportObjects[TameSpeedINV[cc1].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                RowValue1.Border.LeftLineStyle = LineStyle.NoLine;
-                RowText1.Border.LeftLineStyle = LineStyle.NoLine;
+                if (RowValue1 != null)
+                {
+                    RowValue1.Border.LeftLineStyle = LineStyle.NoLine;
+                    RowText1.Border.LeftLineStyle = LineStyle.NoLine;
+                }
 
                 // When every column fit, i1 equals Count here and this loop does nothing. It only
                 // runs after the break above, and it hides the column that overflowed and
@@ -1017,7 +1020,7 @@ namespace WebService1
                                 }
                             }
                         }
-                        else
+                        else if (RowValue != null)
                         {
                             RowValue.ObjectFormat.EnableSuppress = true;
                             RowText.ObjectFormat.EnableSuppress = true;
@@ -1026,8 +1029,11 @@ namespace WebService1
                     }
                     CrystalDecisions.CrystalReports.Engine.FieldObject RowValue11 = detailSection1.ReportObjects[TameSpeedINVRasmi[cc11].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                     CrystalDecisions.CrystalReports.Engine.TextObject RowText11 = detailSection1.ReportObjects[TameSpeedINVRasmi[cc11].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                    RowValue11.Border.LeftLineStyle = LineStyle.NoLine;
-                    RowText11.Border.LeftLineStyle = LineStyle.NoLine;
+                    if (RowValue11 != null)
+                    {
+                        RowValue11.Border.LeftLineStyle = LineStyle.NoLine;
+                        RowText11.Border.LeftLineStyle = LineStyle.NoLine;
+                    }
 
                     for (int j1 = i11; j1 < TameSpeedINVRasmi.Count; j1++)
                     {

@@ -24,11 +24,14 @@ public class PrintTests
         Assert.Contains("ProductName=Kebab plate; Few=2.000", Assert.Single(Rows(Ticket("GrillPrinter"))));
         Assert.Contains("ProductName=Garden salad; Few=1.000", Assert.Single(Rows(Ticket("ColdPrinter"))));
         Assert.Contains("ProductName=Black tea; Few=3.000", Assert.Single(Rows(Ticket("BuffetPrinter"))));
+        // Column headings are set on the heading objects of the title section, above the rows.
+        Assert.Contains("Text Section2.ProductName1 = ", Ticket("GrillPrinter"));
         // The back copy holds the whole order; its horizontal line follows KitchenInvoiceHorLine (on).
         string back = Assert.Single(Jobs("SpeedInvoiceForBack_CrystalReport"));
         Assert.Equal("BuffetPrinter", back.Printer());
         Assert.Equal(3, Rows(back).Count);
         Assert.DoesNotContain("Suppressed Section3.LineHorDetail", back);
+        Assert.Contains("Text Section2.ProductName1 = ", back);
         // A new order also prints the customer's paper on the kitchen printer that Setup1 names.
         string paper = Assert.Single(Jobs("CustomerPaper_CrystalReport"));
         Assert.Equal("ColdPrinter", paper.Printer());
@@ -106,6 +109,7 @@ public class PrintTests
         Assert.Equal(2, rows.Count);
         Assert.Contains("ProductName=Soup", rows[0]);
         Assert.Contains("ProductName=Bread", rows[1]);
+        Assert.Contains("Text Section2.ProductName1 = ", ticket);
     }
 
     static int Invoice()

@@ -48,7 +48,7 @@ namespace WebService1.Report
 	public override string FullResourceName
 	{
 		get
-		  { return "MyWebService.Report.Sarbarg_CrystalReport.rpt"; }
+		  { return "WebService1.Report.Sarbarg_CrystalReport.rpt"; }
 		set
 		  { }
 	}

@@ -138,9 +138,9 @@ namespace WebService1
             FieldObject2.ApplyFont(ft);
 
             CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject3 = SarbargSection.ReportObjects["EndTozih2"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-            if ((myWidthPaper - FieldObject1.Width) >= 0)
+            if ((myWidthPaper - FieldObject3.Width) >= 0)
             {
-                FieldObject3.Left = ((myWidthPaper - FieldObject1.Width) / 2);
+                FieldObject3.Left = ((myWidthPaper - FieldObject3.Width) / 2);
             }
             else
             {

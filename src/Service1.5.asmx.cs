@@ -217,9 +217,9 @@ namespace WebService1
                 _TextObject_EndComment1.ApplyFont(Fonts);
 
                 var _TextObject_EndComment2 = (SpeedInvoice1_CrystalReport.ReportDefinition.Sections["Section2"].ReportObjects["EndComment2"] as CrystalDecisions.CrystalReports.Engine.FieldObject);
-                if ((PageWidth - _TextObject_Sarbarg1.Width) >= 0)
+                if ((PageWidth - _TextObject_EndComment2.Width) >= 0)
                 {
-                    _TextObject_EndComment2.Left = (PageWidth - _TextObject_Sarbarg1.Width) / 2;
+                    _TextObject_EndComment2.Left = (PageWidth - _TextObject_EndComment2.Width) / 2;
                 }
                 else
                 {
@@ -243,9 +243,9 @@ namespace WebService1
                 _TextObject_EndComment2.ApplyFont(Fonts);
 
                 var _TextObject_EndComment3 = (SpeedInvoice1_CrystalReport.ReportDefinition.Sections["Section2"].ReportObjects["EndComment3"] as CrystalDecisions.CrystalReports.Engine.FieldObject);
-                if ((PageWidth - _TextObject_Sarbarg1.Width) >= 0)
+                if ((PageWidth - _TextObject_EndComment3.Width) >= 0)
                 {
-                    _TextObject_EndComment3.Left = (PageWidth - _TextObject_Sarbarg1.Width) / 2;
+                    _TextObject_EndComment3.Left = (PageWidth - _TextObject_EndComment3.Width) / 2;
                 }
                 else
                 {
@@ -269,9 +269,9 @@ namespace WebService1
                 _TextObject_EndComment3.ApplyFont(Fonts);
 
                 var _TextObject_EndComment4 = (SpeedInvoice1_CrystalReport.ReportDefinition.Sections["Section2"].ReportObjects["EndComment4"] as CrystalDecisions.CrystalReports.Engine.FieldObject);
-                if ((PageWidth - _TextObject_Sarbarg1.Width) >= 0)
+                if ((PageWidth - _TextObject_EndComment4.Width) >= 0)
                 {
-                    _TextObject_EndComment4.Left = (PageWidth - _TextObject_Sarbarg1.Width) / 2;
+                    _TextObject_EndComment4.Left = (PageWidth - _TextObject_EndComment4.Width) / 2;
                 }
                 else
                 {
@@ -295,9 +295,9 @@ namespace WebService1
                 _TextObject_EndComment4.ApplyFont(Fonts);
 
                 var _TextObject_EndComment5 = (SpeedInvoice1_CrystalReport.ReportDefinition.Sections["Section2"].ReportObjects["EndComment5"] as CrystalDecisions.CrystalReports.Engine.FieldObject);
-                if ((PageWidth - _TextObject_Sarbarg1.Width) >= 0)
+                if ((PageWidth - _TextObject_EndComment5.Width) >= 0)
                 {
-                    _TextObject_EndComment5.Left = (PageWidth - _TextObject_Sarbarg1.Width) / 2;
+                    _TextObject_EndComment5.Left = (PageWidth - _TextObject_EndComment5.Width) / 2;
                 }
                 else
                 {
@@ -867,16 +867,13 @@ namespace WebService1
                 string ServerName = ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
                 DefaultPrinterName = MyPcDefaultDA.GetStringByName(ServerName, "DefaultRasmiPrinterName");
                 PaperName = MyPcDefaultDA.GetStringByName(ServerName, "DefaultRasmiPaperSize");
-                // The formal invoice is laid out and printed only inside the else branch below.
                 // When either the saved printer name or the saved paper name for this server is
-                // empty, the fallback values are picked up, but nothing after them runs, and the
-                // method returns without printing.
+                // empty, the formal invoice is laid out and printed on the default printer and paper.
                 if ((DefaultPrinterName == "") || (PaperName == ""))
                 {
                     DefaultPrinterName = pkInstalledPrinters.DefaultPageSettings.PrinterSettings.PrinterName;
                     PaperName = pkInstalledPrinters.DefaultPageSettings.PaperSize.PaperName;
                 }
-                else
                 {
                     oPrint.PrinterSettings.PrinterName = DefaultPrinterName;
                     SpeedInvoiceRasmi_CrystalReport.PrintOptions.PrinterName = DefaultPrinterName;

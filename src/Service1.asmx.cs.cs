@@ -207,7 +207,7 @@ namespace WebService1
 
             // Provide the End Commet
             FieldObject theFO6 = ReportHeaderSection2.ReportObjects["EndComment2"] as FieldObject;
-            if (rep_width > theFO3.Width) theFO6.Left = (rep_width - theFO3.Width) / 2; else theFO6.Left = 0;
+            if (rep_width > theFO6.Width) theFO6.Left = (rep_width - theFO6.Width) / 2; else theFO6.Left = 0;
             theFO6.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
             // Provide the Sarbarg setting
             theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment2FontName");
@@ -227,7 +227,7 @@ namespace WebService1
 
             // Provide the End Commet
             FieldObject theFO7 = ReportHeaderSection2.ReportObjects["EndComment3"] as FieldObject;
-            if (rep_width > theFO3.Width) theFO7.Left = (rep_width - theFO3.Width) / 2; else theFO7.Left = 0;
+            if (rep_width > theFO7.Width) theFO7.Left = (rep_width - theFO7.Width) / 2; else theFO7.Left = 0;
             theFO7.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
             // Provide the Sarbarg setting
             theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment3FontName");
@@ -247,7 +247,7 @@ namespace WebService1
 
             // Provide the End Commet
             FieldObject theFO8 = ReportHeaderSection2.ReportObjects["EndComment4"] as FieldObject;
-            if (rep_width > theFO3.Width) theFO8.Left = (rep_width - theFO3.Width) / 2; else theFO8.Left = 0;
+            if (rep_width > theFO8.Width) theFO8.Left = (rep_width - theFO8.Width) / 2; else theFO8.Left = 0;
             theFO8.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
             // Provide the Sarbarg setting
             theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment4FontName");
@@ -267,7 +267,7 @@ namespace WebService1
 
             // Provide the End Commet
             FieldObject theFO9 = ReportHeaderSection2.ReportObjects["EndComment5"] as FieldObject;
-            if (rep_width > theFO3.Width) theFO9.Left = (rep_width - theFO3.Width) / 2; else theFO9.Left = 0;
+            if (rep_width > theFO9.Width) theFO9.Left = (rep_width - theFO9.Width) / 2; else theFO9.Left = 0;
             theFO9.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
             // Provide the Sarbarg setting
             theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment5FontName");
@@ -855,14 +855,12 @@ namespace WebService1
             PrinterName = mypcDA.GetStringByName(servername, "DefaultRasmiPrinterName");
             paperRe_Name = mypcDA.GetStringByName(servername, "DefaultRasmiPaperSize");
             // The stored printer and paper names are used only when both are set. When either is
-            // empty, the defaults are read, but all layout, data filling and printing below sit in
-            // the else branch, so the method ends without printing anything.
+            // empty, the invoice is laid out and printed on the default printer and paper.
             if (PrinterName == "" || paperRe_Name == "")
             {
                 PrinterName = printer_setting.DefaultPageSettings.PrinterSettings.PrinterName;
                 paperRe_Name = printer_setting.DefaultPageSettings.PaperSize.PaperName;
             }
-                else
                 {
                     printDocRe.PrinterSettings.PrinterName = PrinterName;
                     rpt.PrintOptions.PrinterName = PrinterName;

@@ -194,12 +194,9 @@ namespace WebService1
 
                 CrystalDecisions.CrystalReports.Engine.FieldObject EndComment2 = reportHeaderSection3_2.ReportObjects["EndComment2"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                // EndComment2 to EndComment5 are positioned using Sarbarg1's width, not their own.
-                // A change to Sarbarg1's width in the report definition therefore moves these
-                // fields as well.
-                if ((ContenPage - Sarbarg1.Width) >= 0)
+                if ((ContenPage - EndComment2.Width) >= 0)
                 {
-                    EndComment2.Left = (ContenPage - Sarbarg1.Width) / 2;
+                    EndComment2.Left = (ContenPage - EndComment2.Width) / 2;
                 }
                 else
                 {
@@ -224,9 +221,9 @@ namespace WebService1
 
                 CrystalDecisions.CrystalReports.Engine.FieldObject EndComment3 = reportHeaderSection3_2.ReportObjects["EndComment3"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                if ((ContenPage - Sarbarg1.Width) >= 0)
+                if ((ContenPage - EndComment3.Width) >= 0)
                 {
-                    EndComment3.Left = (ContenPage - Sarbarg1.Width) / 2;
+                    EndComment3.Left = (ContenPage - EndComment3.Width) / 2;
                 }
                 else
                 {
@@ -250,9 +247,9 @@ namespace WebService1
 
                 CrystalDecisions.CrystalReports.Engine.FieldObject EndComment4 = reportHeaderSection3_2.ReportObjects["EndComment4"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                if ((ContenPage - Sarbarg1.Width) >= 0)
+                if ((ContenPage - EndComment4.Width) >= 0)
                 {
-                    EndComment4.Left = (ContenPage - Sarbarg1.Width) / 2;
+                    EndComment4.Left = (ContenPage - EndComment4.Width) / 2;
                 }
                 else
                 {
@@ -276,9 +273,9 @@ namespace WebService1
 
                 CrystalDecisions.CrystalReports.Engine.FieldObject EndComment5 = reportHeaderSection3_2.ReportObjects["EndComment5"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                if ((ContenPage - Sarbarg1.Width) >= 0)
+                if ((ContenPage - EndComment5.Width) >= 0)
                 {
-                    EndComment5.Left = (ContenPage - Sarbarg1.Width) / 2;
+                    EndComment5.Left = (ContenPage - EndComment5.Width) / 2;
                 }
                 else
                 {
@@ -806,15 +803,13 @@ namespace WebService1
                 string PaperName = "";
                 PrinterName = MyPcDefaultDA.GetStringByName(ServerName, "DefaultRasmiPrinterName");
                 PaperName = MyPcDefaultDA.GetStringByName(ServerName, "DefaultRasmiPaperSize");
-                // If either the formal printer name or the paper name is missing, only the
-                // defaults are read and the else branch is skipped. In that case no layout is
-                // applied and nothing is printed.
+                // If either the formal printer name or the paper name is missing, the invoice is
+                // laid out and printed on the default printer and paper.
                 if (PrinterName == "" || PaperName == "")
                 {
                     PrinterName = PrinterSettings.DefaultPageSettings.PrinterSettings.PrinterName;
                     PaperName = PrinterSettings.DefaultPageSettings.PaperSize.PaperName;
                 }
-                else
                 {
                     pd.PrinterSettings.PrinterName = PrinterName;
                     rpt.PrintOptions.PrinterName = PrinterName;

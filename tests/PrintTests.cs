@@ -159,6 +159,22 @@ public class PrintTests
     }
 
     [Fact]
+    public void InvoiceWithNoStoredPaperIsPrintedWithTheDefaults()
+    {
+        int id = Invoice();
+        Service.Sql("UPDATE MyPcDefault SET StringValue = '' WHERE Name = 'DefaultRasmiPaperSize'");
+        try
+        {
+            Service.ClearSpool();
+            Service.Call("RestSpeedInvoicePrintForCustomer", ("SpeedInvoiceId", id), ("IsFishPrint", false), ("RemotePrinterId", 1));
+            Service.Call("RestSpeedInvoicePrintForModir", ("SpeedInvoiceId", id), ("IsFishPrint", false));
+            Service.Call("SpeedInvoiceMarketPrintForCustomer", ("SpeedInvoiceId", id), ("FewOfPrint", 1), ("IsFishPrint", false), ("RemotePrinterId", 2));
+        }
+        finally { Service.Sql("UPDATE MyPcDefault SET StringValue = 'A5' WHERE Name = 'DefaultRasmiPaperSize'"); }
+        Assert.Equal(3, Jobs("SpeedInvoiceRasmi_CrystalReport").Count);
+    }
+
+    [Fact]
     public void EntranceTicketsArePrintedAsManyAsAsked()
     {
         Service.ClearSpool();

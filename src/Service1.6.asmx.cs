@@ -59,8 +59,8 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
             SpeedInvoice_DataSet mySpeedInvoice_DataSet = new SpeedInvoice_DataSet();
             connection.Open();
             SqlDataAdapter DS = new SqlDataAdapter(comand.CommandText, connection);
-            DS.Fill(mySpeedInvoice_DataSet.Tables["SpeedInvoiceDT"]);
-            connection.Close();
+            try { DS.Fill(mySpeedInvoice_DataSet.Tables["SpeedInvoiceDT"]); }
+            finally { connection.Close(); }
 
             SpeedInvoice_DataSet MySpeedInvoice_DataSetNew = new SpeedInvoice_DataSet();
             for (int i = 0; i < mySpeedInvoice_DataSet.Tables["SpeedInvoiceDT"].Rows.Count; i++)
@@ -175,7 +175,7 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
 
 
 
-            bool Outer_OrderInvoice = Convert.ToBoolean(MySpeedInvoice_DataSetNew.Tables["SpeedInvoiceDT"].Rows[0]["Outer_Order"]);
+            bool Outer_OrderInvoice = MySpeedInvoice_DataSetNew.Tables["SpeedInvoiceDT"].Rows.Count > 0 && Convert.ToBoolean(MySpeedInvoice_DataSetNew.Tables["SpeedInvoiceDT"].Rows[0]["Outer_Order"]);
             if (!MyPcDefaultDA.GetBoolByName(SelectedServerName, "RestFoodTafkik"))
             {
 
@@ -794,7 +794,7 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
                     DataView view = new DataView(TempSpeedInvoice_DataSet.Tables["SpeedInvoiceDT"]);
                     DataTable distinctValues = new DataTable("SpeedInvoiceDT");
                     view.Sort = " KitchenId ASC ";
-                    distinctValues = view.ToTable().Copy();
+                    distinctValues = view.ToTable(true).Copy();
                     if (TempSpeedInvoice_DataSet.Tables.Contains("SpeedInvoiceDT"))
                         TempSpeedInvoice_DataSet.Tables.Remove("SpeedInvoiceDT");
 

@@ -56,8 +56,8 @@ namespace WebService1
 
             sqlConnection.Open();
             SqlDataAdapter da = new SqlDataAdapter(sqlCommand);
-            da.Fill(MyDataSet.Tables["SpeedInvoiceDT"]);
-            sqlConnection.Close();
+            try { da.Fill(MyDataSet.Tables["SpeedInvoiceDT"]); }
+            finally { sqlConnection.Close(); }
             if (MyDataSet.Tables["SpeedInvoiceDT"].Rows.Count == 0)
                 return;
 

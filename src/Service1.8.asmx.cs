@@ -62,16 +62,14 @@ namespace WebService1
                             da.SelectCommand = cmd;
                             // A CommandTimeout of 0 means the query waits without limit.
                             da.SelectCommand.CommandTimeout = 0;
-                            // Any exception from Open or Fill is swallowed. The table then stays
-                            // empty or partly filled, and an empty table ends the method at the
-                            // next check.
+                            // Any exception from Open or Fill is passed on to the caller.
                             da.Fill(kitchenEdited_DataSet.Tables["KitchenEditedDT"]);
                         }
 
                     }
                     catch (Exception ex)
                     {
-
+                        throw;
                     }
 
                 }

@@ -39,6 +39,26 @@ public class PrintTests
     }
 
     [Fact]
+    public void AProductOnTwoLinesIsReprintedOnceInItsOtherKitchen()
+    {
+        Service.Sql("INSERT INTO Kitchen_Product (KitchenId, ProductId) VALUES (2, 10)");
+        try
+        {
+            int id = Service.Order(1, 41, (10, 1, 1), (10, 1, 1));
+            Service.ClearSpool();
+            Service.Call("RestInvoicePrintAndroid", ("SpeedInvoiceId", id), ("UserId", 1), ("NewMode", false), ("RePrint", false));
+        }
+        finally { Service.Sql("DELETE FROM Kitchen_Product"); }
+        var tickets = Jobs("SpeedInvoiceKitchen_CrystalReport");
+        Assert.Equal(2, Rows(Assert.Single(tickets, t => t.Printer() == "GrillPrinter")).Count);
+        Assert.Contains("ProductName=Kebab plate", Assert.Single(Rows(Assert.Single(tickets, t => t.Printer() == "ColdPrinter"))));
+        // An order with no lines prints nothing and answers no fault.
+        Service.ClearSpool();
+        Service.Call("RestInvoicePrintAndroid", ("SpeedInvoiceId", Service.Order(1, 42)), ("UserId", 1), ("NewMode", false), ("RePrint", false));
+        Assert.Empty(Service.Printed());
+    }
+
+    [Fact]
     public void CashDeskTicketHoldsTheWholeOrderWhenFoodIsNotSplit()
     {
         int id = Service.Order(1, 5, (10, 1, 1), (12, 3, 2));

@@ -23,216 +23,222 @@ namespace WebService1
             {
             SetupNetDA setupNetDA = new SetupNetDA();
             SpeedInvoiceKitchen_CrystalReport myReport = new SpeedInvoiceKitchen_CrystalReport();
-            PrinterSettings ps = new PrinterSettings();
-            PrintDocument pd = new PrintDocument();
-            pd.PrinterSettings.PrinterName = _PrinterNameKey;
-                myReport.PrintOptions.PrinterName = _PrinterNameKey;
-                PageMargins margins;
-                margins.topMargin = 0;
-                margins.rightMargin = _myRirghtMargin * 55;
-                margins.leftMargin = 0;
-                margins.bottomMargin = 0;
-                myReport.PrintOptions.ApplyPageMargins(margins);
-                for (int i = 0; i < pd.PrinterSettings.PaperSizes.Count; i++)
-                {
-                    int intValue = 0;
-                    if (pd.PrinterSettings.PaperSizes[i].PaperName == _PaperSizeKey)
+            try
+            {
+                PrinterSettings ps = new PrinterSettings();
+                PrintDocument pd = new PrintDocument();
+                pd.PrinterSettings.PrinterName = _PrinterNameKey;
+                    myReport.PrintOptions.PrinterName = _PrinterNameKey;
+                    PageMargins margins;
+                    margins.topMargin = 0;
+                    margins.rightMargin = _myRirghtMargin * 55;
+                    margins.leftMargin = 0;
+                    margins.bottomMargin = 0;
+                    myReport.PrintOptions.ApplyPageMargins(margins);
+                    for (int i = 0; i < pd.PrinterSettings.PaperSizes.Count; i++)
                     {
-                        intValue = Convert.ToInt32(pd.PrinterSettings.PaperSizes[i].GetType().GetField("kind", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pd.PrinterSettings.PaperSizes[i]));
-                        myReport.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)intValue;
-                        break;
+                        int intValue = 0;
+                        if (pd.PrinterSettings.PaperSizes[i].PaperName == _PaperSizeKey)
+                        {
+                            intValue = Convert.ToInt32(pd.PrinterSettings.PaperSizes[i].GetType().GetField("kind", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pd.PrinterSettings.PaperSizes[i]));
+                            myReport.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)intValue;
+                            break;
+                        }
                     }
-                }
-                myReport.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
-                myReport.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
-                int ContentWidth = myReport.PrintOptions.PageContentWidth;
-                int ContentWidth2 = ContentWidth;
-                CrystalDecisions.CrystalReports.Engine.Section section2 = myReport.ReportDefinition.Sections["Section2"];
-                CrystalDecisions.CrystalReports.Engine.Section section3 = myReport.ReportDefinition.Sections["Section3"];
-                CrystalDecisions.CrystalReports.Engine.Section section4 = myReport.ReportDefinition.Sections["Section4"];
+                    myReport.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
+                    myReport.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
+                    int ContentWidth = myReport.PrintOptions.PageContentWidth;
+                    int ContentWidth2 = ContentWidth;
+                    CrystalDecisions.CrystalReports.Engine.Section section2 = myReport.ReportDefinition.Sections["Section2"];
+                    CrystalDecisions.CrystalReports.Engine.Section section3 = myReport.ReportDefinition.Sections["Section3"];
+                    CrystalDecisions.CrystalReports.Engine.Section section4 = myReport.ReportDefinition.Sections["Section4"];
 
-                    CrystalDecisions.CrystalReports.Engine.FieldObject PlaceName = section2.ReportObjects["PlaceName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    if (ContentWidth - PlaceName.Width >= 0)
-                    {
-                        PlaceName.Left = (ContentWidth - PlaceName.Width) / 2;
-                    }
-                    else
-                    {
-                        PlaceName.Left = 0;
-                    }
-                    PlaceName.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
-                    string _gName = _myfontName;
-                    string _gStyle = _myFontStyle;
-                    FontStyle _Fstyle = FontStyle.Regular;
-                    if (_gStyle.ToLower().IndexOf("bold") >= 0) _Fstyle = FontStyle.Bold;
-                    if (_gStyle.ToLower().IndexOf("regular") >= 0) _Fstyle = FontStyle.Regular;
-                    if (_gStyle.ToLower().IndexOf("italic") >= 0) _Fstyle |= FontStyle.Italic;
-                    if (_gStyle.ToLower().IndexOf("strikeout") >= 0) _Fstyle |= FontStyle.Strikeout;
-                    if (_gStyle.ToLower().IndexOf("underline") >= 0) _Fstyle |= FontStyle.Underline;
-                    int _gSize = _myFontSize;
-                    int _gColor = _myFontColorCode;
-                    PlaceName.Color = Color.FromArgb(_gColor);
-                    Font OOO = new Font("B Tehran", 20, FontStyle.Bold);
-                    if (_gName != "") OOO = new Font(_gName, _gSize, _Fstyle);
-                    PlaceName.ApplyFont(OOO);
+                        CrystalDecisions.CrystalReports.Engine.FieldObject PlaceName = section2.ReportObjects["PlaceName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                        if (ContentWidth - PlaceName.Width >= 0)
+                        {
+                            PlaceName.Left = (ContentWidth - PlaceName.Width) / 2;
+                        }
+                        else
+                        {
+                            PlaceName.Left = 0;
+                        }
+                        PlaceName.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
+                        string _gName = _myfontName;
+                        string _gStyle = _myFontStyle;
+                        FontStyle _Fstyle = FontStyle.Regular;
+                        if (_gStyle.ToLower().IndexOf("bold") >= 0) _Fstyle = FontStyle.Bold;
+                        if (_gStyle.ToLower().IndexOf("regular") >= 0) _Fstyle = FontStyle.Regular;
+                        if (_gStyle.ToLower().IndexOf("italic") >= 0) _Fstyle |= FontStyle.Italic;
+                        if (_gStyle.ToLower().IndexOf("strikeout") >= 0) _Fstyle |= FontStyle.Strikeout;
+                        if (_gStyle.ToLower().IndexOf("underline") >= 0) _Fstyle |= FontStyle.Underline;
+                        int _gSize = _myFontSize;
+                        int _gColor = _myFontColorCode;
+                        PlaceName.Color = Color.FromArgb(_gColor);
+                        Font OOO = new Font("B Tehran", 20, FontStyle.Bold);
+                        if (_gName != "") OOO = new Font(_gName, _gSize, _Fstyle);
+                        PlaceName.ApplyFont(OOO);
 
-                    CrystalDecisions.CrystalReports.Engine.BoxObject boxObject22 = section2.ReportObjects["Box_Top"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
-                    boxObject22.Left = 0;
-                    boxObject22.Right = ContentWidth;
-                    if (!_SpeedInvoiceRepBorder) boxObject22.ObjectFormat.EnableSuppress = true;
+                        CrystalDecisions.CrystalReports.Engine.BoxObject boxObject22 = section2.ReportObjects["Box_Top"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                        boxObject22.Left = 0;
+                        boxObject22.Right = ContentWidth;
+                        if (!_SpeedInvoiceRepBorder) boxObject22.ObjectFormat.EnableSuppress = true;
 
-                    //TitleBox
-                    CrystalDecisions.CrystalReports.Engine.BoxObject boxObject2 = section2.ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
-                    boxObject2.Left = 0;
-                    boxObject2.Right = ContentWidth;
-                    boxObject2.EnableExtendToBottomOfSection = true;
+                        //TitleBox
+                        CrystalDecisions.CrystalReports.Engine.BoxObject boxObject2 = section2.ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                        boxObject2.Left = 0;
+                        boxObject2.Right = ContentWidth;
+                        boxObject2.EnableExtendToBottomOfSection = true;
 
-                    CrystalDecisions.CrystalReports.Engine.BoxObject boxObject23 = section3.ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
-                    boxObject23.Left = 0;
-                    boxObject23.Right = ContentWidth;
-                    boxObject23.Top = 0;
-                    boxObject23.Bottom = 0;
+                        CrystalDecisions.CrystalReports.Engine.BoxObject boxObject23 = section3.ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                        boxObject23.Left = 0;
+                        boxObject23.Right = ContentWidth;
+                        boxObject23.Top = 0;
+                        boxObject23.Bottom = 0;
 
-                    CrystalDecisions.CrystalReports.Engine.LineObject LineHorDetail2 = section3.ReportObjects["LineHorDetail"] as CrystalDecisions.CrystalReports.Engine.LineObject;
-                    LineHorDetail2.Left = 0;
-                    LineHorDetail2.Right = myReport.PrintOptions.PageContentWidth;
-                    LineHorDetail2.EnableExtendToBottomOfSection = true;
-                    if (_SpeedInvoiceHorLine)
-                    {
+                        CrystalDecisions.CrystalReports.Engine.LineObject LineHorDetail2 = section3.ReportObjects["LineHorDetail"] as CrystalDecisions.CrystalReports.Engine.LineObject;
                         LineHorDetail2.Left = 0;
                         LineHorDetail2.Right = myReport.PrintOptions.PageContentWidth;
                         LineHorDetail2.EnableExtendToBottomOfSection = true;
-                    }
-                    else LineHorDetail2.ObjectFormat.EnableSuppress = true;
-
-                    int k;
-                    k = 0;
-                    int NextTitrNoshow = k;
-                    string defaultName = setupNetDA.GetStringByName(_UserId, "KitchenInvoiceRepDefaultName");
-                    AdvancedPrintSetupDA advancedPrintSetupDA = new AdvancedPrintSetupDA();
-                    IList<AdvancedPrintSetupDATA> showSetting = advancedPrintSetupDA.GetByName(_UserId, "KitchenInvoiceSetting", defaultName);
-                    if (showSetting.Count == 0)
-                    {
-                        showSetting = new List<AdvancedPrintSetupDATA>();
-                        int _Counter = 1;
-                        showSetting.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, _Counter++, "B Tehran", 11, Color.Black.ToArgb(), "Bold", 1, 30));
-                        showSetting.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, _Counter++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
-                        showSetting.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, _Counter++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
-                    }
-                    k = 0;
-
-                    CrystalDecisions.CrystalReports.Engine.FieldObject fo;
-                    CrystalDecisions.CrystalReports.Engine.TextObject txtObj;
-                    for (k = 0; k < showSetting.Count; k++)
-                    {
-                        fo = section3.ReportObjects[showSetting[k].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        txtObj = section2.ReportObjects[showSetting[k].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                        if (showSetting[k].Namayesh)
+                        if (_SpeedInvoiceHorLine)
                         {
-                            if (fo != null)
-                            {
-                                FontStyle _FieldStyle = FontStyle.Regular;
-                                if (showSetting[k].GhalamStyle.ToLower().IndexOf("bold") >= 0) _FieldStyle = FontStyle.Bold;
-                                if (showSetting[k].GhalamStyle.ToLower().IndexOf("regular") >= 0) _FieldStyle = FontStyle.Regular;
-                                if (showSetting[k].GhalamStyle.ToLower().IndexOf("italic") >= 0) _FieldStyle |= FontStyle.Italic;
-                                if (showSetting[k].GhalamStyle.ToLower().IndexOf("strikeout") >= 0) _FieldStyle |= FontStyle.Strikeout;
-                                if (showSetting[k].GhalamStyle.ToLower().IndexOf("underline") >= 0) _FieldStyle |= FontStyle.Underline;
-                                Font _Font = new Font(showSetting[k].GhalamName, showSetting[k].GhalamSize, _FieldStyle);
-                                fo.ApplyFont(_Font);
-                                switch (showSetting[k].JahateNamayesh)
-                                {
-                                    case 1:
-                                        fo.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.LeftAlign;
-                                        break; // چپ
-                                    case 2:
-                                        fo.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
-                                        break;// وسط
-                                    case 3:
-                                        fo.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.RightAlign;
-                                        break;// راست
-                                }
-                                fo.Height = section3.Height;
-                                fo.Width = showSetting[k].Pahna * 55;
-                                ContentWidth = ContentWidth - fo.Width - 40;
-                                if (ContentWidth >= 0)
-                                {
-                                    fo.Left = ContentWidth;
-                                    fo.Top = 0;
-                                    txtObj.Left = ContentWidth;
-                                    txtObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
-                                    txtObj.Text = showSetting[k].OnvaneTitr;
-                                    txtObj.Width = fo.Width;
-                                    NextTitrNoshow = k;
-                                }
-                                else
-                                {
-                                    fo.ObjectFormat.EnableSuppress = true;
-                                    txtObj.ObjectFormat.EnableSuppress = true;
-                                    break;
-                                }
+                            LineHorDetail2.Left = 0;
+                            LineHorDetail2.Right = myReport.PrintOptions.PageContentWidth;
+                            LineHorDetail2.EnableExtendToBottomOfSection = true;
+                        }
+                        else LineHorDetail2.ObjectFormat.EnableSuppress = true;
 
-                                if (_SpeedInvoiceVerLine)
+                        int k;
+                        k = 0;
+                        int NextTitrNoshow = k;
+                        string defaultName = setupNetDA.GetStringByName(_UserId, "KitchenInvoiceRepDefaultName");
+                        AdvancedPrintSetupDA advancedPrintSetupDA = new AdvancedPrintSetupDA();
+                        IList<AdvancedPrintSetupDATA> showSetting = advancedPrintSetupDA.GetByName(_UserId, "KitchenInvoiceSetting", defaultName);
+                        if (showSetting.Count == 0)
+                        {
+                            showSetting = new List<AdvancedPrintSetupDATA>();
+                            int _Counter = 1;
+                            showSetting.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, _Counter++, "B Tehran", 11, Color.Black.ToArgb(), "Bold", 1, 30));
+                            showSetting.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, _Counter++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
+                            showSetting.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, _Counter++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
+                        }
+                        k = 0;
+
+                        CrystalDecisions.CrystalReports.Engine.FieldObject fo;
+                        CrystalDecisions.CrystalReports.Engine.TextObject txtObj;
+                        for (k = 0; k < showSetting.Count; k++)
+                        {
+                            fo = section3.ReportObjects[showSetting[k].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                            txtObj = section2.ReportObjects[showSetting[k].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                            if (showSetting[k].Namayesh)
+                            {
+                                if (fo != null)
                                 {
-                                    fo.Border.LeftLineStyle = LineStyle.SingleLine;
+                                    FontStyle _FieldStyle = FontStyle.Regular;
+                                    if (showSetting[k].GhalamStyle.ToLower().IndexOf("bold") >= 0) _FieldStyle = FontStyle.Bold;
+                                    if (showSetting[k].GhalamStyle.ToLower().IndexOf("regular") >= 0) _FieldStyle = FontStyle.Regular;
+                                    if (showSetting[k].GhalamStyle.ToLower().IndexOf("italic") >= 0) _FieldStyle |= FontStyle.Italic;
+                                    if (showSetting[k].GhalamStyle.ToLower().IndexOf("strikeout") >= 0) _FieldStyle |= FontStyle.Strikeout;
+                                    if (showSetting[k].GhalamStyle.ToLower().IndexOf("underline") >= 0) _FieldStyle |= FontStyle.Underline;
+                                    Font _Font = new Font(showSetting[k].GhalamName, showSetting[k].GhalamSize, _FieldStyle);
+                                    fo.ApplyFont(_Font);
+                                    switch (showSetting[k].JahateNamayesh)
+                                    {
+                                        case 1:
+                                            fo.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.LeftAlign;
+                                            break; // چپ
+                                        case 2:
+                                            fo.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
+                                            break;// وسط
+                                        case 3:
+                                            fo.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.RightAlign;
+                                            break;// راست
+                                    }
+                                    fo.Height = section3.Height;
+                                    fo.Width = showSetting[k].Pahna * 55;
+                                    ContentWidth = ContentWidth - fo.Width - 40;
+                                    if (ContentWidth >= 0)
+                                    {
+                                        fo.Left = ContentWidth;
+                                        fo.Top = 0;
+                                        txtObj.Left = ContentWidth;
+                                        txtObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
+                                        txtObj.Text = showSetting[k].OnvaneTitr;
+                                        txtObj.Width = fo.Width;
+                                        NextTitrNoshow = k;
+                                    }
+                                    else
+                                    {
+                                        fo.ObjectFormat.EnableSuppress = true;
+                                        txtObj.ObjectFormat.EnableSuppress = true;
+                                        break;
+                                    }
+
+                                    if (_SpeedInvoiceVerLine)
+                                    {
+                                        fo.Border.LeftLineStyle = LineStyle.SingleLine;
+                                    }
                                 }
                             }
+                            else if (fo != null)
+                            {
+                                fo.ObjectFormat.EnableSuppress = true;
+                                txtObj.ObjectFormat.EnableSuppress = true;
+                            }
                         }
-                        else if (fo != null)
-                        {
-                            fo.ObjectFormat.EnableSuppress = true;
-                            txtObj.ObjectFormat.EnableSuppress = true;
-                        }
-                    }
-                    fo = section3.ReportObjects[showSetting[NextTitrNoshow].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    txtObj = section2.ReportObjects[showSetting[NextTitrNoshow].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                        fo = section3.ReportObjects[showSetting[NextTitrNoshow].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                        txtObj = section2.ReportObjects[showSetting[NextTitrNoshow].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
 
-                    if (fo != null)
-                    {
-                        fo.Border.LeftLineStyle = LineStyle.NoLine;
-                        txtObj.Border.LeftLineStyle = LineStyle.NoLine;
-                    }
-
-                    for (int i = k;
-                         i < showSetting.Count;
-                         i++)
-                    {
-                        fo = section3.ReportObjects[showSetting[i].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        txtObj = section2.ReportObjects[showSetting[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                         if (fo != null)
                         {
-                            fo.ObjectFormat.EnableSuppress = true;
-                            txtObj.ObjectFormat.EnableSuppress = true;
+                            fo.Border.LeftLineStyle = LineStyle.NoLine;
+                            txtObj.Border.LeftLineStyle = LineStyle.NoLine;
                         }
-                    }
 
-                CrystalDecisions.CrystalReports.Engine.TextObject ProductName1 = section2.ReportObjects["ProductName1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                ProductName1.Top = boxObject2.Top + 50;
-                CrystalDecisions.CrystalReports.Engine.TextObject Few1 = section2.ReportObjects["Few1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                Few1.Top = boxObject2.Top + 50;
-                CrystalDecisions.CrystalReports.Engine.TextObject ItemDescription1 = section2.ReportObjects["ItemDescription1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                ItemDescription1.Top = boxObject2.Top + 50;
+                        for (int i = k;
+                             i < showSetting.Count;
+                             i++)
+                        {
+                            fo = section3.ReportObjects[showSetting[i].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                            txtObj = section2.ReportObjects[showSetting[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                            if (fo != null)
+                            {
+                                fo.ObjectFormat.EnableSuppress = true;
+                                txtObj.ObjectFormat.EnableSuppress = true;
+                            }
+                        }
 
-                CrystalDecisions.CrystalReports.Engine.TextObject Text_Outer = section2.ReportObjects["Text_Outer"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                CrystalDecisions.CrystalReports.Engine.TextObject Text_CustomerName = section2.ReportObjects["Text_CustomerName"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                CrystalDecisions.CrystalReports.Engine.FieldObject CustomerName = section2.ReportObjects["CustomerName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                CrystalDecisions.CrystalReports.Engine.FieldObject Text_DeskNumber = section2.ReportObjects["Text_DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                CrystalDecisions.CrystalReports.Engine.FieldObject DeskNumber = section2.ReportObjects["DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                Text_Outer.ObjectFormat.EnableSuppress = !_Outer;
-                Text_CustomerName.ObjectFormat.EnableSuppress = !_Outer;
-                CustomerName.ObjectFormat.EnableSuppress = !_Outer;
-                Text_DeskNumber.ObjectFormat.EnableSuppress = _Outer;
-                DeskNumber.ObjectFormat.EnableSuppress = _Outer;
+                    CrystalDecisions.CrystalReports.Engine.TextObject ProductName1 = section2.ReportObjects["ProductName1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    ProductName1.Top = boxObject2.Top + 50;
+                    CrystalDecisions.CrystalReports.Engine.TextObject Few1 = section2.ReportObjects["Few1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    Few1.Top = boxObject2.Top + 50;
+                    CrystalDecisions.CrystalReports.Engine.TextObject ItemDescription1 = section2.ReportObjects["ItemDescription1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    ItemDescription1.Top = boxObject2.Top + 50;
 
-                CrystalDecisions.CrystalReports.Engine.TextObject Text_RePrint = section2.ReportObjects["Text_RePrint"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                Text_RePrint.ObjectFormat.EnableSuppress = NewMode;
+                    CrystalDecisions.CrystalReports.Engine.TextObject Text_Outer = section2.ReportObjects["Text_Outer"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    CrystalDecisions.CrystalReports.Engine.TextObject Text_CustomerName = section2.ReportObjects["Text_CustomerName"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    CrystalDecisions.CrystalReports.Engine.FieldObject CustomerName = section2.ReportObjects["CustomerName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                    CrystalDecisions.CrystalReports.Engine.FieldObject Text_DeskNumber = section2.ReportObjects["Text_DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                    CrystalDecisions.CrystalReports.Engine.FieldObject DeskNumber = section2.ReportObjects["DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                    Text_Outer.ObjectFormat.EnableSuppress = !_Outer;
+                    Text_CustomerName.ObjectFormat.EnableSuppress = !_Outer;
+                    CustomerName.ObjectFormat.EnableSuppress = !_Outer;
+                    Text_DeskNumber.ObjectFormat.EnableSuppress = _Outer;
+                    DeskNumber.ObjectFormat.EnableSuppress = _Outer;
 
-                myReport.SetDataSource(ds);
-                myReport.SetParameterValue("PlaceName", _PlaceName);
-                myReport.PrintToPrinter(1, false, 0, 0);
-                ds = null;
-                showSetting = null;
+                    CrystalDecisions.CrystalReports.Engine.TextObject Text_RePrint = section2.ReportObjects["Text_RePrint"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    Text_RePrint.ObjectFormat.EnableSuppress = NewMode;
+
+                    myReport.SetDataSource(ds);
+                    myReport.SetParameterValue("PlaceName", _PlaceName);
+                    myReport.PrintToPrinter(1, false, 0, 0);
+                    ds = null;
+                    showSetting = null;
+            }
+            finally
+            {
                 myReport.Close();
                 myReport.Dispose();
+            }
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
             }

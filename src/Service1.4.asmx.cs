@@ -13,207 +13,213 @@ namespace WebService1
         public void BelitPrint(int BelitId,int RemotePrinterId, string UserName, int Few)
         {
             Report.Belit_CrystalReport Obj = new Report.Belit_CrystalReport();
-            DA.CommonDA cDA=new DA.CommonDA();
-            DA.InvoicePrintSettingDA ipsDA=new DA.InvoicePrintSettingDA();
-            DA.MyPcDefaultDA myDA = new DA.MyPcDefaultDA();
-            DA.AdjustmentDA adDA=new DA.AdjustmentDA();
-            DA.SpeedInvoiceDA sDA=new DA.SpeedInvoiceDA();
-            DA.SetupNetDA nsDA=new DA.SetupNetDA();
-            DATA.SpeedInvoiceDATA dSpeedInvoice = new DATA.SpeedInvoiceDATA();
-            DA.RemotePrinterDA rpDA = new DA.RemotePrinterDA();
-            DA.SoftwareSettingDA softDA = new DA.SoftwareSettingDA();
-            System.Drawing.Printing.PrinterSettings myPrinterSettings = new System.Drawing.Printing.PrinterSettings();
-            System.Drawing.Printing.PrintDocument pdc = new System.Drawing.Printing.PrintDocument();
-            string PrinterName = "";
-            string PaperName = "";
-            DATA.RemotePrinterDATA rpData = rpDA.GetRemotePrinterById(RemotePrinterId);
-            PrinterName = rpData.PrinterName;
-            PaperName = rpData.PaperName;
-            string MyPc = System.Configuration.ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
-            if (PrinterName == "")
+            try
             {
-                //در اين صورت ، مسیر پرینتر را به پرینتر پیش فرض تغییر می دهیم
-                PrinterName = myPrinterSettings.DefaultPageSettings.PrinterSettings.PrinterName;
-                myDA.UpdateString(MyPc, "1PrinterName", PrinterName);
-                PaperName = myPrinterSettings.DefaultPageSettings.PaperSize.PaperName;
-                myDA.UpdateString(MyPc, "1PaperName", PaperName);
-            }
-            pdc.PrinterSettings.PrinterName = PrinterName;
-            Obj.PrintOptions.PrinterName = PrinterName;
-            CrystalDecisions.Shared.PageMargins mymargin;
-            mymargin = new PageMargins();
-            int firstMarjin = nsDA.GetIdByName(1, "SpeedInvoiceRightFori");
-            int secondMargin = nsDA.GetIdByName(1, "SpeedInvoiceLeftFori");
-            mymargin.topMargin = 0;
-            mymargin.rightMargin = firstMarjin * 55;
-            mymargin.leftMargin = secondMargin * 55;
-            mymargin.bottomMargin = 0;
-            Obj.PrintOptions.ApplyPageMargins(mymargin);
-            for (int i = 0; i < pdc.PrinterSettings.PaperSizes.Count; i++)
-            {
-                int raw = 0;
-                if (pdc.PrinterSettings.PaperSizes[i].PaperName == PaperName)
+                DA.CommonDA cDA=new DA.CommonDA();
+                DA.InvoicePrintSettingDA ipsDA=new DA.InvoicePrintSettingDA();
+                DA.MyPcDefaultDA myDA = new DA.MyPcDefaultDA();
+                DA.AdjustmentDA adDA=new DA.AdjustmentDA();
+                DA.SpeedInvoiceDA sDA=new DA.SpeedInvoiceDA();
+                DA.SetupNetDA nsDA=new DA.SetupNetDA();
+                DATA.SpeedInvoiceDATA dSpeedInvoice = new DATA.SpeedInvoiceDATA();
+                DA.RemotePrinterDA rpDA = new DA.RemotePrinterDA();
+                DA.SoftwareSettingDA softDA = new DA.SoftwareSettingDA();
+                System.Drawing.Printing.PrinterSettings myPrinterSettings = new System.Drawing.Printing.PrinterSettings();
+                System.Drawing.Printing.PrintDocument pdc = new System.Drawing.Printing.PrintDocument();
+                string PrinterName = "";
+                string PaperName = "";
+                DATA.RemotePrinterDATA rpData = rpDA.GetRemotePrinterById(RemotePrinterId);
+                PrinterName = rpData.PrinterName;
+                PaperName = rpData.PaperName;
+                string MyPc = System.Configuration.ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
+                if (PrinterName == "")
                 {
-                    raw = Convert.ToInt32(pdc.PrinterSettings.PaperSizes[i].GetType().GetField("kind", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pdc.PrinterSettings.PaperSizes[i]));
-                    Obj.PrintOptions.PaperSize = ((PaperSize)(raw));
-                    break;
+                    //در اين صورت ، مسیر پرینتر را به پرینتر پیش فرض تغییر می دهیم
+                    PrinterName = myPrinterSettings.DefaultPageSettings.PrinterSettings.PrinterName;
+                    myDA.UpdateString(MyPc, "1PrinterName", PrinterName);
+                    PaperName = myPrinterSettings.DefaultPageSettings.PaperSize.PaperName;
+                    myDA.UpdateString(MyPc, "1PaperName", PaperName);
                 }
-            }
-            Obj.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
-            Obj.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
-            int myWidthPaper = Obj.PrintOptions.PageContentWidth;
-            int PageWidth = myWidthPaper;
+                pdc.PrinterSettings.PrinterName = PrinterName;
+                Obj.PrintOptions.PrinterName = PrinterName;
+                CrystalDecisions.Shared.PageMargins mymargin;
+                mymargin = new PageMargins();
+                int firstMarjin = nsDA.GetIdByName(1, "SpeedInvoiceRightFori");
+                int secondMargin = nsDA.GetIdByName(1, "SpeedInvoiceLeftFori");
+                mymargin.topMargin = 0;
+                mymargin.rightMargin = firstMarjin * 55;
+                mymargin.leftMargin = secondMargin * 55;
+                mymargin.bottomMargin = 0;
+                Obj.PrintOptions.ApplyPageMargins(mymargin);
+                for (int i = 0; i < pdc.PrinterSettings.PaperSizes.Count; i++)
+                {
+                    int raw = 0;
+                    if (pdc.PrinterSettings.PaperSizes[i].PaperName == PaperName)
+                    {
+                        raw = Convert.ToInt32(pdc.PrinterSettings.PaperSizes[i].GetType().GetField("kind", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pdc.PrinterSettings.PaperSizes[i]));
+                        Obj.PrintOptions.PaperSize = ((PaperSize)(raw));
+                        break;
+                    }
+                }
+                Obj.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
+                Obj.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
+                int myWidthPaper = Obj.PrintOptions.PageContentWidth;
+                int PageWidth = myWidthPaper;
 
 
-            CrystalDecisions.CrystalReports.Engine.Section EndSection = Obj.ReportDefinition.Sections["Section1"];
-            CrystalDecisions.CrystalReports.Engine.Section SarbargSection = Obj.ReportDefinition.Sections["Section2"];
-            CrystalDecisions.CrystalReports.Engine.Section FishSection = Obj.ReportDefinition.Sections["Section3"];
-            CrystalDecisions.CrystalReports.Engine.Section BeginSection = Obj.ReportDefinition.Sections["Section4"];
-            if (nsDA.GetIdByName(1, "FishprintRowHeight") <= 1)
-            {
-                FishSection.Height = 275;
-            }
-            else
-            {
-                FishSection.Height = nsDA.GetIdByName(1, "FishprintRowHeight") * 55;
-            }
-            CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject1 = SarbargSection.ReportObjects["Sarbarg"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-            if ((myWidthPaper - FieldObject1.Width) > 0)
-                FieldObject1.Left = (myWidthPaper - FieldObject1.Width) / 2;
-            else
-                FieldObject1.Left = 0;
-            FieldObject1.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-
-            string FontName = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontName");
-            string FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontStyle");
-            System.Drawing.FontStyle mystyle = System.Drawing.FontStyle.Regular;
-            if (FontStyle1.ToLower().IndexOf("bold") >= 0)
-                mystyle = System.Drawing.FontStyle.Bold;
-            if (FontStyle1.ToLower().IndexOf("regular") >= 0)
-                mystyle = System.Drawing.FontStyle.Regular;
-            if (FontStyle1.ToLower().IndexOf("italic") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Italic;
-            if (FontStyle1.ToLower().IndexOf("strikeout") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Strikeout;
-            if (FontStyle1.ToLower().IndexOf("underline") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Underline;
-            int FontSize = nsDA.GetIdByName(1, "SpeedInvoiceSarbarg1FontSize");
-            int Color1 = nsDA.GetIdByName(1, "SpeedInvoiceSarbarg1ForeColorCode");
-            FieldObject1.Color = System.Drawing.Color.FromArgb(Color1);
-            System.Drawing.Font ft = new System.Drawing.Font("B Tehran", 20, System.Drawing.FontStyle.Bold);
-            if (FontName != "")
-                ft = new System.Drawing.Font(FontName, FontSize, mystyle);
-            FieldObject1.ApplyFont(ft);
-
-
-            CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject2 = BeginSection.ReportObjects["EndTozih1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-            if ((myWidthPaper - FieldObject2.Width) >= 0)
-            {
-                FieldObject2.Left = ((myWidthPaper - FieldObject2.Width) / 2);
-            }
-            else
-            {
-                FieldObject2.Left = 0;
-            }
-            FieldObject2.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-            FontName = nsDA.GetStringByName(1, "SpeedInvoiceEndComment1FontName");
-            FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceEndComment1FontStyle");
-            mystyle = System.Drawing.FontStyle.Regular;
-            if (FontStyle1.ToLower().IndexOf("bold") >= 0)
-                mystyle = System.Drawing.FontStyle.Bold;
-            if (FontStyle1.ToLower().IndexOf("regular") >= 0)
-                mystyle = System.Drawing.FontStyle.Regular;
-            if (FontStyle1.ToLower().IndexOf("italic") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Italic;
-            if (FontStyle1.ToLower().IndexOf("strikeout") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Strikeout;
-            if (FontStyle1.ToLower().IndexOf("underline") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Underline;
-            FontSize = nsDA.GetIdByName(1, "SpeedInvoiceEndComment1FontSize");
-            Color1 = nsDA.GetIdByName(1, "SpeedInvoiceEndComment1ForeColorCode");
-            FieldObject2.Color = System.Drawing.Color.FromArgb(Color1);
-            ft = new System.Drawing.Font("B Tehran", 11, System.Drawing.FontStyle.Bold);
-            if (FontName != "")
-                ft = new System.Drawing.Font(FontName, FontSize, mystyle);
-            FieldObject2.ApplyFont(ft);
-
-            CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject3 = SarbargSection.ReportObjects["EndTozih2"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-            if ((myWidthPaper - FieldObject3.Width) >= 0)
-            {
-                FieldObject3.Left = ((myWidthPaper - FieldObject3.Width) / 2);
-            }
-            else
-            {
-                FieldObject3.Left = 0;
-            }
-            FieldObject3.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-            FontName = nsDA.GetStringByName(1, "SpeedInvoiceEndComment2FontName");
-            FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceEndComment2FontStyle");
-            mystyle = System.Drawing.FontStyle.Regular;
-            if (FontStyle1.ToLower().IndexOf("bold") >= 0)
-                mystyle = System.Drawing.FontStyle.Bold;
-            if (FontStyle1.ToLower().IndexOf("regular") >= 0)
-                mystyle = System.Drawing.FontStyle.Regular;
-            if (FontStyle1.ToLower().IndexOf("italic") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Italic;
-            if (FontStyle1.ToLower().IndexOf("strikeout") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Strikeout;
-            if (FontStyle1.ToLower().IndexOf("underline") >= 0)
-                mystyle = mystyle | System.Drawing.FontStyle.Underline;
-            FontSize = nsDA.GetIdByName(1, "SpeedInvoiceEndComment2FontSize");
-            Color1 = nsDA.GetIdByName(1, "SpeedInvoiceEndComment2ForeColorCode");
-            FieldObject3.Color = System.Drawing.Color.FromArgb(Color1);
-            ft = new System.Drawing.Font("B Tehran", 11, System.Drawing.FontStyle.Bold);
-            if (FontName != "")
-                ft = new System.Drawing.Font(FontName, FontSize, mystyle);
-            FieldObject3.ApplyFont(ft);
-
-            CrystalDecisions.CrystalReports.Engine.LineObject myLine1 = EndSection.ReportObjects["LineEndTozih1"] as CrystalDecisions.CrystalReports.Engine.LineObject;
-            myLine1.Left = 0;
-            myLine1.Right = myWidthPaper;
-
-            CrystalDecisions.CrystalReports.Engine.LineObject myLine2 = EndSection.ReportObjects["LineEndTozih2"] as CrystalDecisions.CrystalReports.Engine.LineObject;
-            myLine2.Left = 0;
-            myLine2.Right = myWidthPaper;
-
-
-            CrystalDecisions.CrystalReports.Engine.BoxObject myBox1 = EndSection.ReportObjects["BoxKalam"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
-            myBox1.Left = 0;
-            myBox1.Right = myWidthPaper;
-
-            CrystalDecisions.CrystalReports.Engine.FieldObject myField1 = EndSection.ReportObjects["Kalam"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-            myField1.Left = 0;
-            myField1.Width = myWidthPaper;
-
-            string myDate = cDA.MiladiToShamsi(System.DateTime.Now);
-            string mySarbarg = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1");
-
-            Obj.SetParameterValue("Sarbarg", mySarbarg);
-            Obj.SetParameterValue("myDate", myDate);
-            Obj.SetParameterValue("myTime", cDA.CurrentTimeLong());
-            Obj.SetParameterValue("BelitId", BelitId);
-            Obj.SetParameterValue("EndTozih1", softDA.GetStringByName("EndCommentPrintKamari1"));
-            Obj.SetParameterValue("EndTozih2", softDA.GetStringByName("EndCommentPrintKamari2"));
-            Obj.SetParameterValue("UserName", UserName);
-            Obj.SetParameterValue("TedadNafarat", Few);
-            for (int i = 0; i < Few; i++)
-            {
-                bool NoPrint = myDA.GetBoolByName(MyPc.ToLower(), "KalamNoPrint");
-                string Myr = " ";
-                if (!NoPrint)
-                { 
-                    DA.KalamDA kDA = new DA.KalamDA();
-                    Myr = kDA.GetKalam();
+                CrystalDecisions.CrystalReports.Engine.Section EndSection = Obj.ReportDefinition.Sections["Section1"];
+                CrystalDecisions.CrystalReports.Engine.Section SarbargSection = Obj.ReportDefinition.Sections["Section2"];
+                CrystalDecisions.CrystalReports.Engine.Section FishSection = Obj.ReportDefinition.Sections["Section3"];
+                CrystalDecisions.CrystalReports.Engine.Section BeginSection = Obj.ReportDefinition.Sections["Section4"];
+                if (nsDA.GetIdByName(1, "FishprintRowHeight") <= 1)
+                {
+                    FishSection.Height = 275;
                 }
                 else
                 {
-                    Obj.ReportFooterSection_Kalam.SectionFormat.EnableSuppress = true;
+                    FishSection.Height = nsDA.GetIdByName(1, "FishprintRowHeight") * 55;
                 }
-                Obj.SetParameterValue("Kalam", Myr);
-                Obj.PrintToPrinter(1, false, 0, 0);
+                CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject1 = SarbargSection.ReportObjects["Sarbarg"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                if ((myWidthPaper - FieldObject1.Width) > 0)
+                    FieldObject1.Left = (myWidthPaper - FieldObject1.Width) / 2;
+                else
+                    FieldObject1.Left = 0;
+                FieldObject1.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+
+                string FontName = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontName");
+                string FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontStyle");
+                System.Drawing.FontStyle mystyle = System.Drawing.FontStyle.Regular;
+                if (FontStyle1.ToLower().IndexOf("bold") >= 0)
+                    mystyle = System.Drawing.FontStyle.Bold;
+                if (FontStyle1.ToLower().IndexOf("regular") >= 0)
+                    mystyle = System.Drawing.FontStyle.Regular;
+                if (FontStyle1.ToLower().IndexOf("italic") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Italic;
+                if (FontStyle1.ToLower().IndexOf("strikeout") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Strikeout;
+                if (FontStyle1.ToLower().IndexOf("underline") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Underline;
+                int FontSize = nsDA.GetIdByName(1, "SpeedInvoiceSarbarg1FontSize");
+                int Color1 = nsDA.GetIdByName(1, "SpeedInvoiceSarbarg1ForeColorCode");
+                FieldObject1.Color = System.Drawing.Color.FromArgb(Color1);
+                System.Drawing.Font ft = new System.Drawing.Font("B Tehran", 20, System.Drawing.FontStyle.Bold);
+                if (FontName != "")
+                    ft = new System.Drawing.Font(FontName, FontSize, mystyle);
+                FieldObject1.ApplyFont(ft);
+
+
+                CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject2 = BeginSection.ReportObjects["EndTozih1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                if ((myWidthPaper - FieldObject2.Width) >= 0)
+                {
+                    FieldObject2.Left = ((myWidthPaper - FieldObject2.Width) / 2);
+                }
+                else
+                {
+                    FieldObject2.Left = 0;
+                }
+                FieldObject2.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                FontName = nsDA.GetStringByName(1, "SpeedInvoiceEndComment1FontName");
+                FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceEndComment1FontStyle");
+                mystyle = System.Drawing.FontStyle.Regular;
+                if (FontStyle1.ToLower().IndexOf("bold") >= 0)
+                    mystyle = System.Drawing.FontStyle.Bold;
+                if (FontStyle1.ToLower().IndexOf("regular") >= 0)
+                    mystyle = System.Drawing.FontStyle.Regular;
+                if (FontStyle1.ToLower().IndexOf("italic") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Italic;
+                if (FontStyle1.ToLower().IndexOf("strikeout") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Strikeout;
+                if (FontStyle1.ToLower().IndexOf("underline") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Underline;
+                FontSize = nsDA.GetIdByName(1, "SpeedInvoiceEndComment1FontSize");
+                Color1 = nsDA.GetIdByName(1, "SpeedInvoiceEndComment1ForeColorCode");
+                FieldObject2.Color = System.Drawing.Color.FromArgb(Color1);
+                ft = new System.Drawing.Font("B Tehran", 11, System.Drawing.FontStyle.Bold);
+                if (FontName != "")
+                    ft = new System.Drawing.Font(FontName, FontSize, mystyle);
+                FieldObject2.ApplyFont(ft);
+
+                CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject3 = SarbargSection.ReportObjects["EndTozih2"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                if ((myWidthPaper - FieldObject3.Width) >= 0)
+                {
+                    FieldObject3.Left = ((myWidthPaper - FieldObject3.Width) / 2);
+                }
+                else
+                {
+                    FieldObject3.Left = 0;
+                }
+                FieldObject3.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                FontName = nsDA.GetStringByName(1, "SpeedInvoiceEndComment2FontName");
+                FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceEndComment2FontStyle");
+                mystyle = System.Drawing.FontStyle.Regular;
+                if (FontStyle1.ToLower().IndexOf("bold") >= 0)
+                    mystyle = System.Drawing.FontStyle.Bold;
+                if (FontStyle1.ToLower().IndexOf("regular") >= 0)
+                    mystyle = System.Drawing.FontStyle.Regular;
+                if (FontStyle1.ToLower().IndexOf("italic") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Italic;
+                if (FontStyle1.ToLower().IndexOf("strikeout") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Strikeout;
+                if (FontStyle1.ToLower().IndexOf("underline") >= 0)
+                    mystyle = mystyle | System.Drawing.FontStyle.Underline;
+                FontSize = nsDA.GetIdByName(1, "SpeedInvoiceEndComment2FontSize");
+                Color1 = nsDA.GetIdByName(1, "SpeedInvoiceEndComment2ForeColorCode");
+                FieldObject3.Color = System.Drawing.Color.FromArgb(Color1);
+                ft = new System.Drawing.Font("B Tehran", 11, System.Drawing.FontStyle.Bold);
+                if (FontName != "")
+                    ft = new System.Drawing.Font(FontName, FontSize, mystyle);
+                FieldObject3.ApplyFont(ft);
+
+                CrystalDecisions.CrystalReports.Engine.LineObject myLine1 = EndSection.ReportObjects["LineEndTozih1"] as CrystalDecisions.CrystalReports.Engine.LineObject;
+                myLine1.Left = 0;
+                myLine1.Right = myWidthPaper;
+
+                CrystalDecisions.CrystalReports.Engine.LineObject myLine2 = EndSection.ReportObjects["LineEndTozih2"] as CrystalDecisions.CrystalReports.Engine.LineObject;
+                myLine2.Left = 0;
+                myLine2.Right = myWidthPaper;
+
+
+                CrystalDecisions.CrystalReports.Engine.BoxObject myBox1 = EndSection.ReportObjects["BoxKalam"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                myBox1.Left = 0;
+                myBox1.Right = myWidthPaper;
+
+                CrystalDecisions.CrystalReports.Engine.FieldObject myField1 = EndSection.ReportObjects["Kalam"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                myField1.Left = 0;
+                myField1.Width = myWidthPaper;
+
+                string myDate = cDA.MiladiToShamsi(System.DateTime.Now);
+                string mySarbarg = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1");
+
+                Obj.SetParameterValue("Sarbarg", mySarbarg);
+                Obj.SetParameterValue("myDate", myDate);
+                Obj.SetParameterValue("myTime", cDA.CurrentTimeLong());
+                Obj.SetParameterValue("BelitId", BelitId);
+                Obj.SetParameterValue("EndTozih1", softDA.GetStringByName("EndCommentPrintKamari1"));
+                Obj.SetParameterValue("EndTozih2", softDA.GetStringByName("EndCommentPrintKamari2"));
+                Obj.SetParameterValue("UserName", UserName);
+                Obj.SetParameterValue("TedadNafarat", Few);
+                for (int i = 0; i < Few; i++)
+                {
+                    bool NoPrint = myDA.GetBoolByName(MyPc.ToLower(), "KalamNoPrint");
+                    string Myr = " ";
+                    if (!NoPrint)
+                    { 
+                        DA.KalamDA kDA = new DA.KalamDA();
+                        Myr = kDA.GetKalam();
+                    }
+                    else
+                    {
+                        Obj.ReportFooterSection_Kalam.SectionFormat.EnableSuppress = true;
+                    }
+                    Obj.SetParameterValue("Kalam", Myr);
+                    Obj.PrintToPrinter(1, false, 0, 0);
+                }
             }
-            Obj.Close();
-            Obj.Dispose();
+            finally
+            {
+                Obj.Close();
+                Obj.Dispose();
+            }
             GC.Collect();
             GC.WaitForPendingFinalizers();
         }

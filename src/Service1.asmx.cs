@@ -633,7 +633,7 @@ namespace WebService1
                 decimalVal = 0;
                 decimal.TryParse(TotalProduct, NumberStyles.Any, CultureInfo.InvariantCulture, out decimalVal);
                 speedInvoiceAndroidDATA.TotalProduct = decimalVal;
-                string valString = System.Convert.ToString(speedInvoiceAndroidDATA.SubTotalPrice + speedInvoiceAndroidDATA.TotalCharge - speedInvoiceAndroidDATA.TotalDiscount);
+                string valString = System.Convert.ToString(speedInvoiceAndroidDATA.SubTotalPrice + speedInvoiceAndroidDATA.TotalCharge - speedInvoiceAndroidDATA.TotalDiscount, CultureInfo.InvariantCulture);
                 decimalVal = 0;
                 decimal.TryParse(valString, NumberStyles.Any, CultureInfo.InvariantCulture, out decimalVal);
                 speedInvoiceAndroidDATA.FNaghd = decimalVal;

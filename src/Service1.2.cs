@@ -67,11 +67,10 @@ namespace WebService1
                     rawKind = 0;
                     if (pr.PrinterSettings.PaperSizes[k].PaperName == PaperSizeName)
                     {
-                        // Reads the private "kind" field of the matched paper size by reflection and
+                        // Reads the raw kind number of the matched paper size and
                         // casts that number straight to the Crystal paper size. If no stored name
                         // matches, the report keeps its own paper size.
-                        rawKind = Convert.ToInt32(pr.PrinterSettings.PaperSizes[k].GetType().GetField("kind",
-                            BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pr.PrinterSettings.PaperSizes[k]));
+                        rawKind = pr.PrinterSettings.PaperSizes[k].RawKind;
                         rpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)rawKind;
                         break;
                     }

@@ -40,7 +40,7 @@ namespace WebService1
                         int intValue = 0;
                         if (pd.PrinterSettings.PaperSizes[i].PaperName == _PaperSizeKey)
                         {
-                            intValue = Convert.ToInt32(pd.PrinterSettings.PaperSizes[i].GetType().GetField("kind", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pd.PrinterSettings.PaperSizes[i]));
+                            intValue = pd.PrinterSettings.PaperSizes[i].RawKind;
                             myReport.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)intValue;
                             break;
                         }

@@ -56,7 +56,7 @@ namespace WebService1
                     int raw = 0;
                     if (pdc.PrinterSettings.PaperSizes[i].PaperName == PaperName)
                     {
-                        raw = Convert.ToInt32(pdc.PrinterSettings.PaperSizes[i].GetType().GetField("kind", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pdc.PrinterSettings.PaperSizes[i]));
+                        raw = pdc.PrinterSettings.PaperSizes[i].RawKind;
                         Obj.PrintOptions.PaperSize = ((PaperSize)(raw));
                         break;
                     }

@@ -99,14 +99,11 @@ namespace WebService1
                         int rawKind = 0;
                         if (oPrint.PrinterSettings.PaperSizes[i].PaperName == PaperName)
                         {
-                            // PaperSize exposes no public raw kind number. The non-public "kind" field
-                            // is read by reflection so that driver-specific sizes keep their numeric
-                            // id when cast to the Crystal PaperSize enum. Only the first size whose
-                            // name matches PaperName is used. If no name matches, the report keeps the
-                            // paper size it was designed with. The lookup depends on that private
-                            // field name existing in System.Drawing; if GetField returns null, the
-                            // GetValue call throws.
-                            rawKind = Convert.ToInt32(oPrint.PrinterSettings.PaperSizes[i].GetType().GetField("kind", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oPrint.PrinterSettings.PaperSizes[i]));
+                            // The raw kind number is read so that driver-specific sizes keep their
+                            // numeric id when cast to the Crystal PaperSize enum. Only the first size
+                            // whose name matches PaperName is used. If no name matches, the report
+                            // keeps the paper size it was designed with.
+                            rawKind = oPrint.PrinterSettings.PaperSizes[i].RawKind;
                             SpeedInvoice1_CrystalReport.PrintOptions.PaperSize = ((CrystalDecisions.Shared.PaperSize)(rawKind));
                             break;
                         }
@@ -903,10 +900,9 @@ namespace WebService1
                             int rawKind = 0;
                             if (oPrint.PrinterSettings.PaperSizes[i].PaperName == PaperName)
                             {
-                                // The raw paper kind is read through the private "kind" field, as in
-                                // the customer receipt branch. Only the first size whose name matches
+                                // The raw paper kind is read as in the customer receipt branch. Only the first size whose name matches
                                 // is applied; if none matches, the designed paper size stays in place.
-                                rawKind = Convert.ToInt32(oPrint.PrinterSettings.PaperSizes[i].GetType().GetField("kind", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oPrint.PrinterSettings.PaperSizes[i]));
+                                rawKind = oPrint.PrinterSettings.PaperSizes[i].RawKind;
                                 SpeedInvoiceRasmi_CrystalReport.PrintOptions.PaperSize = ((CrystalDecisions.Shared.PaperSize)(rawKind));
                                 break;
                             }

@@ -84,17 +84,11 @@ namespace WebService1
                     int RawKind = 0;
                     if (printDocRe.PrinterSettings.PaperSizes[i].PaperName == paperRe_Name)
                     {
-                        // Crystal's PaperSize enum is set from the printer's raw paper kind, which is
-                        // read through reflection from the private "kind" field of
-                        // System.Drawing.Printing.PaperSize. This goes by the field rather than the
-                        // public Kind property, so custom or driver-specific sizes keep their numeric
-                        // code. Only the first paper whose name matches paperRe_Name exactly is used.
+                        // Crystal's PaperSize enum is set from the printer's raw paper kind rather
+                        // than the Kind property, so custom or driver-specific sizes keep their
+                        // numeric code. Only the first paper whose name matches paperRe_Name exactly is used.
                         // If none matches, the report keeps the paper size stored in its definition.
-                        RawKind = Convert.ToInt32(printDocRe.PrinterSettings.PaperSizes[i]
-                            .GetType()
-                            .GetField("kind", System.Reflection.BindingFlags.Instance |
-                            System.Reflection.BindingFlags.NonPublic)
-                            .GetValue(printDocRe.PrinterSettings.PaperSizes[i]));
+                        RawKind = printDocRe.PrinterSettings.PaperSizes[i].RawKind;
 
                         rpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)RawKind;
                         break;
@@ -890,15 +884,10 @@ namespace WebService1
                             int RawKind = 0;
                             if (printDocRe.PrinterSettings.PaperSizes[i].PaperName == paperRe_Name)
                             {
-                                // This reads the raw paper kind from the private "kind" field, the
-                                // same way as the receipt branch, so that driver-specific sizes keep
+                                // This reads the raw paper kind the same way as the receipt branch, so that driver-specific sizes keep
                                 // their numeric code. Only the first exact name match counts. With no
                                 // match, the report's own paper size stays.
-                                RawKind = Convert.ToInt32(printDocRe.PrinterSettings.PaperSizes[i]
-                                    .GetType()
-                                    .GetField("kind", System.Reflection.BindingFlags.Instance |
-                                    System.Reflection.BindingFlags.NonPublic)
-                                    .GetValue(printDocRe.PrinterSettings.PaperSizes[i]));
+                                RawKind = printDocRe.PrinterSettings.PaperSizes[i].RawKind;
 
                                 rpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)RawKind;
 

@@ -76,10 +76,9 @@ namespace WebService1
                     int rawKind = 0;
                     if (PD.PrinterSettings.PaperSizes[PaperIndex].PaperName == paperName)
                     {
-                        // Reads the non-public kind field rather than the Kind property, so the
-                        // driver's raw paper number is passed to Crystal unchanged. If that field is
-                        // absent, GetField returns null and GetValue throws NullReferenceException.
-                        rawKind = Convert.ToInt32(PD.PrinterSettings.PaperSizes[PaperIndex].GetType().GetField("kind", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(PD.PrinterSettings.PaperSizes[PaperIndex]));
+                        // Reads the raw kind rather than the Kind property, so the driver's raw
+                        // paper number is passed to Crystal unchanged.
+                        rawKind = PD.PrinterSettings.PaperSizes[PaperIndex].RawKind;
 
                         CustomerRPT.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)rawKind;
                         break;

@@ -79,10 +79,9 @@ namespace WebService1
                     int rawKind = 0;
                     if (_PrintDocument.PrinterSettings.PaperSizes[i].PaperName == DefaultPaperName)
                     {
-                        // The paper's raw kind number is read from the private "kind" field through
-                        // reflection and cast straight to the Crystal paper size enum. This relies on
+                        // The paper's raw kind number is cast straight to the Crystal paper size enum. This relies on
                         // both sides sharing the same numbering.
-                        rawKind = Convert.ToInt32(_PrintDocument.PrinterSettings.PaperSizes[i].GetType().GetField("kind", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_PrintDocument.PrinterSettings.PaperSizes[i]));
+                        rawKind = _PrintDocument.PrinterSettings.PaperSizes[i].RawKind;
                         objrpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)rawKind;
                         break;
                     }

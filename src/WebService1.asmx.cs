@@ -73,12 +73,11 @@ namespace WebService1
                     int rawKind;
                     if (tempDoc.PrinterSettings.PaperSizes[i].PaperName == paperName)
                     {
-                        // Reads the non-public "kind" field because the raw paper kind number is kept
+                        // Reads the raw kind because the raw paper kind number is kept
                         // even for driver-specific sizes. That number is cast directly to the Crystal
                         // paper size. The first size whose name matches wins, and if none matches the
                         // report keeps its own paper size.
-                        rawKind = Convert.ToInt32(tempDoc.PrinterSettings.PaperSizes[i].GetType().GetField("kind",
-                        BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tempDoc.PrinterSettings.PaperSizes[i]));
+                        rawKind = tempDoc.PrinterSettings.PaperSizes[i].RawKind;
 
                         rep.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)rawKind;
                         break;

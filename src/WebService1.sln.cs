@@ -80,13 +80,11 @@ namespace WebService1
                         int rawKind = 0;
                         if (pd.PrinterSettings.PaperSizes[i].PaperName == PaperName)
                         {
-                            // PaperSize exposes no public raw kind number, so the private instance
-                            // field "kind" is read through reflection and cast to the Crystal
-                            // PaperSize enum. This depends on that field existing under that name. If
-                            // GetField returns null, GetValue throws. If no paper name matches
+                            // The raw kind number of the paper is cast to the Crystal PaperSize
+                            // enum. If no paper name matches
                             // PaperName, the loop ends without assigning and the report keeps the
                             // paper size stored in its definition.
-                            rawKind = Convert.ToInt32(pd.PrinterSettings.PaperSizes[i].GetType().GetField("kind", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pd.PrinterSettings.PaperSizes[i]));
+                            rawKind = pd.PrinterSettings.PaperSizes[i].RawKind;
                             rpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)rawKind;
                             break;
                         }
@@ -835,7 +833,7 @@ namespace WebService1
                             int rawKind = 0;
                             if (pd.PrinterSettings.PaperSizes[i].PaperName == PaperName)
                             {
-                                rawKind = Convert.ToInt32(pd.PrinterSettings.PaperSizes[i].GetType().GetField("kind", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pd.PrinterSettings.PaperSizes[i]));
+                                rawKind = pd.PrinterSettings.PaperSizes[i].RawKind;
                                 rpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)rawKind;
                                 break;
                             }

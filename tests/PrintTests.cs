@@ -59,6 +59,20 @@ public class PrintTests
     }
 
     [Fact]
+    public void AKitchenPaperThatThePrinterOffersIsUsed()
+    {
+        int id = Service.Order(1, 43, (10, 1, 1));
+        Service.Sql("UPDATE Kitchen SET PaperName = 'Receipt roll' WHERE KitchenId = 1");
+        try
+        {
+            Service.ClearSpool();
+            Service.Call("RestInvoicePrintAndroid", ("SpeedInvoiceId", id), ("UserId", 1), ("NewMode", false), ("RePrint", false));
+        }
+        finally { Service.Sql("UPDATE Kitchen SET PaperName = 'Roll80' WHERE KitchenId = 1"); }
+        Assert.Single(Jobs("SpeedInvoiceKitchen_CrystalReport"), t => t.Printer() == "GrillPrinter");
+    }
+
+    [Fact]
     public void CashDeskTicketHoldsTheWholeOrderWhenFoodIsNotSplit()
     {
         int id = Service.Order(1, 5, (10, 1, 1), (12, 3, 2));

@@ -1290,11 +1290,10 @@ namespace WebService1.DA
                 int PaperSizeKind = 0;
                 if (MyPrint.PrinterSettings.PaperSizes[x].PaperName == ThePaperSize)
                 {
-                    // PaperSize does not expose its raw numeric kind for custom sizes, so the
-                    // private "kind" field is read by reflection and cast to the Crystal PaperSize
-                    // enum. If no installed size matches ThePaperSize by name, the report keeps
+                    // The raw numeric kind, which custom sizes keep too, is cast to the Crystal
+                    // PaperSize enum. If no installed size matches ThePaperSize by name, the report keeps
                     // its own paper size.
-                    PaperSizeKind = Convert.ToInt32(MyPrint.PrinterSettings.PaperSizes[x].GetType().GetField("kind", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(MyPrint.PrinterSettings.PaperSizes[x]));
+                    PaperSizeKind = MyPrint.PrinterSettings.PaperSizes[x].RawKind;
                     CrystalReport.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)PaperSizeKind;
                     break;
                 }

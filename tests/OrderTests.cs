@@ -130,7 +130,8 @@ public class OrderTests
     {
         int id = Service.Order(1, 14, (10, 1, 2), (12, 3, 1));
         Service.Call("InsertInvoiceAdjustment", ("SpeedInvoiceId", id), ("AdjustmentId", 1), ("IsPercent", false), ("BaseValue", 0), ("Amount", 700), ("CommentLine", "friend"));
-        Service.Sql($"UPDATE SpeedInvoice SET FNesieh = 35000, TotalCharge = 100, ShiftId = 3, BankAccountIdForCart = 2 WHERE SpeedInvoiceId = {id}");
+        Service.Sql($"UPDATE SpeedInvoice SET FNesieh = 35000, TotalCharge = 100, ShiftId = 3, BankAccountIdForCart = 2 WHERE SpeedInvoiceId = {id}; " +
+            $"INSERT INTO SpeedInvoiceVaseteh (SpeedInvoiceId, SanadId, VasetehId, Darsad_Porsant, Price, Value_Porsant) VALUES ({id}, 0, 2, 5, 20000, 1000)");
         Assert.Equal("", Service.Call("DeleteSpeedInvoice", ("SpeedInvoiceId", id)).Value);
         Assert.Empty(Service.Sql($"SELECT * FROM SpeedInvoice WHERE SpeedInvoiceId = {id}"));
         Assert.Empty(Service.Sql($"SELECT * FROM SpeedInvoiceItem WHERE SpeedInvoiceId = {id}"));
@@ -139,5 +140,6 @@ public class OrderTests
         Assert.Equal(new[] { "14", "35000", "100", "D", "3", "2" }, archive.Skip(1));
         Assert.Equal(new[] { "10|2", "12|1" }, Service.Sql($"SELECT ProductId, Few FROM SpeedInvoiceDeletedItem WHERE SpeedInvoiceDeletedId = {archive[0]} ORDER BY ProductId").Select(r => string.Join("|", r)));
         Assert.Equal("700", Service.Sql($"SELECT Amount FROM SpeedInvoiceDeletedAdjustment WHERE SpeedInvoiceDeletedId = {archive[0]}").Single()[0]);
+        Assert.Equal(new[] { "2", "1000" }, Service.Sql($"SELECT VasetehId, Value_Porsant FROM SpeedInvoiceDeletedVaseteh WHERE SpeedInvoiceDeletedId = {archive[0]}").Single());
     }
 }

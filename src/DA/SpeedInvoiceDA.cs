@@ -396,6 +396,10 @@ namespace WebService1.DA
                         myData.theSpeedInvoiceItem = myItemDA.FillSpeedInvoiceList(SpeedInvoice_Id);
                         SpeedInvoiceAdjustmentDA myAdjustmentDA = new SpeedInvoiceAdjustmentDA();
                         myData.TheSpeedInvoiceAdjustment = myAdjustmentDA.GetSpeedInvoiceAdjustmentBySpeedInvoiceId(SpeedInvoice_Id);
+                        // The invoice's intermediary row, when it has one, goes into the archive on delete.
+                        List<SpeedInvoiceVasetehDATA> myVasetehList = new SpeedInvoiceVasetehDA().GetSpeedInvoiceVasetehBySpeedInvoiceId(SpeedInvoice_Id);
+                        if (myVasetehList.Count > 0)
+                            myData.TheSpeedInvoiceVaseteh = myVasetehList[0];
                         // A location, customer or user is fetched only when its id is above 0.
                         // Otherwise the reference stays at its default.
                         if (myData.LocationId > 0)

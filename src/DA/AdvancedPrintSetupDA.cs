@@ -83,9 +83,12 @@ namespace WebService1.DA
             {
                 Exception exp = ex;
                 datareader.Close();
-
+                throw;
             }
-             m_sqlconn.Close();
+            finally
+            {
+                m_sqlconn.Close();
+            }
 
             return _PrintSetupDATA;
         }

@@ -226,6 +226,7 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally
             {

@@ -102,6 +102,7 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
+                throw;
             }
             finally
             {

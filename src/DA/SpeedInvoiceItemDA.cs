@@ -323,6 +323,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 drd.Close();
+                throw;
             }
             finally
             {
@@ -552,6 +553,7 @@ namespace WebService1.DA
             catch (Exception ex)
             {
                 drd.Close();
+                throw;
             }
             finally
             {

@@ -61,6 +61,7 @@ FROM         dbo.Status ";
             catch (Exception MyException)
             {
                 myReader.Close();
+                throw;
             }//End catch
             finally
             {

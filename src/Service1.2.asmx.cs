@@ -373,7 +373,7 @@ namespace WebService1
         public System.Collections.Generic.List<WebService1.DATA.RemotePrinterDATA> GetAllRemotePrinter(string Criteria)
         {
             WebService1.DA.RemotePrinterDA RemotePrinterDA = new WebService1.DA.RemotePrinterDA();
-            return RemotePrinterDA.GetAllRemotePrinter("");
+            return RemotePrinterDA.GetAllRemotePrinter(Criteria);
         }
 
         #endregion ///Get

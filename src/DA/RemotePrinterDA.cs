@@ -29,7 +29,7 @@ namespace WebService1.DA
           m_sqlcommand.CommandType = CommandType.Text;
           m_sqlcommand.CommandText = 
            " SELECT     TOP (100) PERCENT RemotePrinterId, RemotePrinterName " +
-           " FROM    dbo.RemotePrinter " + 
+           " FROM    dbo.RemotePrinter " + Criteria +
            " ORDER BY RemotePrinterName";
 
           m_sqlcommand.Parameters.Clear();

@@ -15,7 +15,6 @@ using WebService1.DATA;
 using WebService1.DA;
 using WebService1.Report;
 using System.Configuration;
-using System.Reflection;
 using System.Collections;
 
 namespace WebService1

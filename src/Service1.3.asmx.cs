@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.Reflection;
 using System.Web.Services;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;

@@ -14,7 +14,6 @@ using CrystalDecisions.CrystalReports;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Timers;
-using System.Reflection;
 
 namespace WebService1
 {

@@ -12,7 +12,6 @@ using System.IO.Ports;
 using Microsoft.Win32;
 using System.Collections.ObjectModel;
 using CrystalDecisions.Shared;
-using System.Reflection;
 using System.Messaging;
 using WebService1.Report;
 using WebService1.DA;

@@ -7,7 +7,6 @@ using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using System.Reflection;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Configuration;

@@ -12,7 +12,7 @@ namespace WebService1
         [WebMethod]
         public void BelitPrint(int BelitId,int RemotePrinterId, string UserName, int Few)
         {
-            Report.Belit_CrystalReport Obj = new Report.Belit_CrystalReport();
+            Report.Belit_CrystalReport rpt = new Report.Belit_CrystalReport();
             try
             {
                 DA.CommonDA cDA=new DA.CommonDA();
@@ -41,36 +41,35 @@ namespace WebService1
                     myDA.UpdateString(MyPc, "1PaperName", PaperName);
                 }
                 pdc.PrinterSettings.PrinterName = PrinterName;
-                Obj.PrintOptions.PrinterName = PrinterName;
+                rpt.PrintOptions.PrinterName = PrinterName;
                 CrystalDecisions.Shared.PageMargins mymargin;
                 mymargin = new PageMargins();
-                int firstMarjin = nsDA.GetIdByName(1, "SpeedInvoiceRightFori");
-                int secondMargin = nsDA.GetIdByName(1, "SpeedInvoiceLeftFori");
+                int rightMargin = nsDA.GetIdByName(1, "SpeedInvoiceRightFori");
+                int leftMargin = nsDA.GetIdByName(1, "SpeedInvoiceLeftFori");
                 mymargin.topMargin = 0;
-                mymargin.rightMargin = firstMarjin * 55;
-                mymargin.leftMargin = secondMargin * 55;
+                mymargin.rightMargin = rightMargin * 55;
+                mymargin.leftMargin = leftMargin * 55;
                 mymargin.bottomMargin = 0;
-                Obj.PrintOptions.ApplyPageMargins(mymargin);
+                rpt.PrintOptions.ApplyPageMargins(mymargin);
                 for (int i = 0; i < pdc.PrinterSettings.PaperSizes.Count; i++)
                 {
                     int raw = 0;
                     if (pdc.PrinterSettings.PaperSizes[i].PaperName == PaperName)
                     {
                         raw = pdc.PrinterSettings.PaperSizes[i].RawKind;
-                        Obj.PrintOptions.PaperSize = ((PaperSize)(raw));
+                        rpt.PrintOptions.PaperSize = (PaperSize)raw;
                         break;
                     }
                 }
-                Obj.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
-                Obj.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
-                int myWidthPaper = Obj.PrintOptions.PageContentWidth;
-                int PageWidth = myWidthPaper;
+                rpt.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
+                rpt.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
+                int myWidthPaper = rpt.PrintOptions.PageContentWidth;
 
 
-                CrystalDecisions.CrystalReports.Engine.Section EndSection = Obj.ReportDefinition.Sections["Section1"];
-                CrystalDecisions.CrystalReports.Engine.Section SarbargSection = Obj.ReportDefinition.Sections["Section2"];
-                CrystalDecisions.CrystalReports.Engine.Section FishSection = Obj.ReportDefinition.Sections["Section3"];
-                CrystalDecisions.CrystalReports.Engine.Section BeginSection = Obj.ReportDefinition.Sections["Section4"];
+                CrystalDecisions.CrystalReports.Engine.Section EndSection = rpt.ReportDefinition.Sections["Section1"];
+                CrystalDecisions.CrystalReports.Engine.Section SarbargSection = rpt.ReportDefinition.Sections["Section2"];
+                CrystalDecisions.CrystalReports.Engine.Section FishSection = rpt.ReportDefinition.Sections["Section3"];
+                CrystalDecisions.CrystalReports.Engine.Section BeginSection = rpt.ReportDefinition.Sections["Section4"];
                 if (nsDA.GetIdByName(1, "FishprintRowHeight") <= 1)
                 {
                     FishSection.Height = 275;
@@ -79,12 +78,12 @@ namespace WebService1
                 {
                     FishSection.Height = nsDA.GetIdByName(1, "FishprintRowHeight") * 55;
                 }
-                CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject1 = SarbargSection.ReportObjects["Sarbarg"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                if ((myWidthPaper - FieldObject1.Width) > 0)
-                    FieldObject1.Left = (myWidthPaper - FieldObject1.Width) / 2;
+                CrystalDecisions.CrystalReports.Engine.FieldObject SarbargField = SarbargSection.ReportObjects["Sarbarg"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                if ((myWidthPaper - SarbargField.Width) > 0)
+                    SarbargField.Left = (myWidthPaper - SarbargField.Width) / 2;
                 else
-                    FieldObject1.Left = 0;
-                FieldObject1.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                    SarbargField.Left = 0;
+                SarbargField.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
 
                 string FontName = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontName");
                 string FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontStyle");
@@ -101,23 +100,23 @@ namespace WebService1
                     mystyle = mystyle | System.Drawing.FontStyle.Underline;
                 int FontSize = nsDA.GetIdByName(1, "SpeedInvoiceSarbarg1FontSize");
                 int Color1 = nsDA.GetIdByName(1, "SpeedInvoiceSarbarg1ForeColorCode");
-                FieldObject1.Color = System.Drawing.Color.FromArgb(Color1);
+                SarbargField.Color = System.Drawing.Color.FromArgb(Color1);
                 System.Drawing.Font ft = new System.Drawing.Font("B Tehran", 20, System.Drawing.FontStyle.Bold);
                 if (FontName != "")
                     ft = new System.Drawing.Font(FontName, FontSize, mystyle);
-                FieldObject1.ApplyFont(ft);
+                SarbargField.ApplyFont(ft);
 
 
-                CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject2 = BeginSection.ReportObjects["EndTozih1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                if ((myWidthPaper - FieldObject2.Width) >= 0)
+                CrystalDecisions.CrystalReports.Engine.FieldObject EndTozih1Field = BeginSection.ReportObjects["EndTozih1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                if ((myWidthPaper - EndTozih1Field.Width) >= 0)
                 {
-                    FieldObject2.Left = ((myWidthPaper - FieldObject2.Width) / 2);
+                    EndTozih1Field.Left = ((myWidthPaper - EndTozih1Field.Width) / 2);
                 }
                 else
                 {
-                    FieldObject2.Left = 0;
+                    EndTozih1Field.Left = 0;
                 }
-                FieldObject2.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                EndTozih1Field.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 FontName = nsDA.GetStringByName(1, "SpeedInvoiceEndComment1FontName");
                 FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceEndComment1FontStyle");
                 mystyle = System.Drawing.FontStyle.Regular;
@@ -133,22 +132,22 @@ namespace WebService1
                     mystyle = mystyle | System.Drawing.FontStyle.Underline;
                 FontSize = nsDA.GetIdByName(1, "SpeedInvoiceEndComment1FontSize");
                 Color1 = nsDA.GetIdByName(1, "SpeedInvoiceEndComment1ForeColorCode");
-                FieldObject2.Color = System.Drawing.Color.FromArgb(Color1);
+                EndTozih1Field.Color = System.Drawing.Color.FromArgb(Color1);
                 ft = new System.Drawing.Font("B Tehran", 11, System.Drawing.FontStyle.Bold);
                 if (FontName != "")
                     ft = new System.Drawing.Font(FontName, FontSize, mystyle);
-                FieldObject2.ApplyFont(ft);
+                EndTozih1Field.ApplyFont(ft);
 
-                CrystalDecisions.CrystalReports.Engine.FieldObject FieldObject3 = SarbargSection.ReportObjects["EndTozih2"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                if ((myWidthPaper - FieldObject3.Width) >= 0)
+                CrystalDecisions.CrystalReports.Engine.FieldObject EndTozih2Field = SarbargSection.ReportObjects["EndTozih2"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                if ((myWidthPaper - EndTozih2Field.Width) >= 0)
                 {
-                    FieldObject3.Left = ((myWidthPaper - FieldObject3.Width) / 2);
+                    EndTozih2Field.Left = ((myWidthPaper - EndTozih2Field.Width) / 2);
                 }
                 else
                 {
-                    FieldObject3.Left = 0;
+                    EndTozih2Field.Left = 0;
                 }
-                FieldObject3.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                EndTozih2Field.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 FontName = nsDA.GetStringByName(1, "SpeedInvoiceEndComment2FontName");
                 FontStyle1 = nsDA.GetStringByName(1, "SpeedInvoiceEndComment2FontStyle");
                 mystyle = System.Drawing.FontStyle.Regular;
@@ -164,11 +163,11 @@ namespace WebService1
                     mystyle = mystyle | System.Drawing.FontStyle.Underline;
                 FontSize = nsDA.GetIdByName(1, "SpeedInvoiceEndComment2FontSize");
                 Color1 = nsDA.GetIdByName(1, "SpeedInvoiceEndComment2ForeColorCode");
-                FieldObject3.Color = System.Drawing.Color.FromArgb(Color1);
+                EndTozih2Field.Color = System.Drawing.Color.FromArgb(Color1);
                 ft = new System.Drawing.Font("B Tehran", 11, System.Drawing.FontStyle.Bold);
                 if (FontName != "")
                     ft = new System.Drawing.Font(FontName, FontSize, mystyle);
-                FieldObject3.ApplyFont(ft);
+                EndTozih2Field.ApplyFont(ft);
 
                 CrystalDecisions.CrystalReports.Engine.LineObject myLine1 = EndSection.ReportObjects["LineEndTozih1"] as CrystalDecisions.CrystalReports.Engine.LineObject;
                 myLine1.Left = 0;
@@ -190,35 +189,35 @@ namespace WebService1
                 string myDate = cDA.MiladiToShamsi(System.DateTime.Now);
                 string mySarbarg = nsDA.GetStringByName(1, "SpeedInvoiceSarbarg1");
 
-                Obj.SetParameterValue("Sarbarg", mySarbarg);
-                Obj.SetParameterValue("myDate", myDate);
-                Obj.SetParameterValue("myTime", cDA.CurrentTimeLong());
-                Obj.SetParameterValue("BelitId", BelitId);
-                Obj.SetParameterValue("EndTozih1", softDA.GetStringByName("EndCommentPrintKamari1"));
-                Obj.SetParameterValue("EndTozih2", softDA.GetStringByName("EndCommentPrintKamari2"));
-                Obj.SetParameterValue("UserName", UserName);
-                Obj.SetParameterValue("TedadNafarat", Few);
+                rpt.SetParameterValue("Sarbarg", mySarbarg);
+                rpt.SetParameterValue("myDate", myDate);
+                rpt.SetParameterValue("myTime", cDA.CurrentTimeLong());
+                rpt.SetParameterValue("BelitId", BelitId);
+                rpt.SetParameterValue("EndTozih1", softDA.GetStringByName("EndCommentPrintKamari1"));
+                rpt.SetParameterValue("EndTozih2", softDA.GetStringByName("EndCommentPrintKamari2"));
+                rpt.SetParameterValue("UserName", UserName);
+                rpt.SetParameterValue("TedadNafarat", Few);
                 for (int i = 0; i < Few; i++)
                 {
                     bool NoPrint = myDA.GetBoolByName(MyPc.ToLower(), "KalamNoPrint");
-                    string Myr = " ";
+                    string kalam = " ";
                     if (!NoPrint)
                     { 
                         DA.KalamDA kDA = new DA.KalamDA();
-                        Myr = kDA.GetKalam();
+                        kalam = kDA.GetKalam();
                     }
                     else
                     {
-                        Obj.ReportFooterSection_Kalam.SectionFormat.EnableSuppress = true;
+                        rpt.ReportFooterSection_Kalam.SectionFormat.EnableSuppress = true;
                     }
-                    Obj.SetParameterValue("Kalam", Myr);
-                    Obj.PrintToPrinter(1, false, 0, 0);
+                    rpt.SetParameterValue("Kalam", kalam);
+                    rpt.PrintToPrinter(1, false, 0, 0);
                 }
             }
             finally
             {
-                Obj.Close();
-                Obj.Dispose();
+                rpt.Close();
+                rpt.Dispose();
             }
             GC.Collect();
             GC.WaitForPendingFinalizers();

@@ -95,17 +95,17 @@ namespace WebService1
                 Section Section3 = CustomerRPT.ReportDefinition.Sections["Section3"];
                 Section Section4 = CustomerRPT.ReportDefinition.Sections["Section4"];
 
-                FieldObject Shield1 = Section2.ReportObjects["Sarbarg1"] as FieldObject;
+                FieldObject Sarbarg1Field = Section2.ReportObjects["Sarbarg1"] as FieldObject;
                 // Centers the field, for example a content width of 4000 and a field width of 3000
                 // gives Left 500. A field wider than the content is pinned to 0 so it never starts
                 // left of the margin.
-                if ((intContentPrnt - Shield1.Width) >= 0)
+                if ((intContentPrnt - Sarbarg1Field.Width) >= 0)
                 {
-                    Shield1.Left = ((intContentPrnt - Shield1.Width) / 2);
+                    Sarbarg1Field.Left = ((intContentPrnt - Sarbarg1Field.Width) / 2);
                 }
                 else
                 {
-                    Shield1.Left = 0;
+                    Sarbarg1Field.Left = 0;
                 }
                 string hdr1FontName;
                 hdr1FontName = SSDA.GetStringByName("Sarbarg1FontNameOfCustomerPaper");
@@ -129,15 +129,15 @@ namespace WebService1
                 NewHdr1Font = new Font("B Tehran", 20, FontStyle.Bold);
                 if (hdr1FontName != "")
                     NewHdr1Font = new Font(hdr1FontName, hdr1FontSize, Hdr1FontStyle);
-                Shield1.ApplyFont(NewHdr1Font);
+                Sarbarg1Field.ApplyFont(NewHdr1Font);
 
-                FieldObject Shield2 = Section2.ReportObjects["Sarbarg2"] as FieldObject;
+                FieldObject Sarbarg2Field = Section2.ReportObjects["Sarbarg2"] as FieldObject;
                 // Uses > 0 where the others use >= 0, but a difference of exactly 0 gives Left 0 on
                 // either branch.
-                if ((intContentPrnt - Shield2.Width) > 0)
-                    Shield2.Left = ((intContentPrnt - Shield2.Width) / 2);
+                if ((intContentPrnt - Sarbarg2Field.Width) > 0)
+                    Sarbarg2Field.Left = ((intContentPrnt - Sarbarg2Field.Width) / 2);
                 else
-                    Shield2.Left = 0;
+                    Sarbarg2Field.Left = 0;
                 hdr1FontName = SSDA.GetStringByName("Sarbarg2FontNameOfCustomerPaper");
                 hdr1FontStyle = SSDA.GetStringByName("Sarbarg2FontStyleOfCustomerPaper");
                 Hdr1FontStyle = System.Drawing.FontStyle.Regular;
@@ -150,7 +150,7 @@ namespace WebService1
                 NewHdr1Font = new Font("B Tehran", 20, FontStyle.Bold);
                 if (hdr1FontName != "")
                     NewHdr1Font = new Font(hdr1FontName, hdr1FontSize, Hdr1FontStyle);
-                Shield2.ApplyFont(NewHdr1Font);
+                Sarbarg2Field.ApplyFont(NewHdr1Font);
 
                 FieldObject FooterText = Section4.ReportObjects["FooterText"] as FieldObject;
                 if ((intContentPrnt - FooterText.Width) >= 0)

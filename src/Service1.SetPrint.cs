@@ -24,7 +24,6 @@ namespace WebService1
             SpeedInvoiceKitchen_CrystalReport myReport = new SpeedInvoiceKitchen_CrystalReport();
             try
             {
-                PrinterSettings ps = new PrinterSettings();
                 PrintDocument pd = new PrintDocument();
                 pd.PrinterSettings.PrinterName = _PrinterNameKey;
                     myReport.PrintOptions.PrinterName = _PrinterNameKey;
@@ -36,21 +35,19 @@ namespace WebService1
                     myReport.PrintOptions.ApplyPageMargins(margins);
                     for (int i = 0; i < pd.PrinterSettings.PaperSizes.Count; i++)
                     {
-                        int intValue = 0;
+                        int rawKind = 0;
                         if (pd.PrinterSettings.PaperSizes[i].PaperName == _PaperSizeKey)
                         {
-                            intValue = pd.PrinterSettings.PaperSizes[i].RawKind;
-                            myReport.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)intValue;
+                            rawKind = pd.PrinterSettings.PaperSizes[i].RawKind;
+                            myReport.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)rawKind;
                             break;
                         }
                     }
                     myReport.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
                     myReport.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
                     int ContentWidth = myReport.PrintOptions.PageContentWidth;
-                    int ContentWidth2 = ContentWidth;
                     CrystalDecisions.CrystalReports.Engine.Section section2 = myReport.ReportDefinition.Sections["Section2"];
                     CrystalDecisions.CrystalReports.Engine.Section section3 = myReport.ReportDefinition.Sections["Section3"];
-                    CrystalDecisions.CrystalReports.Engine.Section section4 = myReport.ReportDefinition.Sections["Section4"];
 
                         CrystalDecisions.CrystalReports.Engine.FieldObject PlaceName = section2.ReportObjects["PlaceName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                         if (ContentWidth - PlaceName.Width >= 0)
@@ -62,49 +59,45 @@ namespace WebService1
                             PlaceName.Left = 0;
                         }
                         PlaceName.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
-                        string _gName = _myfontName;
-                        string _gStyle = _myFontStyle;
                         FontStyle _Fstyle = FontStyle.Regular;
-                        if (_gStyle.ToLower().IndexOf("bold") >= 0) _Fstyle = FontStyle.Bold;
-                        if (_gStyle.ToLower().IndexOf("regular") >= 0) _Fstyle = FontStyle.Regular;
-                        if (_gStyle.ToLower().IndexOf("italic") >= 0) _Fstyle |= FontStyle.Italic;
-                        if (_gStyle.ToLower().IndexOf("strikeout") >= 0) _Fstyle |= FontStyle.Strikeout;
-                        if (_gStyle.ToLower().IndexOf("underline") >= 0) _Fstyle |= FontStyle.Underline;
-                        int _gSize = _myFontSize;
-                        int _gColor = _myFontColorCode;
-                        PlaceName.Color = Color.FromArgb(_gColor);
-                        Font OOO = new Font("B Tehran", 20, FontStyle.Bold);
-                        if (_gName != "") OOO = new Font(_gName, _gSize, _Fstyle);
-                        PlaceName.ApplyFont(OOO);
+                        if (_myFontStyle.ToLower().IndexOf("bold") >= 0) _Fstyle = FontStyle.Bold;
+                        if (_myFontStyle.ToLower().IndexOf("regular") >= 0) _Fstyle = FontStyle.Regular;
+                        if (_myFontStyle.ToLower().IndexOf("italic") >= 0) _Fstyle |= FontStyle.Italic;
+                        if (_myFontStyle.ToLower().IndexOf("strikeout") >= 0) _Fstyle |= FontStyle.Strikeout;
+                        if (_myFontStyle.ToLower().IndexOf("underline") >= 0) _Fstyle |= FontStyle.Underline;
+                        PlaceName.Color = Color.FromArgb(_myFontColorCode);
+                        Font placeNameFont = new Font("B Tehran", 20, FontStyle.Bold);
+                        if (_myfontName != "") placeNameFont = new Font(_myfontName, _myFontSize, _Fstyle);
+                        PlaceName.ApplyFont(placeNameFont);
 
-                        CrystalDecisions.CrystalReports.Engine.BoxObject boxObject22 = section2.ReportObjects["Box_Top"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
-                        boxObject22.Left = 0;
-                        boxObject22.Right = ContentWidth;
-                        if (!_SpeedInvoiceRepBorder) boxObject22.ObjectFormat.EnableSuppress = true;
+                        CrystalDecisions.CrystalReports.Engine.BoxObject Box_Top = section2.ReportObjects["Box_Top"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                        Box_Top.Left = 0;
+                        Box_Top.Right = ContentWidth;
+                        if (!_SpeedInvoiceRepBorder) Box_Top.ObjectFormat.EnableSuppress = true;
 
                         //TitleBox
-                        CrystalDecisions.CrystalReports.Engine.BoxObject boxObject2 = section2.ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
-                        boxObject2.Left = 0;
-                        boxObject2.Right = ContentWidth;
-                        boxObject2.EnableExtendToBottomOfSection = true;
+                        CrystalDecisions.CrystalReports.Engine.BoxObject TitleBox = section2.ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                        TitleBox.Left = 0;
+                        TitleBox.Right = ContentWidth;
+                        TitleBox.EnableExtendToBottomOfSection = true;
 
-                        CrystalDecisions.CrystalReports.Engine.BoxObject boxObject23 = section3.ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
-                        boxObject23.Left = 0;
-                        boxObject23.Right = ContentWidth;
-                        boxObject23.Top = 0;
-                        boxObject23.Bottom = 0;
+                        CrystalDecisions.CrystalReports.Engine.BoxObject BoxDetail = section3.ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                        BoxDetail.Left = 0;
+                        BoxDetail.Right = ContentWidth;
+                        BoxDetail.Top = 0;
+                        BoxDetail.Bottom = 0;
 
-                        CrystalDecisions.CrystalReports.Engine.LineObject LineHorDetail2 = section3.ReportObjects["LineHorDetail"] as CrystalDecisions.CrystalReports.Engine.LineObject;
-                        LineHorDetail2.Left = 0;
-                        LineHorDetail2.Right = myReport.PrintOptions.PageContentWidth;
-                        LineHorDetail2.EnableExtendToBottomOfSection = true;
+                        CrystalDecisions.CrystalReports.Engine.LineObject LineHorDetail = section3.ReportObjects["LineHorDetail"] as CrystalDecisions.CrystalReports.Engine.LineObject;
+                        LineHorDetail.Left = 0;
+                        LineHorDetail.Right = myReport.PrintOptions.PageContentWidth;
+                        LineHorDetail.EnableExtendToBottomOfSection = true;
                         if (_SpeedInvoiceHorLine)
                         {
-                            LineHorDetail2.Left = 0;
-                            LineHorDetail2.Right = myReport.PrintOptions.PageContentWidth;
-                            LineHorDetail2.EnableExtendToBottomOfSection = true;
+                            LineHorDetail.Left = 0;
+                            LineHorDetail.Right = myReport.PrintOptions.PageContentWidth;
+                            LineHorDetail.EnableExtendToBottomOfSection = true;
                         }
-                        else LineHorDetail2.ObjectFormat.EnableSuppress = true;
+                        else LineHorDetail.ObjectFormat.EnableSuppress = true;
 
                         int k;
                         k = 0;
@@ -120,7 +113,6 @@ namespace WebService1
                             showSetting.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, _Counter++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
                             showSetting.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, _Counter++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
                         }
-                        k = 0;
 
                         CrystalDecisions.CrystalReports.Engine.FieldObject fo;
                         CrystalDecisions.CrystalReports.Engine.TextObject txtObj;
@@ -207,11 +199,11 @@ namespace WebService1
                         }
 
                     CrystalDecisions.CrystalReports.Engine.TextObject ProductName1 = section2.ReportObjects["ProductName1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                    ProductName1.Top = boxObject2.Top + 50;
+                    ProductName1.Top = TitleBox.Top + 50;
                     CrystalDecisions.CrystalReports.Engine.TextObject Few1 = section2.ReportObjects["Few1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                    Few1.Top = boxObject2.Top + 50;
+                    Few1.Top = TitleBox.Top + 50;
                     CrystalDecisions.CrystalReports.Engine.TextObject ItemDescription1 = section2.ReportObjects["ItemDescription1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                    ItemDescription1.Top = boxObject2.Top + 50;
+                    ItemDescription1.Top = TitleBox.Top + 50;
 
                     CrystalDecisions.CrystalReports.Engine.TextObject Text_Outer = section2.ReportObjects["Text_Outer"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                     CrystalDecisions.CrystalReports.Engine.TextObject Text_CustomerName = section2.ReportObjects["Text_CustomerName"] as CrystalDecisions.CrystalReports.Engine.TextObject;

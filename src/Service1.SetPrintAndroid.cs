@@ -32,7 +32,7 @@ namespace WebService1
 
                 string pcname = ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
                 PrinterSettings settings = new PrinterSettings();
-                PrintDocument tempDoc = new PrintDocument();
+                PrintDocument printDoc = new PrintDocument();
                 string printerName = "";
                 string paperName = "";
                 // For place 2 the passed keys are used as the printer and paper names themselves. For
@@ -57,7 +57,7 @@ namespace WebService1
                     paperName = settings.DefaultPageSettings.PaperSize.PaperName;
                     mypc.UpdateString(pcname, _PaperSizeKey, paperName);
                 }
-                tempDoc.PrinterSettings.PrinterName = printerName;
+                printDoc.PrinterSettings.PrinterName = printerName;
                 rep.PrintOptions.PrinterName = printerName;
                 CrystalDecisions.Shared.PageMargins margins;
                 margins.topMargin = 0;
@@ -67,16 +67,16 @@ namespace WebService1
                 margins.leftMargin = 0;
                 margins.bottomMargin = 0;
                 rep.PrintOptions.ApplyPageMargins(margins);
-                for (int i = 0; i < tempDoc.PrinterSettings.PaperSizes.Count; i++)
+                for (int i = 0; i < printDoc.PrinterSettings.PaperSizes.Count; i++)
                 {
                     int rawKind;
-                    if (tempDoc.PrinterSettings.PaperSizes[i].PaperName == paperName)
+                    if (printDoc.PrinterSettings.PaperSizes[i].PaperName == paperName)
                     {
                         // Reads the raw kind because the raw paper kind number is kept
                         // even for driver-specific sizes. That number is cast directly to the Crystal
                         // paper size. The first size whose name matches wins, and if none matches the
                         // report keeps its own paper size.
-                        rawKind = tempDoc.PrinterSettings.PaperSizes[i].RawKind;
+                        rawKind = printDoc.PrinterSettings.PaperSizes[i].RawKind;
 
                         rep.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)rawKind;
                         break;
@@ -90,159 +90,154 @@ namespace WebService1
                 // both. Every box, line and column below is sized from this value.
                 int width = rep.PrintOptions.PageContentWidth;
 
-                CrystalDecisions.CrystalReports.Engine.Section DetailSection = rep.ReportDefinition.Sections["Section2"];
-                CrystalDecisions.CrystalReports.Engine.Section HeaderSection = rep.ReportDefinition.Sections["Section3"];
-                CrystalDecisions.CrystalReports.Engine.Section RepotSection = rep.ReportDefinition.Sections["Section4"];
+                CrystalDecisions.CrystalReports.Engine.Section TitleSection = rep.ReportDefinition.Sections["Section2"];
+                CrystalDecisions.CrystalReports.Engine.Section DetailSection = rep.ReportDefinition.Sections["Section3"];
 
-                CrystalDecisions.CrystalReports.Engine.FieldObject ff;
-                ff = DetailSection.ReportObjects["PlaceName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                CrystalDecisions.CrystalReports.Engine.FieldObject PlaceName;
+                PlaceName = TitleSection.ReportObjects["PlaceName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                 // Centres the place name on the page. If the field is wider than the page it starts at
                 // 0 instead of a negative position.
-                if (width - ff.Width >= 0)
+                if (width - PlaceName.Width >= 0)
                 {
-                    ff.Left = (width - ff.Width) / 2;
+                    PlaceName.Left = (width - PlaceName.Width) / 2;
                 }
                 else
                 {
-                    ff.Left = 0;
+                    PlaceName.Left = 0;
                 }
-                ff.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
-                string myfontName = _myfontName;
-                string tmpmyFontStyle = _myFontStyle;
-                FontStyle tmpmyFontStyle2 = FontStyle.Regular;
+                PlaceName.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
+                FontStyle placeNameStyle = FontStyle.Regular;
                 // Bold is applied first and a later "regular" match resets it. Italic, strikeout and
                 // underline are then added on top. For example, "Bold Italic" gives Bold|Italic.
-                if (tmpmyFontStyle.ToLower().IndexOf("bold") >= 0) tmpmyFontStyle2 = System.Drawing.FontStyle.Bold;
-                if (tmpmyFontStyle.ToLower().IndexOf("regular") >= 0) tmpmyFontStyle2 = System.Drawing.FontStyle.Regular;
-                if (tmpmyFontStyle.ToLower().IndexOf("italic") >= 0) tmpmyFontStyle2 |= System.Drawing.FontStyle.Italic;
-                if (tmpmyFontStyle.ToLower().IndexOf("strikeout") >= 0) tmpmyFontStyle2 |= System.Drawing.FontStyle.Strikeout;
-                if (tmpmyFontStyle.ToLower().IndexOf("underline") >= 0) tmpmyFontStyle2 |= System.Drawing.FontStyle.Underline;
-                int mysize = _myFontSize;
-                int color = _myFontColorCode;
-                ff.Color = Color.FromArgb(color);
-                System.Drawing.Font _font = new Font("B Tehran", 20, FontStyle.Bold);
+                if (_myFontStyle.ToLower().IndexOf("bold") >= 0) placeNameStyle = System.Drawing.FontStyle.Bold;
+                if (_myFontStyle.ToLower().IndexOf("regular") >= 0) placeNameStyle = System.Drawing.FontStyle.Regular;
+                if (_myFontStyle.ToLower().IndexOf("italic") >= 0) placeNameStyle |= System.Drawing.FontStyle.Italic;
+                if (_myFontStyle.ToLower().IndexOf("strikeout") >= 0) placeNameStyle |= System.Drawing.FontStyle.Strikeout;
+                if (_myFontStyle.ToLower().IndexOf("underline") >= 0) placeNameStyle |= System.Drawing.FontStyle.Underline;
+                PlaceName.Color = Color.FromArgb(_myFontColorCode);
+                System.Drawing.Font placeNameFont = new Font("B Tehran", 20, FontStyle.Bold);
                 // The user's font applies only when a name is given, otherwise the built-in default
                 // font stays. Size and style are used only in that case.
-                if (myfontName != "") _font = new Font(myfontName, mysize, tmpmyFontStyle2);
-                ff.ApplyFont(_font);
+                if (_myfontName != "") placeNameFont = new Font(_myfontName, _myFontSize, placeNameStyle);
+                PlaceName.ApplyFont(placeNameFont);
 
                 CrystalDecisions.CrystalReports.Engine.BoxObject myBox;
-                myBox = DetailSection.ReportObjects["Box_Top"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                myBox = TitleSection.ReportObjects["Box_Top"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                 myBox.Left = 0;
                 myBox.Right = width;
                 if (!_SpeedInvoiceRepBorder) myBox.ObjectFormat.EnableSuppress = true;
 
                 CrystalDecisions.CrystalReports.Engine.BoxObject titleBox;
-                titleBox = DetailSection.ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                titleBox = TitleSection.ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                 titleBox.Left = 0;
                 titleBox.Right = width;
                 titleBox.EnableExtendToBottomOfSection = true;
 
-                myBox = HeaderSection.ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
+                myBox = DetailSection.ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                 myBox.Left = 0;
                 myBox.Right = width;
                 myBox.Top = 0;
                 myBox.Bottom = 0;
 
-                CrystalDecisions.CrystalReports.Engine.LineObject LineObject;
-                LineObject = HeaderSection.ReportObjects["LineHorDetail"] as CrystalDecisions.CrystalReports.Engine.LineObject;
-                LineObject.Left = 0;
-                LineObject.Right = rep.PrintOptions.PageContentWidth;
-                LineObject.EnableExtendToBottomOfSection = true;
+                CrystalDecisions.CrystalReports.Engine.LineObject LineHorDetail;
+                LineHorDetail = DetailSection.ReportObjects["LineHorDetail"] as CrystalDecisions.CrystalReports.Engine.LineObject;
+                LineHorDetail.Left = 0;
+                LineHorDetail.Right = rep.PrintOptions.PageContentWidth;
+                LineHorDetail.EnableExtendToBottomOfSection = true;
                 // The size and extend settings are already applied above. This branch only decides
                 // between keeping the line and suppressing it.
                 if (_SpeedInvoiceHorLine)
                 {
-                    LineObject.Left = 0;
-                    LineObject.Right = rep.PrintOptions.PageContentWidth;
-                    LineObject.EnableExtendToBottomOfSection = true;
+                    LineHorDetail.Left = 0;
+                    LineHorDetail.Right = rep.PrintOptions.PageContentWidth;
+                    LineHorDetail.EnableExtendToBottomOfSection = true;
                 }
                 else
-                    LineObject.ObjectFormat.EnableSuppress = true;
+                    LineHorDetail.ObjectFormat.EnableSuppress = true;
 
                 int index = 0;
                 int LastIndex = index;
-                string _name = setupNetDA.GetStringByName(_UserId, "KitchenInvoiceRepDefaultName");
-                var dataDA = new AdvancedPrintSetupDA();
-                IList<AdvancedPrintSetupDATA> temp = dataDA.GetByName(_UserId, "KitchenInvoiceSetting", _name);
+                string defaultName = setupNetDA.GetStringByName(_UserId, "KitchenInvoiceRepDefaultName");
+                var advancedPrintSetupDA = new AdvancedPrintSetupDA();
+                IList<AdvancedPrintSetupDATA> showSetting = advancedPrintSetupDA.GetByName(_UserId, "KitchenInvoiceSetting", defaultName);
                 // A user with no saved kitchen layout gets three default columns in this order, which
                 // is also their right-to-left placement order.
-                if (temp.Count == 0)
+                if (showSetting.Count == 0)
                 {
-                    temp = new List<AdvancedPrintSetupDATA>();
+                    showSetting = new List<AdvancedPrintSetupDATA>();
                     int index0 = 1;
-                    temp.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, index0++, "B Tehran", 11, Color.Black.ToArgb(), "Bold", 1, 30));
-                    temp.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, index0++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
-                    temp.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, index0++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
+                    showSetting.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, index0++, "B Tehran", 11, Color.Black.ToArgb(), "Bold", 1, 30));
+                    showSetting.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, index0++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
+                    showSetting.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, index0++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
                 }
                 index = 0;
-                CrystalDecisions.CrystalReports.Engine.FieldObject FildObj;
+                CrystalDecisions.CrystalReports.Engine.FieldObject FieldObj;
                 CrystalDecisions.CrystalReports.Engine.TextObject TextObj;
                 System.Drawing.FontStyle ghalamStyle;
                 System.Drawing.Font setGhalam;
-                for (; index < temp.Count; index++)
+                for (; index < showSetting.Count; index++)
                 {
                     // Each column pairs a data field with a heading text object named the same plus
                     // "1"; the heading sits in the section of the title box.
-                    FildObj = HeaderSection.ReportObjects[temp[index].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    TextObj = DetailSection.ReportObjects[temp[index].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    FieldObj = DetailSection.ReportObjects[showSetting[index].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                    TextObj = TitleSection.ReportObjects[showSetting[index].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                     // A hidden column is suppressed and takes no width. A visible entry whose field is
                     // not in the section is skipped entirely.
-                    if (temp[index].Namayesh)
+                    if (showSetting[index].Namayesh)
                     {
-                        if (FildObj != null)
+                        if (FieldObj != null)
                         {
                             ghalamStyle = System.Drawing.FontStyle.Regular;
-                            if (temp[index].GhalamStyle.ToLower().IndexOf("bold") >= 0)
+                            if (showSetting[index].GhalamStyle.ToLower().IndexOf("bold") >= 0)
                                 ghalamStyle = System.Drawing.FontStyle.Bold;
-                            if (temp[index].GhalamStyle.ToLower().IndexOf("regular") >= 0)
+                            if (showSetting[index].GhalamStyle.ToLower().IndexOf("regular") >= 0)
                                 ghalamStyle = System.Drawing.FontStyle.Regular;
-                            if (temp[index].GhalamStyle.ToLower().IndexOf("italic") >= 0)
+                            if (showSetting[index].GhalamStyle.ToLower().IndexOf("italic") >= 0)
                                 ghalamStyle |= System.Drawing.FontStyle.Italic;
-                            if (temp[index].GhalamStyle.ToLower().IndexOf("strikeout") >= 0)
+                            if (showSetting[index].GhalamStyle.ToLower().IndexOf("strikeout") >= 0)
                                 ghalamStyle |= System.Drawing.FontStyle.Strikeout;
-                            if (temp[index].GhalamStyle.ToLower().IndexOf("underline") >= 0)
+                            if (showSetting[index].GhalamStyle.ToLower().IndexOf("underline") >= 0)
                                 ghalamStyle |= System.Drawing.FontStyle.Underline;
-                            setGhalam = new System.Drawing.Font(temp[index].GhalamName
-                                , temp[index].GhalamSize, ghalamStyle);
-                            FildObj.ApplyFont(setGhalam);
+                            setGhalam = new System.Drawing.Font(showSetting[index].GhalamName
+                                , showSetting[index].GhalamSize, ghalamStyle);
+                            FieldObj.ApplyFont(setGhalam);
                             // Codes other than 1, 2 and 3 leave the field's alignment as the report
                             // defines it.
-                            switch (temp[index].JahateNamayesh)
+                            switch (showSetting[index].JahateNamayesh)
                             {
                                 case 1:
-                                    FildObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.LeftAlign;
+                                    FieldObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.LeftAlign;
                                     break;
                                 case 2:
-                                    FildObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
+                                    FieldObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
                                     break;
                                 case 3:
-                                    FildObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.RightAlign;
+                                    FieldObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.RightAlign;
                                     break;
                             }
                             // Fields span the full section height so vertical borders run from top to
                             // bottom of each row.
-                            FildObj.Height = HeaderSection.Height;
-                            FildObj.Width = temp[index].Pahna * 55;
+                            FieldObj.Height = DetailSection.Height;
+                            FieldObj.Width = showSetting[index].Pahna * 55;
                             // Columns are laid out right to left. Each column takes its width from the
                             // remaining page width plus a 40-unit gap and sits at the new remainder.
                             // Example: width 4000 and Pahna 30 give a width of 1650, so the column's
                             // left edge is 4000-1650-40 = 2310. A next column with Pahna 7 is 385
                             // wide, giving 2310-385-40 = 1885.
-                            width = width - FildObj.Width - 40;
+                            width = width - FieldObj.Width - 40;
                             if (width >= 0)
                             {
-                                FildObj.Left = width;
-                                FildObj.Top = 0;
+                                FieldObj.Left = width;
+                                FieldObj.Top = 0;
                                 TextObj.Left = width;
                                 TextObj.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
-                                TextObj.Text = temp[index].OnvaneTitr;
-                                TextObj.Width = FildObj.Width;
+                                TextObj.Text = showSetting[index].OnvaneTitr;
+                                TextObj.Width = FieldObj.Width;
                                 LastIndex = index;
                             }
                             else
                             {
-                                FildObj.ObjectFormat.EnableSuppress = true;
+                                FieldObj.ObjectFormat.EnableSuppress = true;
                                 TextObj.ObjectFormat.EnableSuppress = true;
                                 // Stops at the first column that no longer fits. index stays on that
                                 // column, so the loop below suppresses it and every later column.
@@ -252,13 +247,13 @@ namespace WebService1
                             // leftmost one is cleared afterwards.
                             if (_SpeedInvoiceVerLine)
                             {
-                                FildObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.SingleLine;
+                                FieldObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.SingleLine;
                             }
                         }
                     }
-                    else if (FildObj != null)
+                    else if (FieldObj != null)
                     {
-                        FildObj.ObjectFormat.EnableSuppress = true;
+                        FieldObj.ObjectFormat.EnableSuppress = true;
                         TextObj.ObjectFormat.EnableSuppress = true;
                     }
                 }
@@ -266,20 +261,20 @@ namespace WebService1
                 // LastIndex is the last column that was placed, which is the leftmost one. Its left
                 // border is cleared so no vertical line is drawn at the outer edge. If no column was
                 // placed, this falls back to entry 0.
-                FildObj = HeaderSection.ReportObjects[temp[LastIndex].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                TextObj = DetailSection.ReportObjects[temp[LastIndex].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                if (FildObj != null)
+                FieldObj = DetailSection.ReportObjects[showSetting[LastIndex].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                TextObj = TitleSection.ReportObjects[showSetting[LastIndex].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                if (FieldObj != null)
                 {
-                    FildObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
+                    FieldObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
                     TextObj.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
                 }
-                for (int i = index; i < temp.Count; i++)
+                for (int i = index; i < showSetting.Count; i++)
                 {
-                    FildObj = HeaderSection.ReportObjects[temp[i].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    TextObj = DetailSection.ReportObjects[temp[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                    if (FildObj != null)
+                    FieldObj = DetailSection.ReportObjects[showSetting[i].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                    TextObj = TitleSection.ReportObjects[showSetting[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    if (FieldObj != null)
                     {
-                        FildObj.ObjectFormat.EnableSuppress = true;
+                        FieldObj.ObjectFormat.EnableSuppress = true;
                         TextObj.ObjectFormat.EnableSuppress = true;
                     }
                 }
@@ -287,28 +282,28 @@ namespace WebService1
                 CrystalDecisions.CrystalReports.Engine.TextObject ProductNameText;
                 CrystalDecisions.CrystalReports.Engine.TextObject FewText;
                 CrystalDecisions.CrystalReports.Engine.TextObject ItemDescriptionText;
-                ProductNameText = DetailSection.ReportObjects["ProductName1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                // The heading texts in the detail section sit 50 units below the title box's top so
+                ProductNameText = TitleSection.ReportObjects["ProductName1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                // The heading texts in the title section sit 50 units below the title box's top so
                 // they line up inside it.
                 ProductNameText.Top = titleBox.Top + 50;
-                FewText = DetailSection.ReportObjects["Few1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                FewText = TitleSection.ReportObjects["Few1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                 FewText.Top = titleBox.Top + 50;
-                ItemDescriptionText = DetailSection.ReportObjects["ItemDescription1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                ItemDescriptionText = TitleSection.ReportObjects["ItemDescription1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                 ItemDescriptionText.Top = titleBox.Top + 50;
-                CrystalDecisions.CrystalReports.Engine.TextObject Text_Outer = DetailSection.ReportObjects["Text_Outer"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                CrystalDecisions.CrystalReports.Engine.TextObject Text_CustomerName = DetailSection.ReportObjects["Text_CustomerName"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                CrystalDecisions.CrystalReports.Engine.FieldObject CustomerName = DetailSection.ReportObjects["CustomerName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                CrystalDecisions.CrystalReports.Engine.FieldObject Text_DeskNumber = DetailSection.ReportObjects["Text_DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                CrystalDecisions.CrystalReports.Engine.FieldObject DeskNumber = DetailSection.ReportObjects["DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                CrystalDecisions.CrystalReports.Engine.TextObject Text_Outer = TitleSection.ReportObjects["Text_Outer"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                CrystalDecisions.CrystalReports.Engine.TextObject Text_CustomerName = TitleSection.ReportObjects["Text_CustomerName"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                CrystalDecisions.CrystalReports.Engine.FieldObject CustomerName = TitleSection.ReportObjects["CustomerName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                CrystalDecisions.CrystalReports.Engine.FieldObject Text_DeskNumber = TitleSection.ReportObjects["Text_DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                CrystalDecisions.CrystalReports.Engine.FieldObject DeskNumber = TitleSection.ReportObjects["DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                 // Takeaway slips show the customer label and name. Table slips show the desk number
                 // instead, so exactly one group is visible.
-                Text_Outer.ObjectFormat.EnableSuppress = !(_Outer);
-                Text_CustomerName.ObjectFormat.EnableSuppress = !(_Outer);
-                CustomerName.ObjectFormat.EnableSuppress = !(_Outer);
-                Text_DeskNumber.ObjectFormat.EnableSuppress = (_Outer);
-                DeskNumber.ObjectFormat.EnableSuppress = (_Outer);
+                Text_Outer.ObjectFormat.EnableSuppress = !_Outer;
+                Text_CustomerName.ObjectFormat.EnableSuppress = !_Outer;
+                CustomerName.ObjectFormat.EnableSuppress = !_Outer;
+                Text_DeskNumber.ObjectFormat.EnableSuppress = _Outer;
+                DeskNumber.ObjectFormat.EnableSuppress = _Outer;
 
-                CrystalDecisions.CrystalReports.Engine.TextObject Text_RePrint = DetailSection.ReportObjects["Text_RePrint"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                CrystalDecisions.CrystalReports.Engine.TextObject Text_RePrint = TitleSection.ReportObjects["Text_RePrint"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                 // The reprint label shows only outside NewMode. RePrint then replaces its text with
                 // the reprint wording.
                 Text_RePrint.ObjectFormat.EnableSuppress = NewMode;
@@ -322,7 +317,7 @@ namespace WebService1
                 // Prints one uncollated copy, with start and end page 0 meaning all pages.
                 rep.PrintToPrinter(1, false, 0, 0);            
                 ds = null;
-                temp = null;
+                showSetting = null;
             }
             finally
             {

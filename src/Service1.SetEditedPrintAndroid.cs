@@ -19,7 +19,7 @@ using WebService1.DATA;
 namespace WebService1
 {
     /// <summary>
-    /// Summary description for WebService1
+    /// Summary description for Service1
     /// </summary>
     public partial class Service1 : System.Web.Services.WebService
     {
@@ -38,7 +38,7 @@ namespace WebService1
             SpeedInvoiceKitchenEdited_CrystalReport objrpt = new SpeedInvoiceKitchenEdited_CrystalReport();
             try
             {
-                string myServerName, _PrinterKey = "", _Papersize = "";
+                string myServerName;
                 myServerName = ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
 
                 PrinterSettings _PrinterSettings = new PrinterSettings();
@@ -88,17 +88,16 @@ namespace WebService1
                 objrpt.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
                 objrpt.PrintOptions.PaperOrientation = CrystalDecisions.Shared.PaperOrientation.Portrait;
 
-                int MyWidth, myMyWidth;
+                int MyWidth, FullWidth;
                 // The content width is read after the margin and paper are set, so it already reflects
-                // them. MyWidth is then used up column by column, while myMyWidth keeps the full width
+                // them. MyWidth is then used up column by column, while FullWidth keeps the full width
                 // for the boxes.
                 MyWidth = objrpt.PrintOptions.PageContentWidth;
-                myMyWidth = MyWidth;
+                FullWidth = MyWidth;
 
                 #region چیدمان فاکتور جدید
                 CrystalDecisions.CrystalReports.Engine.Section myTitleSection = objrpt.ReportDefinition.Sections["Section2"];
                 CrystalDecisions.CrystalReports.Engine.Section myReceiptSection = objrpt.ReportDefinition.Sections["Section3"];
-                CrystalDecisions.CrystalReports.Engine.Section mySumSection = objrpt.ReportDefinition.Sections["Section4"];
 
                 #region نام رستوران
                 CrystalDecisions.CrystalReports.Engine.FieldObject myPlaceName = myTitleSection.ReportObjects["PlaceName"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
@@ -114,26 +113,22 @@ namespace WebService1
                 }
 
                 myPlaceName.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
-                string myfontName = _myfontName;
-                string myFontStyle = _myFontStyle;
                 FontStyle fontStyleValue = System.Drawing.FontStyle.Regular;
                 // The style words are matched as substrings of the lower-cased text. "regular" is
                 // checked after "bold", so "bold regular" ends up Regular. Italic, strikeout and
                 // underline are OR-ed on top of the result.
-                if (myFontStyle.ToLower().IndexOf("bold") >= 0) fontStyleValue = System.Drawing.FontStyle.Bold;
-                if (myFontStyle.ToLower().IndexOf("regular") >= 0) fontStyleValue = System.Drawing.FontStyle.Regular;
-                if (myFontStyle.ToLower().IndexOf("italic") >= 0) fontStyleValue = fontStyleValue | System.Drawing.FontStyle.Italic;
-                if (myFontStyle.ToLower().IndexOf("strikeout") >= 0) fontStyleValue = fontStyleValue | System.Drawing.FontStyle.Strikeout;
-                if (myFontStyle.ToLower().IndexOf("underline") >= 0) fontStyleValue = fontStyleValue | System.Drawing.FontStyle.Underline;
-                int myFontSize = _myFontSize;
+                if (_myFontStyle.ToLower().IndexOf("bold") >= 0) fontStyleValue = System.Drawing.FontStyle.Bold;
+                if (_myFontStyle.ToLower().IndexOf("regular") >= 0) fontStyleValue = System.Drawing.FontStyle.Regular;
+                if (_myFontStyle.ToLower().IndexOf("italic") >= 0) fontStyleValue = fontStyleValue | System.Drawing.FontStyle.Italic;
+                if (_myFontStyle.ToLower().IndexOf("strikeout") >= 0) fontStyleValue = fontStyleValue | System.Drawing.FontStyle.Strikeout;
+                if (_myFontStyle.ToLower().IndexOf("underline") >= 0) fontStyleValue = fontStyleValue | System.Drawing.FontStyle.Underline;
 
 
-                int myFontColorCode = _myFontColorCode;
-                myPlaceName.Color = Color.FromArgb(myFontColorCode);
+                myPlaceName.Color = Color.FromArgb(_myFontColorCode);
                 // With an empty font name the fixed default font is used, and the size and style
                 // arguments are ignored.
                 Font myFont = new System.Drawing.Font(@"B Tehran", 20, System.Drawing.FontStyle.Bold);
-                if (myfontName != "") myFont = new Font(myfontName, myFontSize, fontStyleValue);
+                if (_myfontName != "") myFont = new Font(_myfontName, _myFontSize, fontStyleValue);
                 myPlaceName.ApplyFont(myFont);
                 #endregion
 
@@ -141,19 +136,19 @@ namespace WebService1
                 //بکگراند هدر فاکتور
                 CrystalDecisions.CrystalReports.Engine.BoxObject Box_Top = (objrpt.ReportDefinition.Sections["Section2"].ReportObjects["Box_Top"] as CrystalDecisions.CrystalReports.Engine.BoxObject);
                 Box_Top.Left = 0;
-                Box_Top.Right = myMyWidth;
+                Box_Top.Right = FullWidth;
                 if (_SpeedInvoiceRepBorder == false) Box_Top.ObjectFormat.EnableSuppress = true;
 
                 CrystalDecisions.CrystalReports.Engine.BoxObject TitleBox = (objrpt.ReportDefinition.Sections["Section2"].ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject);
                 TitleBox.Left = 0;
-                TitleBox.Right = myMyWidth;
+                TitleBox.Right = FullWidth;
                 TitleBox.EnableExtendToBottomOfSection = true;
                 #endregion
 
                 #region پس زمینه بدنه فاکتور
                 CrystalDecisions.CrystalReports.Engine.BoxObject BoxDetail = (objrpt.ReportDefinition.Sections["Section3"].ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject);
                 BoxDetail.Left = 0;
-                BoxDetail.Right = myMyWidth;
+                BoxDetail.Right = FullWidth;
                 BoxDetail.Top = 0;
                 BoxDetail.Bottom = 0;
                 CrystalDecisions.CrystalReports.Engine.LineObject LineHorDetail = (objrpt.ReportDefinition.Sections["Section3"].ReportObjects["LineHorDetail"] as CrystalDecisions.CrystalReports.Engine.LineObject);
@@ -168,48 +163,47 @@ namespace WebService1
                 #endregion
 
                 #region چیدمان سطرهای فاکتور
-                int firstKhaliKhali = 0;
-                int myLastEnableSuppress = firstKhaliKhali;
-                string mySheet = setupNetDA.GetStringByName(_UserId, "KitchenInvoiceRepDefaultName");
+                int columnIndex = 0;
+                int lastPlacedIndex = columnIndex;
+                string defaultName = setupNetDA.GetStringByName(_UserId, "KitchenInvoiceRepDefaultName");
                 AdvancedPrintSetupDA advancedPrintSetupDA = new AdvancedPrintSetupDA();
-                IList<AdvancedPrintSetupDATA> aDATAs = advancedPrintSetupDA.GetByName(_UserId, "KitchenInvoiceSetting", mySheet);
+                IList<AdvancedPrintSetupDATA> showSetting = advancedPrintSetupDA.GetByName(_UserId, "KitchenInvoiceSetting", defaultName);
                 // With no saved column setup for this user's sheet, three default columns are used:
                 // product name, quantity and description. The last two numbers of each entry are the
                 // alignment code and the width in setting units.
-                if (aDATAs.Count == 0)
+                if (showSetting.Count == 0)
                 {
-                    aDATAs = new List<AdvancedPrintSetupDATA>();
+                    showSetting = new List<AdvancedPrintSetupDATA>();
                     int rdif = 1;
-                    aDATAs.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, rdif++, "B Tehran", 11, System.Drawing.Color.Black.ToArgb(), "Bold", 1, 30));
-                    aDATAs.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, rdif++, "B Nazanin", 11, System.Drawing.Color.Black.ToArgb(), "Bold", 2, 7));
-                    aDATAs.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, rdif++, "B Tehran", 10, System.Drawing.Color.Black.ToArgb(), "Bold", 2, 20));
+                    showSetting.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, rdif++, "B Tehran", 11, System.Drawing.Color.Black.ToArgb(), "Bold", 1, 30));
+                    showSetting.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, rdif++, "B Nazanin", 11, System.Drawing.Color.Black.ToArgb(), "Bold", 2, 7));
+                    showSetting.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, rdif++, "B Tehran", 10, System.Drawing.Color.Black.ToArgb(), "Bold", 2, 20));
                 }
-                firstKhaliKhali = 0;
                 CrystalDecisions.CrystalReports.Engine.FieldObject myFieldObject;
                 CrystalDecisions.CrystalReports.Engine.TextObject myTextObject;
                 // Columns are laid out from right to left. Each column takes its width (Pahna × 55)
                 // plus a 40-unit gap from the remaining width, and is placed at the new remaining
                 // width. For example, with 4000 units and a width of 30, the column is 1650 wide and
                 // sits at 2310.
-                for (firstKhaliKhali = 0; firstKhaliKhali < aDATAs.Count; firstKhaliKhali++)
+                for (columnIndex = 0; columnIndex < showSetting.Count; columnIndex++)
                 {
-                    myFieldObject = (objrpt.ReportDefinition.Sections["Section3"].ReportObjects[aDATAs[firstKhaliKhali].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject);
+                    myFieldObject = (objrpt.ReportDefinition.Sections["Section3"].ReportObjects[showSetting[columnIndex].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject);
                     // Each column header is the text object named after the field with "1" appended.
-                    myTextObject = (objrpt.ReportDefinition.Sections["Section3"].ReportObjects[aDATAs[firstKhaliKhali].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject);
-                    if (aDATAs[firstKhaliKhali].Namayesh)
+                    myTextObject = (objrpt.ReportDefinition.Sections["Section3"].ReportObjects[showSetting[columnIndex].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject);
+                    if (showSetting[columnIndex].Namayesh)
                     {
                         if (myFieldObject != null)
                         {
                             FontStyle fontStyleValue1 = System.Drawing.FontStyle.Regular;
-                            if (aDATAs[firstKhaliKhali].GhalamStyle.ToLower().IndexOf("bold") >= 0) fontStyleValue1 = System.Drawing.FontStyle.Bold;
-                            if (aDATAs[firstKhaliKhali].GhalamStyle.ToLower().IndexOf("regular") >= 0) fontStyleValue1 = System.Drawing.FontStyle.Regular;
-                            if (aDATAs[firstKhaliKhali].GhalamStyle.ToLower().IndexOf("italic") >= 0) fontStyleValue1 = fontStyleValue1 | System.Drawing.FontStyle.Italic;
-                            if (aDATAs[firstKhaliKhali].GhalamStyle.ToLower().IndexOf("strikeout") >= 0) fontStyleValue1 = fontStyleValue1 | System.Drawing.FontStyle.Strikeout;
-                            if (aDATAs[firstKhaliKhali].GhalamStyle.ToLower().IndexOf("underline") >= 0) fontStyleValue1 = fontStyleValue1 | System.Drawing.FontStyle.Underline;
+                            if (showSetting[columnIndex].GhalamStyle.ToLower().IndexOf("bold") >= 0) fontStyleValue1 = System.Drawing.FontStyle.Bold;
+                            if (showSetting[columnIndex].GhalamStyle.ToLower().IndexOf("regular") >= 0) fontStyleValue1 = System.Drawing.FontStyle.Regular;
+                            if (showSetting[columnIndex].GhalamStyle.ToLower().IndexOf("italic") >= 0) fontStyleValue1 = fontStyleValue1 | System.Drawing.FontStyle.Italic;
+                            if (showSetting[columnIndex].GhalamStyle.ToLower().IndexOf("strikeout") >= 0) fontStyleValue1 = fontStyleValue1 | System.Drawing.FontStyle.Strikeout;
+                            if (showSetting[columnIndex].GhalamStyle.ToLower().IndexOf("underline") >= 0) fontStyleValue1 = fontStyleValue1 | System.Drawing.FontStyle.Underline;
 
-                            Font myFont1 = new Font(aDATAs[firstKhaliKhali].GhalamName, aDATAs[firstKhaliKhali].GhalamSize, fontStyleValue1);
+                            Font myFont1 = new Font(showSetting[columnIndex].GhalamName, showSetting[columnIndex].GhalamSize, fontStyleValue1);
                             myFieldObject.ApplyFont(myFont1);
-                            switch (aDATAs[firstKhaliKhali].JahateNamayesh)
+                            switch (showSetting[columnIndex].JahateNamayesh)
                             {
                                 case 1:
                                     myFieldObject.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.LeftAlign;
@@ -223,21 +217,21 @@ namespace WebService1
                             }
 
                             myFieldObject.Height = myReceiptSection.Height;//تنظيم ارتفاع
-                            myFieldObject.Width = aDATAs[firstKhaliKhali].Pahna * 55; //تنظيم عرض
+                            myFieldObject.Width = showSetting[columnIndex].Pahna * 55; //تنظيم عرض
                             MyWidth = MyWidth - myFieldObject.Width - 40; //محاسبه ورود  فایل بعدی
                             // The first column that no longer fits is suppressed and ends the loop.
-                            // firstKhaliKhali then holds its index, and the cleanup loop below
+                            // columnIndex then holds its index, and the cleanup loop below
                             // suppresses it and every column after it.
                             if (MyWidth >= 0)
                             {
                                 myFieldObject.Left = MyWidth; myFieldObject.Top = 0; //تعیین موقعیت
                                 myTextObject.Left = MyWidth;
                                 myTextObject.ObjectFormat.HorizontalAlignment = CrystalDecisions.Shared.Alignment.HorizontalCenterAlign;
-                                myTextObject.Text = aDATAs[firstKhaliKhali].OnvaneTitr;
+                                myTextObject.Text = showSetting[columnIndex].OnvaneTitr;
                                 myTextObject.Width = myFieldObject.Width;
                                 // This records the last column actually placed, so its left border can
                                 // be removed below.
-                                myLastEnableSuppress = firstKhaliKhali;
+                                lastPlacedIndex = columnIndex;
                             }
                             else
                             {
@@ -263,18 +257,18 @@ namespace WebService1
                 }
                 // The leftmost placed column and its header lose their left border, so no line runs
                 // along the page edge. If no column was placed, index 0 is used.
-                myFieldObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[aDATAs[myLastEnableSuppress].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                myTextObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[aDATAs[myLastEnableSuppress].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                myFieldObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[showSetting[lastPlacedIndex].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                myTextObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[showSetting[lastPlacedIndex].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                 if (myFieldObject != null)
                 {
                     myFieldObject.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
                     myTextObject.Border.LeftLineStyle = CrystalDecisions.Shared.LineStyle.NoLine;
                 }
-                // If every column fit, firstKhaliKhali equals the count and this loop does nothing.
-                for (int hj = firstKhaliKhali; hj < aDATAs.Count; hj++)
+                // If every column fit, columnIndex equals the count and this loop does nothing.
+                for (int i = columnIndex; i < showSetting.Count; i++)
                 {
-                    myFieldObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[aDATAs[hj].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    myTextObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[aDATAs[hj].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    myFieldObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[showSetting[i].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                    myTextObject = objrpt.ReportDefinition.Sections["Section3"].ReportObjects[showSetting[i].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                     if (myFieldObject != null)
                     {
                         myFieldObject.ObjectFormat.EnableSuppress = true;
@@ -323,7 +317,7 @@ namespace WebService1
                 // Memory Collection
 
                 ds = null;
-                aDATAs = null;
+                showSetting = null;
             }
             finally
             {

@@ -94,8 +94,8 @@ namespace WebService1
                     // Content width is read only after the margins and paper size are applied, because
                     // it is derived from them. Moving this read earlier would size every column and
                     // centered field against the wrong width.
-                    int ContenPage1 = rpt.PrintOptions.PageContentWidth;
-                    int ContenPage = ContenPage1;
+                    int FullWidth = rpt.PrintOptions.PageContentWidth;
+                    int ContentWidth = FullWidth;
                     CrystalDecisions.CrystalReports.Engine.Section areaSection = rpt.ReportDefinition.Sections["Section1"];
                     CrystalDecisions.CrystalReports.Engine.Section reportHeaderSection3_2 = rpt.ReportDefinition.Sections["Section2"];
                     CrystalDecisions.CrystalReports.Engine.Section detailSection1 = rpt.ReportDefinition.Sections["Section3"];
@@ -122,7 +122,7 @@ namespace WebService1
                     // Centers the header field inside the content width. Example: content 4000 and
                     // width 1000 give Left = 1500. If the field is as wide as the content or wider, it
                     // is pinned to 0.
-                    if ((ContenPage - Sarbarg1.Width) > 0) Sarbarg1.Left = (ContenPage - Sarbarg1.Width) / 2;
+                    if ((ContentWidth - Sarbarg1.Width) > 0) Sarbarg1.Left = (ContentWidth - Sarbarg1.Width) / 2;
                     else Sarbarg1.Left = 0;
                     Sarbarg1.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                     string Sarbarg1FontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontName");
@@ -149,7 +149,7 @@ namespace WebService1
                     Sarbarg1.ApplyFont(fSarbarg1);
 
                     CrystalDecisions.CrystalReports.Engine.FieldObject Sarbarg2 = reportHeaderSection3_2.ReportObjects["Sarbarg2"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    if ((ContenPage - Sarbarg2.Width) > 0) Sarbarg2.Left = (ContenPage - Sarbarg2.Width) / 2;
+                    if ((ContentWidth - Sarbarg2.Width) > 0) Sarbarg2.Left = (ContentWidth - Sarbarg2.Width) / 2;
                     else Sarbarg2.Left = 0;
                     Sarbarg2.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                     string Sarbarg2FontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg2FontName");
@@ -168,9 +168,9 @@ namespace WebService1
                     Sarbarg2.ApplyFont(fSarbarg2);
                     //End Comment
                     CrystalDecisions.CrystalReports.Engine.FieldObject EndComment1 = reportHeaderSection2.ReportObjects["EndComment1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    if ((ContenPage - EndComment1.Width) >= 0)
+                    if ((ContentWidth - EndComment1.Width) >= 0)
                     {
-                        EndComment1.Left = (ContenPage - EndComment1.Width) / 2;
+                        EndComment1.Left = (ContentWidth - EndComment1.Width) / 2;
                     }
                     else
                     {
@@ -194,9 +194,9 @@ namespace WebService1
 
                     CrystalDecisions.CrystalReports.Engine.FieldObject EndComment2 = reportHeaderSection3_2.ReportObjects["EndComment2"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                    if ((ContenPage - EndComment2.Width) >= 0)
+                    if ((ContentWidth - EndComment2.Width) >= 0)
                     {
-                        EndComment2.Left = (ContenPage - EndComment2.Width) / 2;
+                        EndComment2.Left = (ContentWidth - EndComment2.Width) / 2;
                     }
                     else
                     {
@@ -221,9 +221,9 @@ namespace WebService1
 
                     CrystalDecisions.CrystalReports.Engine.FieldObject EndComment3 = reportHeaderSection3_2.ReportObjects["EndComment3"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                    if ((ContenPage - EndComment3.Width) >= 0)
+                    if ((ContentWidth - EndComment3.Width) >= 0)
                     {
-                        EndComment3.Left = (ContenPage - EndComment3.Width) / 2;
+                        EndComment3.Left = (ContentWidth - EndComment3.Width) / 2;
                     }
                     else
                     {
@@ -247,9 +247,9 @@ namespace WebService1
 
                     CrystalDecisions.CrystalReports.Engine.FieldObject EndComment4 = reportHeaderSection3_2.ReportObjects["EndComment4"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                    if ((ContenPage - EndComment4.Width) >= 0)
+                    if ((ContentWidth - EndComment4.Width) >= 0)
                     {
-                        EndComment4.Left = (ContenPage - EndComment4.Width) / 2;
+                        EndComment4.Left = (ContentWidth - EndComment4.Width) / 2;
                     }
                     else
                     {
@@ -273,9 +273,9 @@ namespace WebService1
 
                     CrystalDecisions.CrystalReports.Engine.FieldObject EndComment5 = reportHeaderSection3_2.ReportObjects["EndComment5"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                    if ((ContenPage - EndComment5.Width) >= 0)
+                    if ((ContentWidth - EndComment5.Width) >= 0)
                     {
-                        EndComment5.Left = (ContenPage - EndComment5.Width) / 2;
+                        EndComment5.Left = (ContentWidth - EndComment5.Width) / 2;
                     }
                     else
                     {
@@ -302,30 +302,30 @@ namespace WebService1
                     //Dehandegi Objects
                     CrystalDecisions.CrystalReports.Engine.BoxObject Box_Top = reportHeaderSection3_2.ReportObjects["Box_Top"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                     Box_Top.Left = 0;
-                    Box_Top.Right = ContenPage;
+                    Box_Top.Right = ContentWidth;
                     if (SetupNetDA.GetBoolByName(1, "SpeedInvoiceRepBorder") == false)
                         Box_Top.ObjectFormat.EnableSuppress = true;
 
                     CrystalDecisions.CrystalReports.Engine.LineObject Line_Sarbarg2 = areaSection.ReportObjects["Line_Sarbarg2"] as CrystalDecisions.CrystalReports.Engine.LineObject;
                     Line_Sarbarg2.Left = 0;
-                    Line_Sarbarg2.Right = ContenPage;
+                    Line_Sarbarg2.Right = ContentWidth;
 
                     CrystalDecisions.CrystalReports.Engine.BoxObject Box_End = reportHeaderSection2.ReportObjects["Box_End"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                     Box_End.Left = 0;
-                    Box_End.Right = ContenPage;
+                    Box_End.Right = ContentWidth;
 
                     CrystalDecisions.CrystalReports.Engine.LineObject Line_End2 = reportHeaderSection2.ReportObjects["Line_End2"] as CrystalDecisions.CrystalReports.Engine.LineObject;
                     Line_End2.Left = 0;
-                    Line_End2.Right = ContenPage;
+                    Line_End2.Right = ContentWidth;
 
                     CrystalDecisions.CrystalReports.Engine.BoxObject TitleBox = reportHeaderSection3_2.ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                     TitleBox.Left = 0;
-                    TitleBox.Right = ContenPage;
+                    TitleBox.Right = ContentWidth;
                     TitleBox.EnableExtendToBottomOfSection = true;
 
                     CrystalDecisions.CrystalReports.Engine.BoxObject BoxDetail = detailSection1.ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                     BoxDetail.Left = 0;
-                    BoxDetail.Right = ContenPage;
+                    BoxDetail.Right = ContentWidth;
                     BoxDetail.Top = 0;
                     BoxDetail.Bottom = 0;
 
@@ -349,50 +349,50 @@ namespace WebService1
 
                     //آرایه ستونها
                     int i1 = 0;
-                    int cc1 = i1;
+                    int lastPlacedIndex = i1;
                     string RepDefaultName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRepDefaultName");
-                    AdvancedPrintSetupDA TameAPSpeedINV = new AdvancedPrintSetupDA();
-                    IList<AdvancedPrintSetupDATA> TameSpeedINV = TameAPSpeedINV.GetByName(1, "SpeedInvoiceSetting", RepDefaultName);
+                    AdvancedPrintSetupDA advancedPrintSetupDA = new AdvancedPrintSetupDA();
+                    IList<AdvancedPrintSetupDATA> ApsDataList = advancedPrintSetupDA.GetByName(1, "SpeedInvoiceSetting", RepDefaultName);
                     // When no column layout is stored under this report name, this built-in layout is
                     // used. It shows ProductName, Few, Price and TotalPrice, and hides UOMName and
                     // DiscountPercent.
-                    if (TameSpeedINV.Count == 0)
+                    if (ApsDataList.Count == 0)
                     {
-                        TameSpeedINV = new List<AdvancedPrintSetupDATA>();
+                        ApsDataList = new List<AdvancedPrintSetupDATA>();
 
                         int Rk1 = 1;
-                        TameSpeedINV.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, Rk1++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 3, 30));
-                        TameSpeedINV.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, Rk1++, "B Nazanin", 10, Color.Black.ToArgb(), "Bold", 2, 7));
-                        TameSpeedINV.Add(new AdvancedPrintSetupDATA("UOMName", "نام واحد", "واحد", false, Rk1++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 8));
-                        TameSpeedINV.Add(new AdvancedPrintSetupDATA("Price", "قیمت واحد", "فی", true, Rk1++, "B Nazanin", 12, Color.Black.ToArgb(), "Bold", 2, 15));
-                        TameSpeedINV.Add(new AdvancedPrintSetupDATA("DiscountPercent", "تخفیف", "تخفیف", false, Rk1++, "B Nazanin", 10, Color.Black.ToArgb(), "Bold", 2, 15));
-                        TameSpeedINV.Add(new AdvancedPrintSetupDATA("TotalPrice", "جمع خالص", "جمع خالص", true, Rk1++, "B Nazanin", 12, Color.Black.ToArgb(), "Bold", 2, 25));
+                        ApsDataList.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, Rk1++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 3, 30));
+                        ApsDataList.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, Rk1++, "B Nazanin", 10, Color.Black.ToArgb(), "Bold", 2, 7));
+                        ApsDataList.Add(new AdvancedPrintSetupDATA("UOMName", "نام واحد", "واحد", false, Rk1++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 8));
+                        ApsDataList.Add(new AdvancedPrintSetupDATA("Price", "قیمت واحد", "فی", true, Rk1++, "B Nazanin", 12, Color.Black.ToArgb(), "Bold", 2, 15));
+                        ApsDataList.Add(new AdvancedPrintSetupDATA("DiscountPercent", "تخفیف", "تخفیف", false, Rk1++, "B Nazanin", 10, Color.Black.ToArgb(), "Bold", 2, 15));
+                        ApsDataList.Add(new AdvancedPrintSetupDATA("TotalPrice", "جمع خالص", "جمع خالص", true, Rk1++, "B Nazanin", 12, Color.Black.ToArgb(), "Bold", 2, 25));
                     }
                     i1 = 0;
-                    for (; i1 < TameSpeedINV.Count; i1++)
+                    for (; i1 < ApsDataList.Count; i1++)
                     {
                         //برای جفت کردن ردیفها
-                        CrystalDecisions.CrystalReports.Engine.FieldObject RowValue = detailSection1.ReportObjects[TameSpeedINV[i1].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        CrystalDecisions.CrystalReports.Engine.TextObject RowText = detailSection1.ReportObjects[TameSpeedINV[i1].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                        CrystalDecisions.CrystalReports.Engine.FieldObject RowValue = detailSection1.ReportObjects[ApsDataList[i1].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                        CrystalDecisions.CrystalReports.Engine.TextObject RowText = detailSection1.ReportObjects[ApsDataList[i1].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
 
-                        if (TameSpeedINV[i1].Namayesh == true)
+                        if (ApsDataList[i1].Namayesh == true)
                         {
                             // A column whose name has no field object in the report is skipped and
                             // takes no width.
                             if (RowValue != null)
                             {
                                 FontStyle KGhalamStyle = FontStyle.Regular;
-                                if (TameSpeedINV[i1].GhalamStyle.ToLower().IndexOf("bold") >= 0) KGhalamStyle = FontStyle.Bold;
-                                if (TameSpeedINV[i1].GhalamStyle.ToLower().IndexOf("regular") >= 0) KGhalamStyle = FontStyle.Regular;
-                                if (TameSpeedINV[i1].GhalamStyle.ToLower().IndexOf("italic") >= 0) KGhalamStyle = KGhalamStyle | FontStyle.Italic;
-                                if (TameSpeedINV[i1].GhalamStyle.ToLower().IndexOf("strikeout") >= 0) KGhalamStyle = KGhalamStyle | FontStyle.Strikeout;
-                                if (TameSpeedINV[i1].GhalamStyle.ToLower().IndexOf("underline") >= 0) KGhalamStyle = KGhalamStyle | FontStyle.Underline;
-                                Font fTameRowValue = new Font(TameSpeedINV[i1].GhalamName, TameSpeedINV[i1].GhalamSize, KGhalamStyle);
-                                RowValue.ApplyFont(fTameRowValue);
+                                if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("bold") >= 0) KGhalamStyle = FontStyle.Bold;
+                                if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("regular") >= 0) KGhalamStyle = FontStyle.Regular;
+                                if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("italic") >= 0) KGhalamStyle = KGhalamStyle | FontStyle.Italic;
+                                if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("strikeout") >= 0) KGhalamStyle = KGhalamStyle | FontStyle.Strikeout;
+                                if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("underline") >= 0) KGhalamStyle = KGhalamStyle | FontStyle.Underline;
+                                Font rowValueFont = new Font(ApsDataList[i1].GhalamName, ApsDataList[i1].GhalamSize, KGhalamStyle);
+                                RowValue.ApplyFont(rowValueFont);
 
                                 // JahateNamayesh values 1, 2 and 3 mean left, center and right. Any
                                 // other value keeps the alignment set in the report definition.
-                                switch (TameSpeedINV[i1].JahateNamayesh)
+                                switch (ApsDataList[i1].JahateNamayesh)
                                 {
                                     case 1:
                                         RowValue.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
@@ -407,7 +407,7 @@ namespace WebService1
 
                                 //تنظیم پهنا برای ستونا
                                 RowValue.Height = detailSection1.Height;
-                                RowValue.Width = TameSpeedINV[i1].Pahna * 55;
+                                RowValue.Width = ApsDataList[i1].Pahna * 55;
 
                                 // Columns are laid out from right to left. Each shown column takes its
                                 // width plus a 40-unit gap off the space still free, and its Left
@@ -415,17 +415,17 @@ namespace WebService1
                                 // give a width of 1650, so 4000 - 1650 - 40 = 2310, and the column
                                 // starts at 2310. Hidden columns and columns with no matching report
                                 // object use no space.
-                                ContenPage = ContenPage - RowValue.Width - 40;
-                                if (ContenPage >= 0)
+                                ContentWidth = ContentWidth - RowValue.Width - 40;
+                                if (ContentWidth >= 0)
                                 {
-                                    RowValue.Left = ContenPage;
+                                    RowValue.Left = ContentWidth;
                                     RowValue.Top = 0;
-                                    RowText.Left = ContenPage;
+                                    RowText.Left = ContentWidth;
                                     RowText.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-                                    RowText.Text = TameSpeedINV[i1].OnvaneTitr;
+                                    RowText.Text = ApsDataList[i1].OnvaneTitr;
                                     RowText.Width = RowValue.Width;
 
-                                    cc1 = i1;
+                                    lastPlacedIndex = i1;
 
                                 }
                                 else
@@ -456,12 +456,12 @@ namespace WebService1
                         }
 
                     }
-                    // cc1 is the index of the last column that was actually placed, which is the
+                    // lastPlacedIndex is the index of the last column that was actually placed, which is the
                     // leftmost one on the page. Its left border is cleared so no vertical line is
-                    // drawn at the left edge. If no column was placed, cc1 is still 0 and the first
+                    // drawn at the left edge. If no column was placed, lastPlacedIndex is still 0 and the first
                     // entry is used.
-                    CrystalDecisions.CrystalReports.Engine.FieldObject RowValue1 = detailSection1.ReportObjects[TameSpeedINV[cc1].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                    CrystalDecisions.CrystalReports.Engine.TextObject RowText1 = detailSection1.ReportObjects[TameSpeedINV[cc1].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                    CrystalDecisions.CrystalReports.Engine.FieldObject RowValue1 = detailSection1.ReportObjects[ApsDataList[lastPlacedIndex].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                    CrystalDecisions.CrystalReports.Engine.TextObject RowText1 = detailSection1.ReportObjects[ApsDataList[lastPlacedIndex].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                     if (RowValue1 != null)
                     {
                         RowValue1.Border.LeftLineStyle = LineStyle.NoLine;
@@ -471,10 +471,10 @@ namespace WebService1
                     // When every column fit, i1 equals Count here and this loop does nothing. It only
                     // runs after the break above, and it hides the column that overflowed and
                     // everything after it.
-                    for (int j = i1; j < TameSpeedINV.Count; j++)
+                    for (int j = i1; j < ApsDataList.Count; j++)
                     {
-                        RowValue1 = detailSection1.ReportObjects[TameSpeedINV[j].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        RowText1 = detailSection1.ReportObjects[TameSpeedINV[j].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                        RowValue1 = detailSection1.ReportObjects[ApsDataList[j].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                        RowText1 = detailSection1.ReportObjects[ApsDataList[j].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                         if (RowValue1 != null)
                         {
                             RowValue1.ObjectFormat.EnableSuppress = true;
@@ -484,126 +484,125 @@ namespace WebService1
 
 
 
-                    SqlConnection db = new SqlConnection();
-                    db.ConnectionString = ConfigurationManager.ConnectionStrings["MyConstring"].ConnectionString;
-                    SqlCommand dbCommand = new SqlCommand();
+                    SqlConnection connection = new SqlConnection();
+                    connection.ConnectionString = ConfigurationManager.ConnectionStrings["MyConstring"].ConnectionString;
+                    SqlCommand command = new SqlCommand();
                     SpeedInvoice1_DataSet ds = new SpeedInvoice1_DataSet();
-                    SpeedInvoiceDATA dbResult = SpeedInvoiceDA.GetById(SpeedInvoiceId);
-                    for (i1 = 0; i1 < dbResult.theSpeedInvoiceItem.Count; i1++)
+                    SpeedInvoiceDATA speedInvoiceData = SpeedInvoiceDA.GetById(SpeedInvoiceId);
+                    for (i1 = 0; i1 < speedInvoiceData.theSpeedInvoiceItem.Count; i1++)
                     {
-                        DataRow dr = ds.Tables["SpeedInvoiceDT"].NewRow();
-                        dr["SpeedInvoiceId"] = SpeedInvoiceId;
-                        dr["StartDate"] = dbResult.StartDate;
-                        dr["StartTime"] = dbResult.StartTime;
-                        dr["CustomerCode"] = dbResult.TheCustomer.CustomerCode;
-                        dr["CustomerName"] = dbResult.TheCustomer.CustomerName;
-                        dr["Address"] = dbResult.TheCustomer.Address;
-                        dr["UserName"] = dbResult.TheUser.UserName;
-                        dr["PeikName"] = "";
-                        dr["ProductName"] = dbResult.theSpeedInvoiceItem[i1].TheProduct.ProductName;
-                        dr["Few"] = dbResult.theSpeedInvoiceItem[i1].Few;
-                        dr["UOMName"] = dbResult.theSpeedInvoiceItem[i1].TheUOM.UOMName;
-                        dr["Price"] = dbResult.theSpeedInvoiceItem[i1].Price;
-                        dr["TotalPrice"] = dbResult.theSpeedInvoiceItem[i1].TotalPrice;
-                        dr["FNaghd"] = dbResult.FNaghd;
-                        dr["FNesieh"] = dbResult.FNesieh;
-                        dr["Bon"] = 0;
-                        dr["FCart"] = dbResult.Fcart;
-                        dr["SubTotalPrice"] = dbResult.SubTotalPrice;
-                        dr["TotalDiscount"] = dbResult.TotalDiscount;
-                        dr["TotalCharge"] = dbResult.TotalCharge;
-                        dr["Description"] = dbResult.Description;
-                        dr["DeskNumber"] = dbResult.DeskNumber;
-                        dr["Outer_Order"] = dbResult.Outer_Order;
-                        dr["PlaceId"] = dbResult.theSpeedInvoiceItem[i1].TheProduct.PlaceId;
-                        dr["KitchenId"] = dbResult.theSpeedInvoiceItem[i1].TheProduct.KitchenId;
-                        dr["ItemDescription"] = dbResult.theSpeedInvoiceItem[i1].Description;
-                        dr["InvoiceType"] = dbResult.InvoiceType;
-                        dr["LocationName"] = dbResult.TheLocation.LocationName;
-                        dr["FewGuest"] = dbResult.FewGuest.ToString();
-                        dr["OfficeTel"] = dbResult.TheCustomer.OfficeTel;
-                        dr["OfficeMobile"] = dbResult.TheCustomer.OfficeMobile;
-                        dr["GerdShodeh"] = 0;
+                        DataRow itemRow = ds.Tables["SpeedInvoiceDT"].NewRow();
+                        itemRow["SpeedInvoiceId"] = SpeedInvoiceId;
+                        itemRow["StartDate"] = speedInvoiceData.StartDate;
+                        itemRow["StartTime"] = speedInvoiceData.StartTime;
+                        itemRow["CustomerCode"] = speedInvoiceData.TheCustomer.CustomerCode;
+                        itemRow["CustomerName"] = speedInvoiceData.TheCustomer.CustomerName;
+                        itemRow["Address"] = speedInvoiceData.TheCustomer.Address;
+                        itemRow["UserName"] = speedInvoiceData.TheUser.UserName;
+                        itemRow["PeikName"] = "";
+                        itemRow["ProductName"] = speedInvoiceData.theSpeedInvoiceItem[i1].TheProduct.ProductName;
+                        itemRow["Few"] = speedInvoiceData.theSpeedInvoiceItem[i1].Few;
+                        itemRow["UOMName"] = speedInvoiceData.theSpeedInvoiceItem[i1].TheUOM.UOMName;
+                        itemRow["Price"] = speedInvoiceData.theSpeedInvoiceItem[i1].Price;
+                        itemRow["TotalPrice"] = speedInvoiceData.theSpeedInvoiceItem[i1].TotalPrice;
+                        itemRow["FNaghd"] = speedInvoiceData.FNaghd;
+                        itemRow["FNesieh"] = speedInvoiceData.FNesieh;
+                        itemRow["Bon"] = 0;
+                        itemRow["FCart"] = speedInvoiceData.Fcart;
+                        itemRow["SubTotalPrice"] = speedInvoiceData.SubTotalPrice;
+                        itemRow["TotalDiscount"] = speedInvoiceData.TotalDiscount;
+                        itemRow["TotalCharge"] = speedInvoiceData.TotalCharge;
+                        itemRow["Description"] = speedInvoiceData.Description;
+                        itemRow["DeskNumber"] = speedInvoiceData.DeskNumber;
+                        itemRow["Outer_Order"] = speedInvoiceData.Outer_Order;
+                        itemRow["PlaceId"] = speedInvoiceData.theSpeedInvoiceItem[i1].TheProduct.PlaceId;
+                        itemRow["KitchenId"] = speedInvoiceData.theSpeedInvoiceItem[i1].TheProduct.KitchenId;
+                        itemRow["ItemDescription"] = speedInvoiceData.theSpeedInvoiceItem[i1].Description;
+                        itemRow["InvoiceType"] = speedInvoiceData.InvoiceType;
+                        itemRow["LocationName"] = speedInvoiceData.TheLocation.LocationName;
+                        itemRow["FewGuest"] = speedInvoiceData.FewGuest.ToString();
+                        itemRow["OfficeTel"] = speedInvoiceData.TheCustomer.OfficeTel;
+                        itemRow["OfficeMobile"] = speedInvoiceData.TheCustomer.OfficeMobile;
+                        itemRow["GerdShodeh"] = 0;
 
                         //Fish Print---------------------------------------
-                        dr["ProductCode"] = dbResult.theSpeedInvoiceItem[i1].ProductCode;
-                        dr["DiscountPercent"] = dbResult.theSpeedInvoiceItem[i1].DiscountPercent;
-                        dr["DiscountValue"] = dbResult.theSpeedInvoiceItem[i1].DiscountValue;
-                        dr["TotalProduct"] = dbResult.TotalProduct;
+                        itemRow["ProductCode"] = speedInvoiceData.theSpeedInvoiceItem[i1].ProductCode;
+                        itemRow["DiscountPercent"] = speedInvoiceData.theSpeedInvoiceItem[i1].DiscountPercent;
+                        itemRow["DiscountValue"] = speedInvoiceData.theSpeedInvoiceItem[i1].DiscountValue;
+                        itemRow["TotalProduct"] = speedInvoiceData.TotalProduct;
 
-                        dr["RowSubTotalPrice"] = dbResult.theSpeedInvoiceItem[i1].SubTotalPrice;
+                        itemRow["RowSubTotalPrice"] = speedInvoiceData.theSpeedInvoiceItem[i1].SubTotalPrice;
                         string StartTime = "";
                         string EndTime = "";
                         // StartTime and EndTime are always empty at this point, so TimeWork is always
                         // set to an empty string. The blank-filling pass later turns it into "---" if
                         // the column is a string.
-                        if (StartTime == "" || EndTime == "") dr["TimeWork"] = "";
+                        if (StartTime == "" || EndTime == "") itemRow["TimeWork"] = "";
                         else
                         {
                             TimeSpan time1 = TimeSpan.Parse(StartTime);
                             TimeSpan time2 = TimeSpan.Parse(EndTime);
-                            TimeSpan mm = time2 - time1;
-                            string nn = CommonDA.FixedMyNumber(((60 * dbResult.theSpeedInvoiceItem[i1].Few) * (decimal)mm.TotalHours).ToString());
+                            TimeSpan span = time2 - time1;
+                            string timeWork = CommonDA.FixedMyNumber(((60 * speedInvoiceData.theSpeedInvoiceItem[i1].Few) * (decimal)span.TotalHours).ToString());
                             // This handles a span that crosses midnight. The end time is moved to the
                             // next day and the span is computed again. Example: 22:00 to 02:00 gives 4
                             // hours, and with Few = 2 the result is 60 * 2 * 4 = 480. The times are
                             // expected as "hh:mm".
                             if (time2 < time1)
                             {
-                                DateTime dtt = System.DateTime.Now;
-                                DateTime dtt1 = dtt.AddDays(1);
-                                DateTime dtt2 = new DateTime(dtt.Year, dtt.Month, dtt.Day, Convert.ToInt32(StartTime.Substring(0, 2)), Convert.ToInt32(StartTime.Substring(3, 2)), 0);
-                                DateTime dtt3 = new DateTime(dtt1.Year, dtt1.Month, dtt1.Day, Convert.ToInt32(EndTime.Substring(0, 2)), Convert.ToInt32(EndTime.Substring(3, 2)), 0);
-                                nn = CommonDA.FixedMyNumber(((60 * dbResult.theSpeedInvoiceItem[i1].Few) * (decimal)(dtt3.Subtract(dtt2).TotalHours)).ToString());
+                                DateTime today = System.DateTime.Now;
+                                DateTime tomorrow = today.AddDays(1);
+                                DateTime startDateTime = new DateTime(today.Year, today.Month, today.Day, Convert.ToInt32(StartTime.Substring(0, 2)), Convert.ToInt32(StartTime.Substring(3, 2)), 0);
+                                DateTime endDateTime = new DateTime(tomorrow.Year, tomorrow.Month, tomorrow.Day, Convert.ToInt32(EndTime.Substring(0, 2)), Convert.ToInt32(EndTime.Substring(3, 2)), 0);
+                                timeWork = CommonDA.FixedMyNumber(((60 * speedInvoiceData.theSpeedInvoiceItem[i1].Few) * (decimal)(endDateTime.Subtract(startDateTime).TotalHours)).ToString());
                             }
-                            dr["TimeWork"] = nn;
+                            itemRow["TimeWork"] = timeWork;
                         }
-                        ds.Tables["SpeedInvoiceDT"].Rows.Add(dr);
+                        ds.Tables["SpeedInvoiceDT"].Rows.Add(itemRow);
 
                     }
-                    SpeedInvoiceAdjustmentDA dba = new SpeedInvoiceAdjustmentDA();
-                    IList<SpeedInvoiceAdjustmentDATA> dbbbbb = dba.GetSpeedInvoiceAdjustmentBySpeedInvoiceId(SpeedInvoiceId);
+                    SpeedInvoiceAdjustmentDA speedInvoiceAdjustmentDA = new SpeedInvoiceAdjustmentDA();
+                    IList<SpeedInvoiceAdjustmentDATA> adjustmentList = speedInvoiceAdjustmentDA.GetSpeedInvoiceAdjustmentBySpeedInvoiceId(SpeedInvoiceId);
                     decimal Service = 0, Afzodeh = 0, Takhfif = 0;
                     // The adjustment ids for service, addition and discount come from software
                     // settings. If an invoice has several rows of the same kind, the last one wins.
                     // Unknown ids are ignored, and a kind with no row stays 0.
-                    int Id1 = SoftwareSettingDA.GetIdByName("ForiServiceAdjustmentId");
-                    int Id2 = SoftwareSettingDA.GetIdByName("ForiAfzoodehAdjustmentId");
-                    int Id3 = SoftwareSettingDA.GetIdByName("ForiTakhfifAdjustmentId");
-                    for (i1 = 0; i1 < dbbbbb.Count; i1++)
+                    int serviceAdjustmentId = SoftwareSettingDA.GetIdByName("ForiServiceAdjustmentId");
+                    int afzoodehAdjustmentId = SoftwareSettingDA.GetIdByName("ForiAfzoodehAdjustmentId");
+                    int takhfifAdjustmentId = SoftwareSettingDA.GetIdByName("ForiTakhfifAdjustmentId");
+                    for (i1 = 0; i1 < adjustmentList.Count; i1++)
                     {
-                        if (dbbbbb[i1].AdjustmentId == Id3)
+                        if (adjustmentList[i1].AdjustmentId == takhfifAdjustmentId)
                         {
-                            Takhfif = dbbbbb[i1].Amount;
+                            Takhfif = adjustmentList[i1].Amount;
                         }
-                        else if (dbbbbb[i1].AdjustmentId == Id1)
+                        else if (adjustmentList[i1].AdjustmentId == serviceAdjustmentId)
                         {
-                            Service = dbbbbb[i1].Amount;
+                            Service = adjustmentList[i1].Amount;
                         }
-                        else if (dbbbbb[i1].AdjustmentId == Id2)
+                        else if (adjustmentList[i1].AdjustmentId == afzoodehAdjustmentId)
                         {
-                            Afzodeh = dbbbbb[i1].Amount;
+                            Afzodeh = adjustmentList[i1].Amount;
                         }
                     }
 
                     // Exactly one adjustment row is always added, even when the invoice has no
                     // adjustments.
-                    DataRow drr = ds.Tables["SpeedAdjustmentDT"].NewRow();
-                    drr["SpeedInvoiceId"] = SpeedInvoiceId;
-                    drr["Service"] = Service;
-                    drr["Afzoodeh"] = Afzodeh;
-                    drr["Discount"] = Takhfif;
-                    ds.Tables["SpeedAdjustmentDT"].Rows.Add(drr);
+                    DataRow adjustmentRow = ds.Tables["SpeedAdjustmentDT"].NewRow();
+                    adjustmentRow["SpeedInvoiceId"] = SpeedInvoiceId;
+                    adjustmentRow["Service"] = Service;
+                    adjustmentRow["Afzoodeh"] = Afzodeh;
+                    adjustmentRow["Discount"] = Takhfif;
+                    ds.Tables["SpeedAdjustmentDT"].Rows.Add(adjustmentRow);
 
-                    dbCommand.CommandText = "SELECT     InvoiceArm As Arm FROM         dbo.InvoiceArm";
-                    SqlDataAdapter dataAdapter12 = new SqlDataAdapter(dbCommand.CommandText, db);
-                    db.Open();
-                    SqlDataAdapter dataAdapter1 = new SqlDataAdapter(dbCommand.CommandText, db);
-                    dataAdapter1.SelectCommand.CommandTimeout = 0;
+                    command.CommandText = "SELECT     InvoiceArm As Arm FROM         dbo.InvoiceArm";
+                    connection.Open();
+                    SqlDataAdapter dataAdapter = new SqlDataAdapter(command.CommandText, connection);
+                    dataAdapter.SelectCommand.CommandTimeout = 0;
                     // The InvoiceArm rows feed the report's Arm blob field. CommandTimeout 0 removes
                     // the time limit on this query.
-                    dataAdapter1.Fill(ds.Tables["SpeedInvoiceArmDT"]);
-                    db.Close();
+                    dataAdapter.Fill(ds.Tables["SpeedInvoiceArmDT"]);
+                    connection.Close();
 
                     CrystalDecisions.CrystalReports.Engine.FieldObject Address1 = reportHeaderSection2.ReportObjects["Address1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                     CrystalDecisions.CrystalReports.Engine.FieldObject CustomerCode1 = reportHeaderSection2.ReportObjects["CustomerCode1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
@@ -613,11 +612,11 @@ namespace WebService1
                     Address1.ObjectFormat.EnableSuppress = true;
                     CustomerCode1.ObjectFormat.EnableSuppress = true;
                     Text_Code.ObjectFormat.EnableSuppress = true;
-                    if (dbResult.TheCustomer.PrintAddress == true)
+                    if (speedInvoiceData.TheCustomer.PrintAddress == true)
                     {
                         Address1.ObjectFormat.EnableSuppress = false;
                     }
-                    if (dbResult.TheCustomer.PrintCode == true)
+                    if (speedInvoiceData.TheCustomer.PrintCode == true)
                     {
                         CustomerCode1.ObjectFormat.EnableSuppress = false;
                         Text_Code.ObjectFormat.EnableSuppress = false;
@@ -645,7 +644,7 @@ namespace WebService1
                     // Grand total = SubTotalPrice + service + addition - discount. Convert.ToInt32 on
                     // a decimal rounds half to even, so 1000.5 becomes 1000. A value outside the int
                     // range throws before printing.
-                    rpt.SetParameterValue("JameKoleInvoice", CommonDA.Gerdkardan(Convert.ToInt32(dbResult.SubTotalPrice + Service + Afzodeh - Takhfif)));
+                    rpt.SetParameterValue("JameKoleInvoice", CommonDA.Gerdkardan(Convert.ToInt32(speedInvoiceData.SubTotalPrice + Service + Afzodeh - Takhfif)));
 
                     //Sarbarg1
                     string Sarbarg1Text = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg1");
@@ -677,18 +676,18 @@ namespace WebService1
                         rpt.ReportFooterSection_Tasviyeh.SectionFormat.EnableSuppress = true;
                     }
                     //Fish Print---------------------------------------
-                    string ooooo = CommonDA.MiladiToShamsi(dbResult.StartDate);
+                    string shamsiDate = CommonDA.MiladiToShamsi(speedInvoiceData.StartDate);
                     // The Shamsi date is expected as four year digits followed by two-digit month and
                     // day, with one separator after the year and one after the month. StartTime is
                     // expected as "hh:mm:ss".
-                    string sal = ooooo.Substring(0, 4);
-                    string mah = ooooo.Substring(5, 2);
-                    string ro = ooooo.Substring(8, 2);
-                    string shomare = dbResult.SpeedInvoiceId.ToString();
-                    string saaatccc = dbResult.StartTime.Substring(0, 2);
-                    string daqiqeccc = dbResult.StartTime.Substring(3, 2);
-                    string sssss = dbResult.StartTime.Substring(6, 2);
-                    string totalzaman = saaatccc + daqiqeccc + sssss;
+                    string sal = shamsiDate.Substring(0, 4);
+                    string mah = shamsiDate.Substring(5, 2);
+                    string ro = shamsiDate.Substring(8, 2);
+                    string shomare = speedInvoiceData.SpeedInvoiceId.ToString();
+                    string saat = speedInvoiceData.StartTime.Substring(0, 2);
+                    string daqiqe = speedInvoiceData.StartTime.Substring(3, 2);
+                    string sanieh = speedInvoiceData.StartTime.Substring(6, 2);
+                    string totalzaman = saat + daqiqe + sanieh;
                     // The barcode is yyyymmddhhmmss followed by the invoice id with no separator, so
                     // its length grows with the id.
                     rpt.SetParameterValue("TotalBarcode", sal + mah + ro + totalzaman + shomare);
@@ -700,11 +699,10 @@ namespace WebService1
                     rpt.SetParameterValue("Endcomment5", SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment5"));
 
 
-                    CrystalDecisions.CrystalReports.Engine.BlobFieldObject ffffffff = areaSection.ReportObjects["Arm1"] as CrystalDecisions.CrystalReports.Engine.BlobFieldObject;
                     rpt.SetParameterValue("HasArm", InvoicePrintSettingDA1.GetBoolByName("HasArm"));
                     rpt.SetParameterValue("CurrencyText", InvoicePrintSettingDA1.GetStringLowByName("UnitMali"));
-                    rpt.SetParameterValue("PrintCode", dbResult.TheCustomer.PrintCode);
-                    rpt.SetParameterValue("PrintAddress", dbResult.TheCustomer.PrintAddress);
+                    rpt.SetParameterValue("PrintCode", speedInvoiceData.TheCustomer.PrintCode);
+                    rpt.SetParameterValue("PrintAddress", speedInvoiceData.TheCustomer.PrintAddress);
 
                     rpt.SetParameterValue("WithProductCode", MyPcDefaultDA.GetBoolByName(ServerName.ToLower(), "SpeedPrintWithProductCode"));
 
@@ -731,37 +729,37 @@ namespace WebService1
                     CrystalDecisions.CrystalReports.Engine.TextObject Text_Title = reportHeaderSection2.ReportObjects["Text_Title"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                     // Invoice type 'S' never shows a title. For other types the title shows only when
                     // the setting is on, and its text depends on Outer_Order.
-                    if (dbResult.InvoiceType == 'S') Text_Title.ObjectFormat.EnableSuppress = true;//اصلاحی
+                    if (speedInvoiceData.InvoiceType == 'S') Text_Title.ObjectFormat.EnableSuppress = true;//اصلاحی
                     else
                     {
                         if (SoftwareSettingDA.GetBoolByName("Text_Title") == true)
                         {
-                            if ((dbResult.Outer_Order == true)) Text_Title.Text = "بیرون بَر";
+                            if ((speedInvoiceData.Outer_Order == true)) Text_Title.Text = "بیرون بَر";
                             else Text_Title.Text = "حضوری";
                         }
                         else Text_Title.ObjectFormat.EnableSuppress = true;
                     }
-                    AdjustmentDATA aaa;
-                    aaa = AdjustmentDA.GetById(6);
+                    AdjustmentDATA adjustmentData;
+                    adjustmentData = AdjustmentDA.GetById(6);
                     // The alias names of adjustments 6, 8 and 1 are required. If any of them is null,
                     // the method returns before printing; the report is still closed.
-                    if (aaa.AdjustmentAliasName == null)
+                    if (adjustmentData.AdjustmentAliasName == null)
                     {
                         return;
                     }
-                    rpt.SetParameterValue("ServiceText", aaa.AdjustmentAliasName);
-                    aaa = AdjustmentDA.GetById(8);
-                    if (aaa.AdjustmentAliasName == null)
+                    rpt.SetParameterValue("ServiceText", adjustmentData.AdjustmentAliasName);
+                    adjustmentData = AdjustmentDA.GetById(8);
+                    if (adjustmentData.AdjustmentAliasName == null)
                     {
                         return;
                     }
-                    rpt.SetParameterValue("AfzoodehText", aaa.AdjustmentAliasName);
-                    aaa = AdjustmentDA.GetById(1);
-                    if (aaa.AdjustmentAliasName == null)
+                    rpt.SetParameterValue("AfzoodehText", adjustmentData.AdjustmentAliasName);
+                    adjustmentData = AdjustmentDA.GetById(1);
+                    if (adjustmentData.AdjustmentAliasName == null)
                     {
                         return;
                     }
-                    rpt.SetParameterValue("DiscountText", aaa.AdjustmentAliasName);
+                    rpt.SetParameterValue("DiscountText", adjustmentData.AdjustmentAliasName);
                     // The lottery sections are always hidden, but their parameters are still given
                     // neutral values so that the report has every parameter set before printing.
                     rpt.ReportFooterSection_Lottery1.SectionFormat.EnableSuppress = true;
@@ -777,7 +775,7 @@ namespace WebService1
                     // Prints one copy without collation. Page range 0 to 0 prints all pages.
                     rpt.PrintToPrinter(1, false, 0, 0);
                     ds = null;
-                    TameSpeedINV = null;
+                    ApsDataList = null;
                 }
                 finally
                 {
@@ -841,8 +839,8 @@ namespace WebService1
 
                         rpt.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
                         rpt.PrintOptions.PaperOrientation = PaperOrientation.Portrait;
-                        int ContenPage1 = rpt.PrintOptions.PageContentWidth;
-                        int ContenPage = ContenPage1;
+                        int FullWidth = rpt.PrintOptions.PageContentWidth;
+                        int ContentWidth = FullWidth;
                         CrystalDecisions.CrystalReports.Engine.Section areaSection = rpt.ReportDefinition.Sections["Section1"];
                         CrystalDecisions.CrystalReports.Engine.Section reportHeaderSection3_2 = rpt.ReportDefinition.Sections["Section2"];
                         CrystalDecisions.CrystalReports.Engine.Section detailSection1 = rpt.ReportDefinition.Sections["Section3"];
@@ -851,7 +849,7 @@ namespace WebService1
                         SoftwareSettingDA SoftwareSettingDA = new SoftwareSettingDA();
                         //Sarbarg1
                         CrystalDecisions.CrystalReports.Engine.FieldObject Sarbarg1_2 = reportHeaderSection3_2.ReportObjects["Sarbarg1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        if ((ContenPage - Sarbarg1_2.Width) > 0) Sarbarg1_2.Left = (ContenPage - Sarbarg1_2.Width) / 2;
+                        if ((ContentWidth - Sarbarg1_2.Width) > 0) Sarbarg1_2.Left = (ContentWidth - Sarbarg1_2.Width) / 2;
                         else Sarbarg1_2.Left = 0;
                         Sarbarg1_2.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                         string Sarbarg1_2FontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiSarbarg1FontName");
@@ -870,9 +868,9 @@ namespace WebService1
                         Sarbarg1_2.ApplyFont(fSarbarg1_2);                   
                         //End Comment
                         CrystalDecisions.CrystalReports.Engine.FieldObject EndComment1_2 = reportHeaderSection2.ReportObjects["EndComment1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        if ((ContenPage - EndComment1_2.Width) >= 0)
+                        if ((ContentWidth - EndComment1_2.Width) >= 0)
                         {
-                            EndComment1_2.Left = (ContenPage - EndComment1_2.Width) / 2;
+                            EndComment1_2.Left = (ContentWidth - EndComment1_2.Width) / 2;
                         }
                         else
                         {
@@ -907,17 +905,17 @@ namespace WebService1
 
                         CrystalDecisions.CrystalReports.Engine.BoxObject Box_End = reportHeaderSection3.ReportObjects["Box_End"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                         Box_End.Left = 0;
-                        Box_End.Right = ContenPage;
+                        Box_End.Right = ContentWidth;
 
 
                         CrystalDecisions.CrystalReports.Engine.BoxObject TitleBox = reportHeaderSection3_2.ReportObjects["TitleBox"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                         TitleBox.Left = 0;
-                        TitleBox.Right = ContenPage;
+                        TitleBox.Right = ContentWidth;
                         TitleBox.EnableExtendToBottomOfSection = true;
 
                         CrystalDecisions.CrystalReports.Engine.BoxObject BoxDetail = detailSection1.ReportObjects["BoxDetail"] as CrystalDecisions.CrystalReports.Engine.BoxObject;
                         BoxDetail.Left = 0;
-                        BoxDetail.Right = ContenPage;
+                        BoxDetail.Right = ContentWidth;
                         BoxDetail.Top = 0;
                         BoxDetail.Bottom = 0;
 
@@ -935,50 +933,50 @@ namespace WebService1
                         else LineHorDetail.ObjectFormat.EnableSuppress = true;
 
                         //آرایه ستونها
-                        int i11 = 0;
+                        int i1 = 0;
                         // This branch follows the same right-to-left column rules as the receipt path,
                         // with the formal layout's own settings and defaults.
-                        int cc11 = i11;
+                        int lastPlacedIndex = i1;
                         string RepDefaultName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiRepDefaultName");
-                        AdvancedPrintSetupDA TameAPSpeedINVRasmi = new AdvancedPrintSetupDA();
-                        IList<AdvancedPrintSetupDATA> TameSpeedINVRasmi = TameAPSpeedINVRasmi.GetByName(1, "SpeedInvoiceRasmiSetting", RepDefaultName);
-                        if (TameSpeedINVRasmi.Count == 0)
+                        AdvancedPrintSetupDA advancedPrintSetupDA = new AdvancedPrintSetupDA();
+                        IList<AdvancedPrintSetupDATA> ApsDataList = advancedPrintSetupDA.GetByName(1, "SpeedInvoiceRasmiSetting", RepDefaultName);
+                        if (ApsDataList.Count == 0)
                         {
-                            TameSpeedINVRasmi = new List<AdvancedPrintSetupDATA>();
+                            ApsDataList = new List<AdvancedPrintSetupDATA>();
                             int Rk = 1;
-                            TameSpeedINVRasmi.Add(new AdvancedPrintSetupDATA("Row", "ردیف", "ردیف", true, Rk++, "B Nazanin", 10, Color.Black.ToArgb(), "Bold", 2, 7));
-                            TameSpeedINVRasmi.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, Rk++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 3, 30));
-                            TameSpeedINVRasmi.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, Rk++, "B Nazanin", 10, Color.Black.ToArgb(), "Bold", 2, 7));
-                            TameSpeedINVRasmi.Add(new AdvancedPrintSetupDATA("UOMName", "نام واحد", "واحد", true, Rk++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 8));
-                            TameSpeedINVRasmi.Add(new AdvancedPrintSetupDATA("Price", "قیمت واحد", "فی", true, Rk++, "B Nazanin", 12, Color.Black.ToArgb(), "Bold", 2, 15));
-                            TameSpeedINVRasmi.Add(new AdvancedPrintSetupDATA("TotalPrice", "جمع خالص", "جمع خالص", true, Rk++, "B Nazanin", 12, Color.Black.ToArgb(), "Bold", 2, 25));
+                            ApsDataList.Add(new AdvancedPrintSetupDATA("Row", "ردیف", "ردیف", true, Rk++, "B Nazanin", 10, Color.Black.ToArgb(), "Bold", 2, 7));
+                            ApsDataList.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, Rk++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 3, 30));
+                            ApsDataList.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, Rk++, "B Nazanin", 10, Color.Black.ToArgb(), "Bold", 2, 7));
+                            ApsDataList.Add(new AdvancedPrintSetupDATA("UOMName", "نام واحد", "واحد", true, Rk++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 8));
+                            ApsDataList.Add(new AdvancedPrintSetupDATA("Price", "قیمت واحد", "فی", true, Rk++, "B Nazanin", 12, Color.Black.ToArgb(), "Bold", 2, 15));
+                            ApsDataList.Add(new AdvancedPrintSetupDATA("TotalPrice", "جمع خالص", "جمع خالص", true, Rk++, "B Nazanin", 12, Color.Black.ToArgb(), "Bold", 2, 25));
                         }
-                        i11 = 0;
-                        for (; i11 < TameSpeedINVRasmi.Count; i11++)
+                        i1 = 0;
+                        for (; i1 < ApsDataList.Count; i1++)
                         {
-                            CrystalDecisions.CrystalReports.Engine.FieldObject RowValue = detailSection1.ReportObjects[TameSpeedINVRasmi[i11].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                            CrystalDecisions.CrystalReports.Engine.TextObject RowText = detailSection1.ReportObjects[TameSpeedINVRasmi[i11].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                            CrystalDecisions.CrystalReports.Engine.FieldObject RowValue = detailSection1.ReportObjects[ApsDataList[i1].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                            CrystalDecisions.CrystalReports.Engine.TextObject RowText = detailSection1.ReportObjects[ApsDataList[i1].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
 
-                            if (TameSpeedINVRasmi[i11].Namayesh == true)
+                            if (ApsDataList[i1].Namayesh == true)
                             {
                                 if (RowValue != null)
                                 {
-                                    FontStyle KGhalamStyle11 = FontStyle.Regular;
-                                    if (TameSpeedINVRasmi[i11].GhalamStyle.ToLower().IndexOf("bold") >= 0)
-                                        KGhalamStyle11 = FontStyle.Bold;
-                                    if (TameSpeedINVRasmi[i11].GhalamStyle.ToLower().IndexOf("regular") >= 0)
-                                        KGhalamStyle11 = FontStyle.Regular;
-                                    if (TameSpeedINVRasmi[i11].GhalamStyle.ToLower().IndexOf("italic") >= 0)
-                                        KGhalamStyle11 = KGhalamStyle11 | FontStyle.Italic;
-                                    if (TameSpeedINVRasmi[i11].GhalamStyle.ToLower().IndexOf("strikeout") >= 0)
-                                        KGhalamStyle11 = KGhalamStyle11 | FontStyle.Strikeout;
-                                    if (TameSpeedINVRasmi[i11].GhalamStyle.ToLower().IndexOf("underline") >= 0)
-                                        KGhalamStyle11 = KGhalamStyle11 | FontStyle.Underline;
-                                    Font fTameRowValue = new Font(TameSpeedINVRasmi[i11].GhalamName,
-                                            TameSpeedINVRasmi[i11].GhalamSize, KGhalamStyle11);
-                                    RowValue.ApplyFont(fTameRowValue);
+                                    FontStyle KGhalamStyle = FontStyle.Regular;
+                                    if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("bold") >= 0)
+                                        KGhalamStyle = FontStyle.Bold;
+                                    if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("regular") >= 0)
+                                        KGhalamStyle = FontStyle.Regular;
+                                    if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("italic") >= 0)
+                                        KGhalamStyle = KGhalamStyle | FontStyle.Italic;
+                                    if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("strikeout") >= 0)
+                                        KGhalamStyle = KGhalamStyle | FontStyle.Strikeout;
+                                    if (ApsDataList[i1].GhalamStyle.ToLower().IndexOf("underline") >= 0)
+                                        KGhalamStyle = KGhalamStyle | FontStyle.Underline;
+                                    Font rowValueFont = new Font(ApsDataList[i1].GhalamName,
+                                            ApsDataList[i1].GhalamSize, KGhalamStyle);
+                                    RowValue.ApplyFont(rowValueFont);
 
-                                    switch (TameSpeedINVRasmi[i11].JahateNamayesh)
+                                    switch (ApsDataList[i1].JahateNamayesh)
                                     {
                                         case 1:
                                             RowValue.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
@@ -993,19 +991,19 @@ namespace WebService1
 
                                     //تنظیم پهنا برای ستونا
                                     RowValue.Height = detailSection1.Height;
-                                    RowValue.Width = TameSpeedINVRasmi[i11].Pahna * 55;
+                                    RowValue.Width = ApsDataList[i1].Pahna * 55;
 
-                                    ContenPage = ContenPage - RowValue.Width - 40;
-                                    if (ContenPage >= 0)
+                                    ContentWidth = ContentWidth - RowValue.Width - 40;
+                                    if (ContentWidth >= 0)
                                     {
-                                        RowValue.Left = ContenPage;
+                                        RowValue.Left = ContentWidth;
                                         RowValue.Top = 0;
-                                        RowText.Left = ContenPage;
+                                        RowText.Left = ContentWidth;
                                         RowText.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-                                        RowText.Text = TameSpeedINVRasmi[i11].OnvaneTitr;
+                                        RowText.Text = ApsDataList[i1].OnvaneTitr;
                                         RowText.Width = RowValue.Width;
 
-                                        cc11 = i11;
+                                        lastPlacedIndex = i1;
 
                                     }
                                     else
@@ -1028,140 +1026,139 @@ namespace WebService1
                             }
 
                         }
-                        CrystalDecisions.CrystalReports.Engine.FieldObject RowValue11 = detailSection1.ReportObjects[TameSpeedINVRasmi[cc11].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        CrystalDecisions.CrystalReports.Engine.TextObject RowText11 = detailSection1.ReportObjects[TameSpeedINVRasmi[cc11].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                        if (RowValue11 != null)
+                        CrystalDecisions.CrystalReports.Engine.FieldObject RowValue1 = detailSection1.ReportObjects[ApsDataList[lastPlacedIndex].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                        CrystalDecisions.CrystalReports.Engine.TextObject RowText1 = detailSection1.ReportObjects[ApsDataList[lastPlacedIndex].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                        if (RowValue1 != null)
                         {
-                            RowValue11.Border.LeftLineStyle = LineStyle.NoLine;
-                            RowText11.Border.LeftLineStyle = LineStyle.NoLine;
+                            RowValue1.Border.LeftLineStyle = LineStyle.NoLine;
+                            RowText1.Border.LeftLineStyle = LineStyle.NoLine;
                         }
 
-                        for (int j1 = i11; j1 < TameSpeedINVRasmi.Count; j1++)
+                        for (int j1 = i1; j1 < ApsDataList.Count; j1++)
                         {
-                            RowValue11 = detailSection1.ReportObjects[TameSpeedINVRasmi[j1].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                            RowText11 = detailSection1.ReportObjects[TameSpeedINVRasmi[j1].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                            if (RowValue11 != null)
+                            RowValue1 = detailSection1.ReportObjects[ApsDataList[j1].FieldName] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                            RowText1 = detailSection1.ReportObjects[ApsDataList[j1].FieldName + "1"] as CrystalDecisions.CrystalReports.Engine.TextObject;
+                            if (RowValue1 != null)
                             {
-                                RowValue11.ObjectFormat.EnableSuppress = true;
-                                RowText11.ObjectFormat.EnableSuppress = true;
+                                RowValue1.ObjectFormat.EnableSuppress = true;
+                                RowText1.ObjectFormat.EnableSuppress = true;
                             }
 
                         }
 
 
 
-                        SqlConnection db3 = new SqlConnection();
-                        db3.ConnectionString = ConfigurationManager.ConnectionStrings["MyConstring"].ConnectionString;
-                        SqlCommand dbCommand3 = new SqlCommand();
-                        SpeedInvoice_DataSet ds3 = new SpeedInvoice_DataSet();
-                        SpeedInvoiceDATA dbResult3 = SpeedInvoiceDA.GetById(SpeedInvoiceId);
-                        for (int i3 = 0; i3 < dbResult3.theSpeedInvoiceItem.Count; i3++)
+                        SqlConnection connection = new SqlConnection();
+                        connection.ConnectionString = ConfigurationManager.ConnectionStrings["MyConstring"].ConnectionString;
+                        SqlCommand command = new SqlCommand();
+                        SpeedInvoice_DataSet ds = new SpeedInvoice_DataSet();
+                        SpeedInvoiceDATA speedInvoiceData = SpeedInvoiceDA.GetById(SpeedInvoiceId);
+                        for (int i3 = 0; i3 < speedInvoiceData.theSpeedInvoiceItem.Count; i3++)
                         {
-                            DataRow dr3 = ds3.Tables["SpeedInvoiceDT"].NewRow();
-                            dr3["SpeedInvoiceId"] = SpeedInvoiceId;
-                            dr3["StartDate"] = dbResult3.StartDate;
-                            dr3["StartTime"] = dbResult3.StartTime;
-                            dr3["CustomerCode"] = dbResult3.TheCustomer.CustomerCode;
-                            dr3["CustomerName"] = dbResult3.TheCustomer.CustomerName;
-                            dr3["Address"] = dbResult3.TheCustomer.Address;
-                            dr3["UserName"] = dbResult3.TheUser.UserName;
-                            dr3["PeikName"] = "";
-                            dr3["ProductName"] = dbResult3.theSpeedInvoiceItem[i3].TheProduct.ProductName;
-                            dr3["Few"] = dbResult3.theSpeedInvoiceItem[i3].Few;
-                            dr3["UOMName"] = dbResult3.theSpeedInvoiceItem[i3].TheUOM.UOMName;
-                            dr3["Price"] = dbResult3.theSpeedInvoiceItem[i3].Price;
-                            dr3["TotalPrice"] = dbResult3.theSpeedInvoiceItem[i3].TotalPrice;
-                            dr3["FNaghd"] = dbResult3.FNaghd;
-                            dr3["FNesieh"] = dbResult3.FNesieh;
-                            dr3["FCart"] = dbResult3.Fcart;
-                            dr3["SubTotalPrice"] = dbResult3.SubTotalPrice;
-                            dr3["TotalDiscount"] = dbResult3.TotalDiscount;
-                            dr3["TotalCharge"] = dbResult3.TotalCharge;
-                            dr3["Description"] = dbResult3.Description;
-                            dr3["DeskNumber"] = dbResult3.DeskNumber;
-                            dr3["Outer_Order"] = dbResult3.Outer_Order;
-                            dr3["PlaceId"] = dbResult3.theSpeedInvoiceItem[i3].TheProduct.PlaceId;
-                            dr3["KitchenId"] = dbResult3.theSpeedInvoiceItem[i3].TheProduct.KitchenId;
-                            dr3["ItemDescription"] = dbResult3.theSpeedInvoiceItem[i3].Description;
-                            dr3["InvoiceType"] = dbResult3.InvoiceType;
-                            dr3["LocationName"] = dbResult3.TheLocation.LocationName;
-                            dr3["FewGuest"] = dbResult3.FewGuest.ToString();
-                            dr3["OfficeTel"] = dbResult3.TheCustomer.OfficeTel;
-                            dr3["OfficeMobile"] = dbResult3.TheCustomer.OfficeMobile;
-                            ds3.Tables["SpeedInvoiceDT"].Rows.Add(dr3);
+                            DataRow itemRow = ds.Tables["SpeedInvoiceDT"].NewRow();
+                            itemRow["SpeedInvoiceId"] = SpeedInvoiceId;
+                            itemRow["StartDate"] = speedInvoiceData.StartDate;
+                            itemRow["StartTime"] = speedInvoiceData.StartTime;
+                            itemRow["CustomerCode"] = speedInvoiceData.TheCustomer.CustomerCode;
+                            itemRow["CustomerName"] = speedInvoiceData.TheCustomer.CustomerName;
+                            itemRow["Address"] = speedInvoiceData.TheCustomer.Address;
+                            itemRow["UserName"] = speedInvoiceData.TheUser.UserName;
+                            itemRow["PeikName"] = "";
+                            itemRow["ProductName"] = speedInvoiceData.theSpeedInvoiceItem[i3].TheProduct.ProductName;
+                            itemRow["Few"] = speedInvoiceData.theSpeedInvoiceItem[i3].Few;
+                            itemRow["UOMName"] = speedInvoiceData.theSpeedInvoiceItem[i3].TheUOM.UOMName;
+                            itemRow["Price"] = speedInvoiceData.theSpeedInvoiceItem[i3].Price;
+                            itemRow["TotalPrice"] = speedInvoiceData.theSpeedInvoiceItem[i3].TotalPrice;
+                            itemRow["FNaghd"] = speedInvoiceData.FNaghd;
+                            itemRow["FNesieh"] = speedInvoiceData.FNesieh;
+                            itemRow["FCart"] = speedInvoiceData.Fcart;
+                            itemRow["SubTotalPrice"] = speedInvoiceData.SubTotalPrice;
+                            itemRow["TotalDiscount"] = speedInvoiceData.TotalDiscount;
+                            itemRow["TotalCharge"] = speedInvoiceData.TotalCharge;
+                            itemRow["Description"] = speedInvoiceData.Description;
+                            itemRow["DeskNumber"] = speedInvoiceData.DeskNumber;
+                            itemRow["Outer_Order"] = speedInvoiceData.Outer_Order;
+                            itemRow["PlaceId"] = speedInvoiceData.theSpeedInvoiceItem[i3].TheProduct.PlaceId;
+                            itemRow["KitchenId"] = speedInvoiceData.theSpeedInvoiceItem[i3].TheProduct.KitchenId;
+                            itemRow["ItemDescription"] = speedInvoiceData.theSpeedInvoiceItem[i3].Description;
+                            itemRow["InvoiceType"] = speedInvoiceData.InvoiceType;
+                            itemRow["LocationName"] = speedInvoiceData.TheLocation.LocationName;
+                            itemRow["FewGuest"] = speedInvoiceData.FewGuest.ToString();
+                            itemRow["OfficeTel"] = speedInvoiceData.TheCustomer.OfficeTel;
+                            itemRow["OfficeMobile"] = speedInvoiceData.TheCustomer.OfficeMobile;
+                            ds.Tables["SpeedInvoiceDT"].Rows.Add(itemRow);
                         }
 
-                        SpeedInvoiceAdjustmentDA dba1 = new SpeedInvoiceAdjustmentDA();
-                        IList<SpeedInvoiceAdjustmentDATA> dbbbbb1 = dba1.GetSpeedInvoiceAdjustmentBySpeedInvoiceId(SpeedInvoiceId);
-                        decimal Service1 = 0, Afzodeh1 = 0, Takhfif1 = 0;
-                        for (i11 = 0; i11 < dbbbbb1.Count; i11++)
+                        SpeedInvoiceAdjustmentDA speedInvoiceAdjustmentDA = new SpeedInvoiceAdjustmentDA();
+                        IList<SpeedInvoiceAdjustmentDATA> adjustmentList = speedInvoiceAdjustmentDA.GetSpeedInvoiceAdjustmentBySpeedInvoiceId(SpeedInvoiceId);
+                        decimal Service = 0, Afzodeh = 0, Takhfif = 0;
+                        for (i1 = 0; i1 < adjustmentList.Count; i1++)
                         {
                             // The formal invoice matches adjustments by the fixed ids 1 (discount), 6
                             // (service) and 8 (addition). These are the same ids whose alias names are
                             // read for the labels below.
-                            if (dbbbbb1[i11].AdjustmentId == 1)
+                            if (adjustmentList[i1].AdjustmentId == 1)
                             {
-                                Takhfif1 = dbbbbb1[i11].Amount;
+                                Takhfif = adjustmentList[i1].Amount;
                             }
-                            else if (dbbbbb1[i11].AdjustmentId == 6)
+                            else if (adjustmentList[i1].AdjustmentId == 6)
                             {
-                                Service1 = dbbbbb1[i11].Amount;
+                                Service = adjustmentList[i1].Amount;
                             }
-                            else if (dbbbbb1[i11].AdjustmentId == 8)
+                            else if (adjustmentList[i1].AdjustmentId == 8)
                             {
-                                Afzodeh1 = dbbbbb1[i11].Amount;
+                                Afzodeh = adjustmentList[i1].Amount;
                             }
                         }
 
-                        DataRow drr3 = ds3.Tables["SpeedAdjustmentDT"].NewRow();
-                        drr3["SpeedInvoiceId"] = SpeedInvoiceId;
-                        drr3["Service"] = Service1;
-                        drr3["Afzoodeh"] = Afzodeh1;
-                        drr3["Discount"] = Takhfif1;
-                        ds3.Tables["SpeedAdjustmentDT"].Rows.Add(drr3);
+                        DataRow adjustmentRow = ds.Tables["SpeedAdjustmentDT"].NewRow();
+                        adjustmentRow["SpeedInvoiceId"] = SpeedInvoiceId;
+                        adjustmentRow["Service"] = Service;
+                        adjustmentRow["Afzoodeh"] = Afzodeh;
+                        adjustmentRow["Discount"] = Takhfif;
+                        ds.Tables["SpeedAdjustmentDT"].Rows.Add(adjustmentRow);
 
-                        dbCommand3.CommandText = "SELECT     InvoiceArm As Arm FROM         dbo.InvoiceArm";
-                        db3.Open();
-                        SqlDataAdapter dataAdapter123 = new SqlDataAdapter(dbCommand3.CommandText, db3);
-                        SqlDataAdapter dataAdapter13 = new SqlDataAdapter(dbCommand3.CommandText, db3);
-                        dataAdapter13.Fill(ds3.Tables["SpeedInvoiceArmDT"]);
-                        db3.Close();
+                        command.CommandText = "SELECT     InvoiceArm As Arm FROM         dbo.InvoiceArm";
+                        connection.Open();
+                        SqlDataAdapter dataAdapter = new SqlDataAdapter(command.CommandText, connection);
+                        dataAdapter.Fill(ds.Tables["SpeedInvoiceArmDT"]);
+                        connection.Close();
 
-                        // The content width is read again, because ContenPage was reduced by the
+                        // The content width is read again, because ContentWidth was reduced by the
                         // column layout.
-                        ContenPage1 = rpt.PrintOptions.PageContentWidth;
+                        FullWidth = rpt.PrintOptions.PageContentWidth;
                         CrystalDecisions.CrystalReports.Engine.TextObject Text_Shomareh = reportHeaderSection3_2.ReportObjects["Text_Shomareh"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                         // Header labels are right-aligned 40 units in from the edge, and each value
                         // sits 40 units to the left of its label. Example: content 4000 and label
                         // width 600 put the label at 3360. A value of width 1000 then starts at 2320.
-                        Text_Shomareh.Left = ContenPage1 - Text_Shomareh.Width - 40;
+                        Text_Shomareh.Left = FullWidth - Text_Shomareh.Width - 40;
                         CrystalDecisions.CrystalReports.Engine.FieldObject SpeedInvoiceId2 = reportHeaderSection3_2.ReportObjects["SpeedInvoiceId1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                         SpeedInvoiceId2.Left = Text_Shomareh.Left - SpeedInvoiceId2.Width - 40;
                         CrystalDecisions.CrystalReports.Engine.TextObject Text_CustomerName = reportHeaderSection3_2.ReportObjects["Text_CustomerName"] as CrystalDecisions.CrystalReports.Engine.TextObject;
-                        Text_CustomerName.Left = ContenPage1 - Text_CustomerName.Width - 40;
+                        Text_CustomerName.Left = FullWidth - Text_CustomerName.Width - 40;
                         CrystalDecisions.CrystalReports.Engine.FieldObject CustomerName2 = reportHeaderSection3_2.ReportObjects["CustomerName1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        CustomerName2.Left = ContenPage1 - CustomerName2.Width-80;
+                        CustomerName2.Left = FullWidth - CustomerName2.Width-80;
                         CrystalDecisions.CrystalReports.Engine.FieldObject Description2 = reportHeaderSection3.ReportObjects["Description1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        Description2.Left = ContenPage1 - Description2.Width-40;
+                        Description2.Left = FullWidth - Description2.Width-40;
                
                         CrystalDecisions.CrystalReports.Engine.FieldObject EndComment2_2 = reportHeaderSection2.ReportObjects["EndComment1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                         // The formal end comment spans the whole content width apart from a 40-unit
                         // margin.
-                        EndComment2_2.Width = ContenPage1 - 40  ;
+                        EndComment2_2.Width = FullWidth - 40  ;
                     
                         CrystalDecisions.CrystalReports.Engine.FieldObject Text_DeskNumber = reportHeaderSection3_2.ReportObjects["Text_DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
                         CrystalDecisions.CrystalReports.Engine.FieldObject DeskNumber = reportHeaderSection3_2.ReportObjects["DeskNumber"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
 
-                        for (int i = 0; i < ds3.Tables["SpeedInvoiceDT"].Rows.Count; i++)
+                        for (int i = 0; i < ds.Tables["SpeedInvoiceDT"].Rows.Count; i++)
                         {
-                            for (int j = 0; j < ds3.Tables["SpeedInvoiceDT"].Columns.Count; j++)
+                            for (int j = 0; j < ds.Tables["SpeedInvoiceDT"].Columns.Count; j++)
                             {
-                                if (ds3.Tables["SpeedInvoiceDT"].Rows[i][j].ToString().Trim() == "")
+                                if (ds.Tables["SpeedInvoiceDT"].Rows[i][j].ToString().Trim() == "")
                                 {
-                                    if (ds3.Tables["SpeedInvoiceDT"].Columns[j].DataType == typeof(System.String))
-                                        ds3.Tables["SpeedInvoiceDT"].Rows[i][j] = "---";
-                                    if (ds3.Tables["SpeedInvoiceDT"].Columns[j].DataType == typeof(System.Decimal))
-                                        ds3.Tables["SpeedInvoiceDT"].Rows[i][j] = 0;
+                                    if (ds.Tables["SpeedInvoiceDT"].Columns[j].DataType == typeof(System.String))
+                                        ds.Tables["SpeedInvoiceDT"].Rows[i][j] = "---";
+                                    if (ds.Tables["SpeedInvoiceDT"].Columns[j].DataType == typeof(System.Decimal))
+                                        ds.Tables["SpeedInvoiceDT"].Rows[i][j] = 0;
 
                                 }
                             }
@@ -1170,22 +1167,22 @@ namespace WebService1
 
 
 
-                        rpt.SetDataSource(ds3);
+                        rpt.SetDataSource(ds);
 
                         InvoicePrintSettingDA InvoicePrintSettingDA3 = new InvoicePrintSettingDA();
 
 
                         rpt.SetParameterValue("Sarbarg1", SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiSarbarg1"));
 
-                        string ooooo = CommonDA.MiladiToShamsi(dbResult3.StartDate);
-                        string sal = ooooo.Substring(0, 4);
-                        string mah = ooooo.Substring(5, 2);
-                        string ro = ooooo.Substring(8, 2);
-                        string shomare = dbResult3.SpeedInvoiceId.ToString();
-                        string saaatccc = dbResult3.StartTime.Substring(0, 2);
-                        string daqiqeccc = dbResult3.StartTime.Substring(3, 2);
-                        string sssss = dbResult3.StartTime.Substring(6, 2);
-                        string totalzaman = saaatccc + daqiqeccc + sssss;
+                        string shamsiDate = CommonDA.MiladiToShamsi(speedInvoiceData.StartDate);
+                        string sal = shamsiDate.Substring(0, 4);
+                        string mah = shamsiDate.Substring(5, 2);
+                        string ro = shamsiDate.Substring(8, 2);
+                        string shomare = speedInvoiceData.SpeedInvoiceId.ToString();
+                        string saat = speedInvoiceData.StartTime.Substring(0, 2);
+                        string daqiqe = speedInvoiceData.StartTime.Substring(3, 2);
+                        string sanieh = speedInvoiceData.StartTime.Substring(6, 2);
+                        string totalzaman = saat + daqiqe + sanieh;
                         rpt.SetParameterValue("TotalBarcode", sal + mah + ro + totalzaman + shomare);
 
                         //Endcomment
@@ -1195,29 +1192,29 @@ namespace WebService1
                         if (EndComment1 == "") EndComment1 = " ";
                         rpt.SetParameterValue("EndComment1", EndComment1);
                         rpt.SetParameterValue("CurencyText", InvoicePrintSettingDA3.GetStringLowByName("UnitMali"));
-                        AdjustmentDATA aaa;
-                        aaa = AdjustmentDA.GetById(6);
-                        if (aaa.AdjustmentAliasName == null)
+                        AdjustmentDATA adjustmentData;
+                        adjustmentData = AdjustmentDA.GetById(6);
+                        if (adjustmentData.AdjustmentAliasName == null)
                         {
                             return;
                         }
-                        rpt.SetParameterValue("ServiceText", aaa.AdjustmentAliasName);
-                        aaa = AdjustmentDA.GetById(8);
-                        if (aaa.AdjustmentAliasName == null)
+                        rpt.SetParameterValue("ServiceText", adjustmentData.AdjustmentAliasName);
+                        adjustmentData = AdjustmentDA.GetById(8);
+                        if (adjustmentData.AdjustmentAliasName == null)
                         {
                             return;
                         }
-                        rpt.SetParameterValue("AfzoodehText", aaa.AdjustmentAliasName);
-                        aaa = AdjustmentDA.GetById(1);
-                        if (aaa.AdjustmentAliasName == null)
+                        rpt.SetParameterValue("AfzoodehText", adjustmentData.AdjustmentAliasName);
+                        adjustmentData = AdjustmentDA.GetById(1);
+                        if (adjustmentData.AdjustmentAliasName == null)
                         {
                             return;
                         }
-                        rpt.SetParameterValue("DiscountText", aaa.AdjustmentAliasName);
+                        rpt.SetParameterValue("DiscountText", adjustmentData.AdjustmentAliasName);
 
                         rpt.PrintToPrinter(1, false, 0, 0);
-                        ds3 = null;
-                        TameSpeedINVRasmi = null;
+                        ds = null;
+                        ApsDataList = null;
                     }
                 }
                 finally

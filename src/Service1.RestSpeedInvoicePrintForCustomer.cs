@@ -32,7 +32,7 @@ namespace WebService1
                 InvoicePrintSettingDA ipDA = new InvoicePrintSettingDA();
                 MyPcDefaultDA mypcDA = new MyPcDefaultDA();
                 AdjustmentDA AdjDA = new AdjustmentDA();
-                SpeedInvoiceDA Spe_DA = new SpeedInvoiceDA();
+                SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
                 SetupNetDA SetupNetDA = new SetupNetDA();
                 RemotePrinterDA remotePrinterDA = new RemotePrinterDA();
 
@@ -121,223 +121,223 @@ namespace WebService1
                 rpt.DetailSection2.Height = 220;
 
                 // Provide The length size product code
-                FieldObject theFO1 = DetailSection1.ReportObjects["ProductCode"] as FieldObject;
-                theFO1.Height = rpt.DetailSection2.Height;
+                FieldObject ProductCode = DetailSection1.ReportObjects["ProductCode"] as FieldObject;
+                ProductCode.Height = rpt.DetailSection2.Height;
 
                 // Provide the code hide
-                FieldObject theFO2 = DetailSection1.ReportObjects["TakhfifInCodeRow"] as FieldObject;
-                theFO2.Height = rpt.DetailSection2.Height;
+                FieldObject TakhfifInCodeRow = DetailSection1.ReportObjects["TakhfifInCodeRow"] as FieldObject;
+                TakhfifInCodeRow.Height = rpt.DetailSection2.Height;
 
                 // Adjust the Sarbarg Width
-                FieldObject theFO3 = ReportHeaderSection2.ReportObjects["Sarbarg1"] as FieldObject;
+                FieldObject Sarbarg1 = ReportHeaderSection2.ReportObjects["Sarbarg1"] as FieldObject;
                 // The header is centered horizontally. For example, with a content width of 4000 and a
                 // field width of 3000, Left is 500. A field as wide as or wider than the content is
                 // pinned to 0.
-                if (rep_width - theFO3.Width > 0) theFO3.Left = (rep_width - theFO3.Width) / 2; else theFO3.Left = 0;
-                theFO3.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                if (rep_width - Sarbarg1.Width > 0) Sarbarg1.Left = (rep_width - Sarbarg1.Width) / 2; else Sarbarg1.Left = 0;
+                Sarbarg1.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 // Provide the Sarbarg setting
-                string theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontName");
-                string theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontStyle");
+                string fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontName");
+                string fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg1FontStyle");
                 System.Drawing.FontStyle fntstyle = System.Drawing.FontStyle.Regular;
                 // The style text is searched case-insensitively for keywords. "bold" sets Bold, but a
                 // later "regular" resets the style to Regular. Italic, strikeout and underline are
                 // added on top. For example, "Bold Italic" gives Bold|Italic, while "Regular Bold"
                 // gives Regular.
-                if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                int theFontSize01_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceSarbarg1FontSize");
-                int theFontColor01_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceSarbarg1ForeColorCode");
+                if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                int Sarbarg1FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceSarbarg1FontSize");
+                int Sarbarg1ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceSarbarg1ForeColorCode");
                 // The stored value is taken as a full 32-bit ARGB value, so its alpha byte comes from
                 // the setting too. A stored 0 gives alpha 0.
-                theFO3.Color = Color.FromArgb(theFontColor01_01);
+                Sarbarg1.Color = Color.FromArgb(Sarbarg1ForeColorCode);
                 System.Drawing.Font theFont = new System.Drawing.Font("B Tehran", 20.0f, System.Drawing.FontStyle.Bold);
                 // When no font name is stored, the fixed B Tehran fallback is used, and the stored
                 // size and style are ignored.
-                if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize01_01, fntstyle);
-                theFO3.ApplyFont(theFont);
+                if (fontName != "") theFont = new System.Drawing.Font(fontName, Sarbarg1FontSize, fntstyle);
+                Sarbarg1.ApplyFont(theFont);
 
 
                 // Adjust the Sarbarg Width
-                FieldObject theFO4 = ReportHeaderSection2.ReportObjects["Sarbarg2"] as FieldObject;
-                if (rep_width - theFO4.Width > 0) theFO4.Left = (rep_width - theFO4.Width) / 2; else theFO4.Left = 0;
-                theFO4.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                FieldObject Sarbarg2 = ReportHeaderSection2.ReportObjects["Sarbarg2"] as FieldObject;
+                if (rep_width - Sarbarg2.Width > 0) Sarbarg2.Left = (rep_width - Sarbarg2.Width) / 2; else Sarbarg2.Left = 0;
+                Sarbarg2.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 // Provide the Sarbarg setting
-                theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg2FontName");
-                theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg2FontStyle");
+                fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg2FontName");
+                fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg2FontStyle");
                 fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                int theFontSize01_02 = SetupNetDA.GetIdByName(1, "SpeedInvoiceSarbarg2FontSize");
-                int theFontColor01_02 = SetupNetDA.GetIdByName(1, "SpeedInvoiceSarbarg2ForeColorCode");
-                theFO4.Color = Color.FromArgb(theFontColor01_02);
+                if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                int Sarbarg2FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceSarbarg2FontSize");
+                int Sarbarg2ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceSarbarg2ForeColorCode");
+                Sarbarg2.Color = Color.FromArgb(Sarbarg2ForeColorCode);
                 theFont = new System.Drawing.Font("B Tehran", 20.0f, System.Drawing.FontStyle.Bold);
-                if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize01_02, fntstyle);
-                theFO4.ApplyFont(theFont);
+                if (fontName != "") theFont = new System.Drawing.Font(fontName, Sarbarg2FontSize, fntstyle);
+                Sarbarg2.ApplyFont(theFont);
 
                 // Provide the End Commet
-                FieldObject theFO5 = ReportFooterSection1.ReportObjects["EndComment1"] as FieldObject;
-                if (rep_width > theFO5.Width) theFO5.Left = (rep_width - theFO5.Width) / 2; else theFO5.Left = 0;
-                theFO5.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                FieldObject EndComment1 = ReportFooterSection1.ReportObjects["EndComment1"] as FieldObject;
+                if (rep_width > EndComment1.Width) EndComment1.Left = (rep_width - EndComment1.Width) / 2; else EndComment1.Left = 0;
+                EndComment1.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 // Provide the Sarbarg setting
-                theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment1FontName");
-                theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment1FontStyle");
+                fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment1FontName");
+                fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment1FontStyle");
                 fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                int theFontSize03_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment1FontSize");
-                int theFontColor03_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment1ForeColorCode");
-                theFO5.Color = Color.FromArgb(theFontColor03_01);
+                if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                int EndComment1FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment1FontSize");
+                int EndComment1ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment1ForeColorCode");
+                EndComment1.Color = Color.FromArgb(EndComment1ForeColorCode);
                 // The fallback size is 11 for end comments, compared with 20 for the header lines.
                 theFont = new System.Drawing.Font("B Tehran", 11.0f, System.Drawing.FontStyle.Bold);
-                if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize03_01, fntstyle);
-                theFO5.ApplyFont(theFont);
+                if (fontName != "") theFont = new System.Drawing.Font(fontName, EndComment1FontSize, fntstyle);
+                EndComment1.ApplyFont(theFont);
 
                 // Provide the End Commet
-                FieldObject theFO6 = ReportHeaderSection2.ReportObjects["EndComment2"] as FieldObject;
-                if (rep_width > theFO6.Width) theFO6.Left = (rep_width - theFO6.Width) / 2; else theFO6.Left = 0;
-                theFO6.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                FieldObject EndComment2 = ReportHeaderSection2.ReportObjects["EndComment2"] as FieldObject;
+                if (rep_width > EndComment2.Width) EndComment2.Left = (rep_width - EndComment2.Width) / 2; else EndComment2.Left = 0;
+                EndComment2.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 // Provide the Sarbarg setting
-                theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment2FontName");
-                theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment2FontStyle");
+                fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment2FontName");
+                fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment2FontStyle");
                 fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                int theFontSize04_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment2FontSize");
-                int theFontColor04_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment2ForeColorCode");
-                theFO6.Color = Color.FromArgb(theFontColor04_01);
+                if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                int EndComment2FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment2FontSize");
+                int EndComment2ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment2ForeColorCode");
+                EndComment2.Color = Color.FromArgb(EndComment2ForeColorCode);
                 theFont = new System.Drawing.Font("B Tehran", 11.0f, System.Drawing.FontStyle.Bold);
-                if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize04_01, fntstyle);
-                theFO6.ApplyFont(theFont);
+                if (fontName != "") theFont = new System.Drawing.Font(fontName, EndComment2FontSize, fntstyle);
+                EndComment2.ApplyFont(theFont);
 
                 // Provide the End Commet
-                FieldObject theFO7 = ReportHeaderSection2.ReportObjects["EndComment3"] as FieldObject;
-                if (rep_width > theFO7.Width) theFO7.Left = (rep_width - theFO7.Width) / 2; else theFO7.Left = 0;
-                theFO7.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                FieldObject EndComment3 = ReportHeaderSection2.ReportObjects["EndComment3"] as FieldObject;
+                if (rep_width > EndComment3.Width) EndComment3.Left = (rep_width - EndComment3.Width) / 2; else EndComment3.Left = 0;
+                EndComment3.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 // Provide the Sarbarg setting
-                theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment3FontName");
-                theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment3FontStyle");
+                fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment3FontName");
+                fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment3FontStyle");
                 fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                int theFontSize05_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment3FontSize");
-                int theFontColor05_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment3ForeColorCode");
-                theFO7.Color = Color.FromArgb(theFontColor05_01);
+                if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                int EndComment3FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment3FontSize");
+                int EndComment3ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment3ForeColorCode");
+                EndComment3.Color = Color.FromArgb(EndComment3ForeColorCode);
                 theFont = new System.Drawing.Font("B Tehran", 11.0f, System.Drawing.FontStyle.Bold);
-                if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize05_01, fntstyle);
-                theFO7.ApplyFont(theFont);
+                if (fontName != "") theFont = new System.Drawing.Font(fontName, EndComment3FontSize, fntstyle);
+                EndComment3.ApplyFont(theFont);
 
                 // Provide the End Commet
-                FieldObject theFO8 = ReportHeaderSection2.ReportObjects["EndComment4"] as FieldObject;
-                if (rep_width > theFO8.Width) theFO8.Left = (rep_width - theFO8.Width) / 2; else theFO8.Left = 0;
-                theFO8.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                FieldObject EndComment4 = ReportHeaderSection2.ReportObjects["EndComment4"] as FieldObject;
+                if (rep_width > EndComment4.Width) EndComment4.Left = (rep_width - EndComment4.Width) / 2; else EndComment4.Left = 0;
+                EndComment4.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 // Provide the Sarbarg setting
-                theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment4FontName");
-                theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment4FontStyle");
+                fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment4FontName");
+                fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment4FontStyle");
                 fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                int theFontSize06_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment4FontSize");
-                int theFontColor06_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment4ForeColorCode");
-                theFO8.Color = Color.FromArgb(theFontColor06_01);
+                if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                int EndComment4FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment4FontSize");
+                int EndComment4ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment4ForeColorCode");
+                EndComment4.Color = Color.FromArgb(EndComment4ForeColorCode);
                 theFont = new System.Drawing.Font("B Tehran", 11.0f, System.Drawing.FontStyle.Bold);
-                if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize06_01, fntstyle);
-                theFO8.ApplyFont(theFont);
+                if (fontName != "") theFont = new System.Drawing.Font(fontName, EndComment4FontSize, fntstyle);
+                EndComment4.ApplyFont(theFont);
 
                 // Provide the End Commet
-                FieldObject theFO9 = ReportHeaderSection2.ReportObjects["EndComment5"] as FieldObject;
-                if (rep_width > theFO9.Width) theFO9.Left = (rep_width - theFO9.Width) / 2; else theFO9.Left = 0;
-                theFO9.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                FieldObject EndComment5 = ReportHeaderSection2.ReportObjects["EndComment5"] as FieldObject;
+                if (rep_width > EndComment5.Width) EndComment5.Left = (rep_width - EndComment5.Width) / 2; else EndComment5.Left = 0;
+                EndComment5.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                 // Provide the Sarbarg setting
-                theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment5FontName");
-                theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment5FontStyle");
+                fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment5FontName");
+                fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment5FontStyle");
                 fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                int theFontSize07_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment5FontSize");
-                int theFontColor07_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment5ForeColorCode");
-                theFO9.Color = Color.FromArgb(theFontColor07_01);
+                if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                int EndComment5FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment5FontSize");
+                int EndComment5ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceEndComment5ForeColorCode");
+                EndComment5.Color = Color.FromArgb(EndComment5ForeColorCode);
                 theFont = new System.Drawing.Font("B Tehran", 11.0f, System.Drawing.FontStyle.Bold);
-                if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize07_01, fntstyle);
-                theFO9.ApplyFont(theFont);
+                if (fontName != "") theFont = new System.Drawing.Font(fontName, EndComment5FontSize, fntstyle);
+                EndComment5.ApplyFont(theFont);
 
 
 
                 // Adjust the Borders Position
-                BoxObject OB_Uper_File = ReportHeaderSection2.ReportObjects["Box_Top"] as BoxObject;
-                OB_Uper_File.Left = 0;
+                BoxObject Box_Top = ReportHeaderSection2.ReportObjects["Box_Top"] as BoxObject;
+                Box_Top.Left = 0;
                 // The top box and the separator lines span the full content width.
-                OB_Uper_File.Right = rep_width;
+                Box_Top.Right = rep_width;
                 // The top box is suppressed when the border setting is off. The other boxes and lines
                 // stay visible.
-                if (SetupNetDA.GetBoolByName(1, "SpeedInvoiceRepBorder") == false) OB_Uper_File.ObjectFormat.EnableSuppress = true;
+                if (SetupNetDA.GetBoolByName(1, "SpeedInvoiceRepBorder") == false) Box_Top.ObjectFormat.EnableSuppress = true;
 
-                LineObject LO_Uper_File = ReportHeaderSection1.ReportObjects["Line_Sarbarg2"] as LineObject;
-                LO_Uper_File.Left = 0;
-                LO_Uper_File.Right = rep_width;
+                LineObject Line_Sarbarg2 = ReportHeaderSection1.ReportObjects["Line_Sarbarg2"] as LineObject;
+                Line_Sarbarg2.Left = 0;
+                Line_Sarbarg2.Right = rep_width;
 
-                BoxObject OB_Download_File = ReportFooterSection1.ReportObjects["Box_End"] as BoxObject;
-                OB_Download_File.Left = 0;
-                OB_Download_File.Right = rep_width;
+                BoxObject Box_End = ReportFooterSection1.ReportObjects["Box_End"] as BoxObject;
+                Box_End.Left = 0;
+                Box_End.Right = rep_width;
 
-                LineObject LO_Download_File = ReportFooterSection1.ReportObjects["Line_End2"] as LineObject;
-                LO_Download_File.Left = 0;
-                LO_Download_File.Right = rep_width;
+                LineObject Line_End2 = ReportFooterSection1.ReportObjects["Line_End2"] as LineObject;
+                Line_End2.Left = 0;
+                Line_End2.Right = rep_width;
 
                 #endregion
 
                 #region Provide the Vertical and Horizontal Line and Default Setting
 
-                BoxObject OB_CustomerName = ReportHeaderSection2.ReportObjects["TitleBox"] as BoxObject;
-                OB_CustomerName.Left = 0;
-                OB_CustomerName.Right = rep_width;
-                OB_CustomerName.EnableExtendToBottomOfSection = true;
+                BoxObject TitleBox = ReportHeaderSection2.ReportObjects["TitleBox"] as BoxObject;
+                TitleBox.Left = 0;
+                TitleBox.Right = rep_width;
+                TitleBox.EnableExtendToBottomOfSection = true;
 
-                BoxObject OB_Detail = DetailSection1.ReportObjects["BoxDetail"] as BoxObject;
-                OB_Detail.Left = 0;
-                OB_Detail.Right = rep_width;
-                OB_Detail.Top = 0;
-                OB_Detail.Bottom = 0;
+                BoxObject BoxDetail = DetailSection1.ReportObjects["BoxDetail"] as BoxObject;
+                BoxDetail.Left = 0;
+                BoxDetail.Right = rep_width;
+                BoxDetail.Top = 0;
+                BoxDetail.Bottom = 0;
 
                 // Provide the horizontal
-                LineObject LO_Detail1 = DetailSection1.ReportObjects["LineHorDetail"] as LineObject;
-                LO_Detail1.Left = 0;
-                LO_Detail1.Right = rpt.PrintOptions.PageContentWidth;
-                LO_Detail1.EnableExtendToBottomOfSection = true;
-                LineObject LO_Detail2 = DetailSection1.ReportObjects["LineHorDetail2"] as LineObject;
-                LO_Detail2.Left = 0;
-                LO_Detail2.Right = rpt.PrintOptions.PageContentWidth;
-                LO_Detail2.EnableExtendToBottomOfSection = true;
+                LineObject LineHorDetail = DetailSection1.ReportObjects["LineHorDetail"] as LineObject;
+                LineHorDetail.Left = 0;
+                LineHorDetail.Right = rpt.PrintOptions.PageContentWidth;
+                LineHorDetail.EnableExtendToBottomOfSection = true;
+                LineObject LineHorDetail2 = DetailSection1.ReportObjects["LineHorDetail2"] as LineObject;
+                LineHorDetail2.Left = 0;
+                LineHorDetail2.Right = rpt.PrintOptions.PageContentWidth;
+                LineHorDetail2.EnableExtendToBottomOfSection = true;
 
                 // LineHorDetail is shown only when the horizontal-line setting is on. LineHorDetail2
                 // is always shown.
                 if (SetupNetDA.GetBoolByName(1, "SpeedInvoiceHorLine"))
                 {
-                    LO_Detail1.Left = 0;
-                    LO_Detail1.Right = rpt.PrintOptions.PageContentWidth;
-                    LO_Detail1.EnableExtendToBottomOfSection = true;
+                    LineHorDetail.Left = 0;
+                    LineHorDetail.Right = rpt.PrintOptions.PageContentWidth;
+                    LineHorDetail.EnableExtendToBottomOfSection = true;
                 }
-                else LO_Detail1.ObjectFormat.EnableSuppress = true;
+                else LineHorDetail.ObjectFormat.EnableSuppress = true;
 
                 #endregion
 
@@ -483,7 +483,7 @@ namespace WebService1
                 SqlCommand myCommand = new SqlCommand();
 
                 SpeedInvoice1_DataSet repDataSet = new SpeedInvoice1_DataSet();
-                SpeedInvoiceDATA theSpeedInvoiceData = Spe_DA.GetById(SpeedInvoiceId);
+                SpeedInvoiceDATA theSpeedInvoiceData = speedInvoiceDA.GetById(SpeedInvoiceId);
 
                 // Provide the data for detail in crystal report
                 for (int i = 0; i < theSpeedInvoiceData.theSpeedInvoiceItem.Count; i++)
@@ -608,34 +608,34 @@ namespace WebService1
 
                 #region print customer code and address
 
-                FieldObject theFieldObjAddress = ReportFooterSection1.ReportObjects["Address1"] as FieldObject;
-                FieldObject FOCustomerCode = ReportFooterSection1.ReportObjects["CustomerCode1"] as FieldObject;
-                TextObject theTextObjCode = ReportFooterSection1.ReportObjects["Text_Code"] as TextObject;
+                FieldObject Address1 = ReportFooterSection1.ReportObjects["Address1"] as FieldObject;
+                FieldObject CustomerCode1 = ReportFooterSection1.ReportObjects["CustomerCode1"] as FieldObject;
+                TextObject Text_Code = ReportFooterSection1.ReportObjects["Text_Code"] as TextObject;
 
                 // All three customer-info objects are suppressed first and then shown again only by
                 // the customer's PrintAddress and PrintCode flags. Reversing this order would hide
                 // them regardless of the flags.
-                theFieldObjAddress.ObjectFormat.EnableSuppress = true;
-                FOCustomerCode.ObjectFormat.EnableSuppress = true;
-                theTextObjCode.ObjectFormat.EnableSuppress = true;
+                Address1.ObjectFormat.EnableSuppress = true;
+                CustomerCode1.ObjectFormat.EnableSuppress = true;
+                Text_Code.ObjectFormat.EnableSuppress = true;
 
                 if (theSpeedInvoiceData.TheCustomer.PrintAddress)
                 {
-                    theFieldObjAddress.ObjectFormat.EnableSuppress = false;
+                    Address1.ObjectFormat.EnableSuppress = false;
                 }
 
                 if (theSpeedInvoiceData.TheCustomer.PrintCode)
                 {
-                    FOCustomerCode.ObjectFormat.EnableSuppress = false;
-                    theTextObjCode.ObjectFormat.EnableSuppress = false;
+                    CustomerCode1.ObjectFormat.EnableSuppress = false;
+                    Text_Code.ObjectFormat.EnableSuppress = false;
                 }
 
                 #endregion
 
                 #region Replace null to special text
 
-                FieldObject textDesk = ReportHeaderSection2.ReportObjects["Text_DeskNumber"] as FieldObject;
-                FieldObject FODesk = ReportHeaderSection2.ReportObjects["DeskNumber"] as FieldObject;
+                FieldObject Text_DeskNumber = ReportHeaderSection2.ReportObjects["Text_DeskNumber"] as FieldObject;
+                FieldObject DeskNumber = ReportHeaderSection2.ReportObjects["DeskNumber"] as FieldObject;
 
                 // Every blank cell in the detail table is filled before binding. String columns get
                 // "---" and decimal columns get 0. A DBNull value gives "" from ToString, so nulls are
@@ -751,19 +751,19 @@ namespace WebService1
 
                 #region CHANGE FISH PRINT TITLES, BESHOSE BOR(S),REGULAR(E),ELECTRONIC(EL)
 
-                TextObject theTiro = ReportFooterSection1.ReportObjects["Text_Title"] as TextObject;
+                TextObject Text_Title = ReportFooterSection1.ReportObjects["Text_Title"] as TextObject;
                 // Invoices of type 'S' never show the title. For other invoice types, the title
                 // depends on the Text_Title setting, with one text for outer orders and another for
                 // in-house orders.
-                if (theSpeedInvoiceData.InvoiceType == 'S') theTiro.ObjectFormat.EnableSuppress = true;
+                if (theSpeedInvoiceData.InvoiceType == 'S') Text_Title.ObjectFormat.EnableSuppress = true;
                 else
                 {
                     if (softwareSettingDA.GetBoolByName("Text_Title"))
                     {
-                        if (theSpeedInvoiceData.Outer_Order) theTiro.Text = "بیرون بَر";
-                        else theTiro.Text = "حضوری";
+                        if (theSpeedInvoiceData.Outer_Order) Text_Title.Text = "بیرون بَر";
+                        else Text_Title.Text = "حضوری";
                     }
-                    else theTiro.ObjectFormat.EnableSuppress = true;
+                    else Text_Title.ObjectFormat.EnableSuppress = true;
                 }
 
                 #endregion
@@ -840,11 +840,11 @@ namespace WebService1
                     InvoicePrintSettingDA ipDA = new InvoicePrintSettingDA();
                     MyPcDefaultDA mypcDA = new MyPcDefaultDA();
                     AdjustmentDA AdjDA = new AdjustmentDA();
-                    SpeedInvoiceDA Spe_DA = new SpeedInvoiceDA();
+                    SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
                     SetupNetDA SetupNetDA = new SetupNetDA();
                     RemotePrinterDA remotePrinterDA = new RemotePrinterDA();
                 #region Setup Print Option
-                    SpeedInvoiceDATA theSIData = Spe_DA.GetById(SpeedInvoiceId);
+                    SpeedInvoiceDATA theSIData = speedInvoiceDA.GetById(SpeedInvoiceId);
                     string servername = System.Configuration.ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
 
 
@@ -914,82 +914,82 @@ namespace WebService1
                         SoftwareSettingDA SoftwareSettingDA = new SoftwareSettingDA();
 
                         // Adjust the Sarbarg Width
-                        FieldObject theFO3 = ReportHeaderSection2.ReportObjects["Sarbarg1"] as FieldObject;
-                        if (rep_width - theFO3.Width > 0) theFO3.Left = (rep_width - theFO3.Width) / 2; else theFO3.Left = 0;
-                        theFO3.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                        FieldObject Sarbarg1 = ReportHeaderSection2.ReportObjects["Sarbarg1"] as FieldObject;
+                        if (rep_width - Sarbarg1.Width > 0) Sarbarg1.Left = (rep_width - Sarbarg1.Width) / 2; else Sarbarg1.Left = 0;
+                        Sarbarg1.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                         // Provide the Sarbarg setting
-                        string theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiSarbarg1FontName");
-                        string theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiSarbarg1FontStyle");
+                        string fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiSarbarg1FontName");
+                        string fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiSarbarg1FontStyle");
                         System.Drawing.FontStyle fntstyle = System.Drawing.FontStyle.Regular;
-                        if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                        if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                        if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                        if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                        if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                        int theFontSize01_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceRasmiSarbarg1FontSize");
-                        int theFontColor01_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceRasmiSarbarg1ForeColorCode");
-                        theFO3.Color = Color.FromArgb(theFontColor01_01);
+                        if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                        if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                        if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                        if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                        if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                        int Sarbarg1FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceRasmiSarbarg1FontSize");
+                        int Sarbarg1ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceRasmiSarbarg1ForeColorCode");
+                        Sarbarg1.Color = Color.FromArgb(Sarbarg1ForeColorCode);
                         System.Drawing.Font theFont = new System.Drawing.Font("B Tehran", 20.0f, System.Drawing.FontStyle.Bold);
-                        if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize01_01, fntstyle);
-                        theFO3.ApplyFont(theFont);
+                        if (fontName != "") theFont = new System.Drawing.Font(fontName, Sarbarg1FontSize, fntstyle);
+                        Sarbarg1.ApplyFont(theFont);
                         // Provide the End Commet
-                        FieldObject theFO5 = ReportFooterSection2.ReportObjects["EndComment1"] as FieldObject;
-                        if (rep_width > theFO5.Width) theFO5.Left = (rep_width - theFO5.Width) / 2; else theFO5.Left = 0;
-                        theFO5.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                        FieldObject EndComment1 = ReportFooterSection2.ReportObjects["EndComment1"] as FieldObject;
+                        if (rep_width > EndComment1.Width) EndComment1.Left = (rep_width - EndComment1.Width) / 2; else EndComment1.Left = 0;
+                        EndComment1.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
                         // Provide the Sarbarg setting
-                        theTempStr = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiEndComment1FontName");
-                        theTempStr2 = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiEndComment1FontStyle");
+                        fontName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiEndComment1FontName");
+                        fontStyle = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiEndComment1FontStyle");
                         fntstyle = System.Drawing.FontStyle.Regular;
-                        if (theTempStr2.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
-                        if (theTempStr2.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
-                        if (theTempStr2.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
-                        if (theTempStr2.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
-                        if (theTempStr2.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
-                        int theFontSize03_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceRasmiEndComment1FontSize");
-                        int theFontColor03_01 = SetupNetDA.GetIdByName(1, "SpeedInvoiceRasmiEndComment1ForeColorCode");
-                        theFO5.Color = Color.FromArgb(theFontColor03_01);
+                        if (fontStyle.ToLower().IndexOf("bold") >= 0) fntstyle = System.Drawing.FontStyle.Bold;
+                        if (fontStyle.ToLower().IndexOf("regular") >= 0) fntstyle = System.Drawing.FontStyle.Regular;
+                        if (fontStyle.ToLower().IndexOf("italic") >= 0) fntstyle |= System.Drawing.FontStyle.Italic;
+                        if (fontStyle.ToLower().IndexOf("strikeout") >= 0) fntstyle |= System.Drawing.FontStyle.Strikeout;
+                        if (fontStyle.ToLower().IndexOf("underline") >= 0) fntstyle |= System.Drawing.FontStyle.Underline;
+                        int EndComment1FontSize = SetupNetDA.GetIdByName(1, "SpeedInvoiceRasmiEndComment1FontSize");
+                        int EndComment1ForeColorCode = SetupNetDA.GetIdByName(1, "SpeedInvoiceRasmiEndComment1ForeColorCode");
+                        EndComment1.Color = Color.FromArgb(EndComment1ForeColorCode);
                         theFont = new System.Drawing.Font("B Tehran", 11.0f, System.Drawing.FontStyle.Bold);
-                        if (theTempStr != "") theFont = new System.Drawing.Font(theTempStr, theFontSize03_01, fntstyle);
-                        theFO5.ApplyFont(theFont);
+                        if (fontName != "") theFont = new System.Drawing.Font(fontName, EndComment1FontSize, fntstyle);
+                        EndComment1.ApplyFont(theFont);
 
                         // Adjust the Borders Position
-                        BoxObject OB_Uper_File = ReportHeaderSection2.ReportObjects["Box_Top"] as BoxObject;
+                        BoxObject Box_Top = ReportHeaderSection2.ReportObjects["Box_Top"] as BoxObject;
                         // The header border box wraps the first header field with a 30-unit pad on the
                         // left. Its right edge is set from Left plus the field width plus 30.
-                        OB_Uper_File.Left = theFO3.Left - 30;
-                        OB_Uper_File.Right = OB_Uper_File.Left + theFO3.Width + 30;
+                        Box_Top.Left = Sarbarg1.Left - 30;
+                        Box_Top.Right = Box_Top.Left + Sarbarg1.Width + 30;
 
-                        if (SetupNetDA.GetBoolByName(1, "SpeedInvoiceRasmiRepBorder") == false) OB_Uper_File.ObjectFormat.EnableSuppress = true;
+                        if (SetupNetDA.GetBoolByName(1, "SpeedInvoiceRasmiRepBorder") == false) Box_Top.ObjectFormat.EnableSuppress = true;
 
-                        BoxObject OB_Download_File = ReportFooterSection1.ReportObjects["Box_End"] as BoxObject;
-                        OB_Download_File.Left = 0;
-                        OB_Download_File.Right = rep_width;
+                        BoxObject Box_End = ReportFooterSection1.ReportObjects["Box_End"] as BoxObject;
+                        Box_End.Left = 0;
+                        Box_End.Right = rep_width;
 
 
-                    BoxObject OB_CustomerName = ReportHeaderSection2.ReportObjects["TitleBox"] as BoxObject;
-                        OB_CustomerName.Left = 0;
-                        OB_CustomerName.Right = rep_width;
-                        OB_CustomerName.EnableExtendToBottomOfSection = true;
+                    BoxObject TitleBox = ReportHeaderSection2.ReportObjects["TitleBox"] as BoxObject;
+                        TitleBox.Left = 0;
+                        TitleBox.Right = rep_width;
+                        TitleBox.EnableExtendToBottomOfSection = true;
 
-                        BoxObject OB_Detail = DetailSection1.ReportObjects["BoxDetail"] as BoxObject;
-                        OB_Detail.Left = 0;
-                        OB_Detail.Right = rep_width;
-                        OB_Detail.Top = 0;
-                        OB_Detail.Bottom = 0;
+                        BoxObject BoxDetail = DetailSection1.ReportObjects["BoxDetail"] as BoxObject;
+                        BoxDetail.Left = 0;
+                        BoxDetail.Right = rep_width;
+                        BoxDetail.Top = 0;
+                        BoxDetail.Bottom = 0;
 
                         // Provide the horizontal
-                        LineObject LO_Detail1 = DetailSection1.ReportObjects["LineHorDetail"] as LineObject;
-                        LO_Detail1.Left = 0;
-                        LO_Detail1.Right = rpt.PrintOptions.PageContentWidth;
-                        LO_Detail1.EnableExtendToBottomOfSection = true;
+                        LineObject LineHorDetail = DetailSection1.ReportObjects["LineHorDetail"] as LineObject;
+                        LineHorDetail.Left = 0;
+                        LineHorDetail.Right = rpt.PrintOptions.PageContentWidth;
+                        LineHorDetail.EnableExtendToBottomOfSection = true;
 
                         if (SetupNetDA.GetBoolByName(1, "SpeedInvoiceRasmiHorLine"))
                         {
-                            LO_Detail1.Left = 0;
-                            LO_Detail1.Right = rpt.PrintOptions.PageContentWidth;
-                            LO_Detail1.EnableExtendToBottomOfSection = true;
+                            LineHorDetail.Left = 0;
+                            LineHorDetail.Right = rpt.PrintOptions.PageContentWidth;
+                            LineHorDetail.EnableExtendToBottomOfSection = true;
                         }
-                        else LO_Detail1.ObjectFormat.EnableSuppress = true;
+                        else LineHorDetail.ObjectFormat.EnableSuppress = true;
 
 
                         int MinWidthIndex = 0;
@@ -1121,7 +1121,7 @@ namespace WebService1
                         SqlCommand myCommand = new SqlCommand();
 
                         SpeedInvoice_DataSet repDataSet = new SpeedInvoice_DataSet();
-                        SpeedInvoiceDATA theSpeedInvoiceData = Spe_DA.GetById(SpeedInvoiceId);
+                        SpeedInvoiceDATA theSpeedInvoiceData = speedInvoiceDA.GetById(SpeedInvoiceId);
 
                         // There is one row per item, with the invoice-level fields repeated on each
                         // row. An empty item list leaves the table without detail rows.
@@ -1213,17 +1213,17 @@ namespace WebService1
 
                         #region Place Object
                         rep_width = rpt.PrintOptions.PageContentWidth;
-                        TextObject TextShomareh = ReportHeaderSection2.ReportObjects["Text_Shomareh"] as TextObject;
+                        TextObject Text_Shomareh = ReportHeaderSection2.ReportObjects["Text_Shomareh"] as TextObject;
                         // The label and value pairs are right-aligned in from the right edge with
                         // 40-unit gaps. For example, with a content width of 5000 and a label width of
                         // 800, Left is 4160, and a 600-wide value next to it gets 3520.
-                        TextShomareh.Left = rep_width - TextShomareh.Width - 40;
+                        Text_Shomareh.Left = rep_width - Text_Shomareh.Width - 40;
 
-                        FieldObject SISC = ReportHeaderSection2.ReportObjects["SpeedInvoiceId1"] as FieldObject;
-                        SISC.Left = TextShomareh.Left - SISC.Width - 40;
+                        FieldObject SpeedInvoiceId1 = ReportHeaderSection2.ReportObjects["SpeedInvoiceId1"] as FieldObject;
+                        SpeedInvoiceId1.Left = Text_Shomareh.Left - SpeedInvoiceId1.Width - 40;
 
-                        TextObject TextCustomerName = ReportHeaderSection2.ReportObjects["Text_CustomerName"] as TextObject;
-                        TextCustomerName.Left = rep_width - TextCustomerName.Width - 40;
+                        TextObject Text_CustomerName = ReportHeaderSection2.ReportObjects["Text_CustomerName"] as TextObject;
+                        Text_CustomerName.Left = rep_width - Text_CustomerName.Width - 40;
                         FieldObject CustomerName = ReportHeaderSection2.ReportObjects["CustomerName1"] as FieldObject;
                         // The customer name keeps an 80-unit gap from the right edge instead of 40.
                         CustomerName.Left = rep_width - CustomerName.Width - 80;
@@ -1231,13 +1231,13 @@ namespace WebService1
                         FieldObject Description = ReportFooterSection1.ReportObjects["Description1"] as FieldObject;
                         Description.Left = rep_width - Description.Width - 40;
 
-                        theFO5 = ReportFooterSection2.ReportObjects["EndComment1"] as FieldObject;
+                        EndComment1 = ReportFooterSection2.ReportObjects["EndComment1"] as FieldObject;
                         // EndComment1 was centered using its design width earlier. Here it is widened
                         // to the content width minus 40.
-                        theFO5.Width = rep_width-40;
+                        EndComment1.Width = rep_width-40;
 
-                        FieldObject textDesk = ReportHeaderSection2.ReportObjects["Text_DeskNumber"] as FieldObject;
-                        FieldObject FODesk = ReportHeaderSection2.ReportObjects["DeskNumber"] as FieldObject;
+                        FieldObject Text_DeskNumber = ReportHeaderSection2.ReportObjects["Text_DeskNumber"] as FieldObject;
+                        FieldObject DeskNumber = ReportHeaderSection2.ReportObjects["DeskNumber"] as FieldObject;
 
                         // Blank or null detail cells become "---" in string columns and 0 in decimal
                         // columns. Other column types are left unchanged. This runs before
@@ -1278,10 +1278,10 @@ namespace WebService1
                     rpt.SetParameterValue("TotalBarcode", year + month + day + sTime + ValueStr);
 
                         // Provide the End Commet
-                        string EndComment1 = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiEndComment");
+                        string EndComment1Text = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiEndComment");
                         // A blank end comment is passed as a single space.
-                        if (EndComment1 == "") EndComment1 = " ";
-                        rpt.SetParameterValue("EndComment1", EndComment1);
+                        if (EndComment1Text == "") EndComment1Text = " ";
+                        rpt.SetParameterValue("EndComment1", EndComment1Text);
                         // The parameter name here is "CurencyText", whereas the receipt uses
                         // "CurrencyText". Each name has to match the parameter defined in its own
                         // report.

@@ -32,22 +32,22 @@ namespace WebService1
             
                 // The lowercased server name is the key for the stored printer and paper settings, so
                 // each server keeps its own.
-                string s = System.Configuration.ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
+                string serverName = System.Configuration.ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
                 PrinterSettings newSettings = new PrinterSettings();
                 PrintDocument pr = new PrintDocument();
                 string PrinterName = "";
                 string PaperSizeName = "";
-                PrinterName = _myPcDefaultDA.GetStringByName(s, _PrinterNameKey);
-                PaperSizeName = _myPcDefaultDA.GetStringByName(s, _PaperSizeKey);
+                PrinterName = _myPcDefaultDA.GetStringByName(serverName, _PrinterNameKey);
+                PaperSizeName = _myPcDefaultDA.GetStringByName(serverName, _PaperSizeKey);
                 // With no stored printer, this uses the machine's default printer and paper and saves
                 // both. Later calls then read them back. The paper size is only saved on this path;
                 // otherwise the stored value is used as is.
                 if (PrinterName == "")
                 {
                     PrinterName = newSettings.DefaultPageSettings.PrinterSettings.PrinterName;
-                    _myPcDefaultDA.UpdateString(s, _PrinterNameKey, PrinterName);
+                    _myPcDefaultDA.UpdateString(serverName, _PrinterNameKey, PrinterName);
                     PaperSizeName = newSettings.DefaultPageSettings.PaperSize.PaperName;
-                    _myPcDefaultDA.UpdateString(s, _PaperSizeKey, PaperSizeName);
+                    _myPcDefaultDA.UpdateString(serverName, _PaperSizeKey, PaperSizeName);
                 }
                 pr.PrinterSettings.PrinterName = PrinterName;
                 rpt.PrintOptions.PrinterName = PrinterName;
@@ -81,62 +81,57 @@ namespace WebService1
              
             
                 PageWidth = rpt.PrintOptions.PageContentWidth;
-                int PageContentWidth;
-                PageContentWidth = PageWidth;
                 Section _Title = rpt.ReportDefinition.Sections["Section1"];
                 Section _TitleDetail = rpt.ReportDefinition.Sections["Section2"];
                 Section _Details = rpt.ReportDefinition.Sections["Section3"];
-                Section _Footer = rpt.ReportDefinition.Sections["Section4"];
-                SoftwareSettingDA ssDA = new SoftwareSettingDA();
-                BoxObject _BoxObject;
-                _BoxObject = _TitleDetail.ReportObjects["TitleBox"] as BoxObject;
-                _BoxObject.Left = 0;
-                _BoxObject.Right = PageWidth;
-                _BoxObject.EnableExtendToBottomOfSection = true;
+                BoxObject TitleBox;
+                TitleBox = _TitleDetail.ReportObjects["TitleBox"] as BoxObject;
+                TitleBox.Left = 0;
+                TitleBox.Right = PageWidth;
+                TitleBox.EnableExtendToBottomOfSection = true;
             
-                BoxObject _BoxObject1;
-                _BoxObject1 = _Details.ReportObjects["BoxDetail"] as BoxObject;
-                _BoxObject1.Left = 0;
-                _BoxObject1.Right = PageWidth;
-                _BoxObject1.Top = 0;
-                _BoxObject1.Bottom = 0;
+                BoxObject BoxDetail;
+                BoxDetail = _Details.ReportObjects["BoxDetail"] as BoxObject;
+                BoxDetail.Left = 0;
+                BoxDetail.Right = PageWidth;
+                BoxDetail.Top = 0;
+                BoxDetail.Bottom = 0;
            
-                LineObject myLine;
-                myLine = _Details.ReportObjects["LineHorDetail"] as LineObject;
-                myLine.Left = 0;
+                LineObject LineHorDetail;
+                LineHorDetail = _Details.ReportObjects["LineHorDetail"] as LineObject;
+                LineHorDetail.Left = 0;
                 // The horizontal line spans the full content width. When the setting is off it is
                 // hidden rather than removed.
-                myLine.Right = rpt.PrintOptions.PageContentWidth;
-                myLine.EnableExtendToBottomOfSection = true;
+                LineHorDetail.Right = rpt.PrintOptions.PageContentWidth;
+                LineHorDetail.EnableExtendToBottomOfSection = true;
                 if (_SpeedInvoiceHorLine)
                 {
-                    myLine.Left = 0;
-                    myLine.Right = rpt.PrintOptions.PageContentWidth;
-                    myLine.EnableExtendToBottomOfSection = true;
+                    LineHorDetail.Left = 0;
+                    LineHorDetail.Right = rpt.PrintOptions.PageContentWidth;
+                    LineHorDetail.EnableExtendToBottomOfSection = true;
                 }
                 else
-                    myLine.ObjectFormat.EnableSuppress = true;
+                    LineHorDetail.ObjectFormat.EnableSuppress = true;
 
                 int i = 0;
-                i = 0;
-                int ttt = i;
-                string DefName = _setupNetDA.GetStringByName(_UserId, "KitchenInvoiceRepDefaultName");
-                AdvancedPrintSetupDA advancedDA = new AdvancedPrintSetupDA();
-                IList<AdvancedPrintSetupDATA> advancedDATASet;
-                advancedDATASet = advancedDA.GetByName(_UserId, "KitchenInvoiceSetting", DefName);
-                int k11;
+                int lastPlacedIndex = i;
+                string defaultName = _setupNetDA.GetStringByName(_UserId, "KitchenInvoiceRepDefaultName");
+                AdvancedPrintSetupDA advancedPrintSetupDA = new AdvancedPrintSetupDA();
+                IList<AdvancedPrintSetupDATA> showSetting;
+                showSetting = advancedPrintSetupDA.GetByName(_UserId, "KitchenInvoiceSetting", defaultName);
+                int _Counter;
                 // With no saved layout, three columns are used in this order, right to left: product
                 // name, count, description.
-                if (advancedDATASet.Count == 0)
+                if (showSetting.Count == 0)
                 {
-                    advancedDATASet = new List<AdvancedPrintSetupDATA>();
-                    k11 = 1;
+                    showSetting = new List<AdvancedPrintSetupDATA>();
+                    _Counter = 1;
                     // اگه داده ای در جدول نباشه مقدار پیش فرض را می گذاریم که فرمت قبلی چاپ باشد
 
-                    advancedDATASet.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, k11++, "B Tehran", 11, Color.Black.ToArgb(), "Bold", 1, 30));
-                    advancedDATASet.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, k11++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
+                    showSetting.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, _Counter++, "B Tehran", 11, Color.Black.ToArgb(), "Bold", 1, 30));
+                    showSetting.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, _Counter++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
                 
-                    advancedDATASet.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, k11++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
+                    showSetting.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, _Counter++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
                 }
             
 
@@ -147,14 +142,14 @@ namespace WebService1
                 FontStyle _FontStyle;
                 System.Drawing.Font _Font;
             
-                for (; i < advancedDATASet.Count; i++)
+                for (; i < showSetting.Count; i++)
                 {
                     // تعریف اینکه یکی از فیلدهای نمایش داده شدن
-                    _FieldObject = _Details.ReportObjects[advancedDATASet[i].FieldName] as FieldObject;
+                    _FieldObject = _Details.ReportObjects[showSetting[i].FieldName] as FieldObject;
                     // Each column heading is the text object named after the field with "1" appended,
                     // in the title-detail section above the details.
-                    _TextObject = _TitleDetail.ReportObjects[advancedDATASet[i].FieldName + "1"] as TextObject;
-                    if (advancedDATASet[i].Namayesh)
+                    _TextObject = _TitleDetail.ReportObjects[showSetting[i].FieldName + "1"] as TextObject;
+                    if (showSetting[i].Namayesh)
                     {
                         if (_FieldObject != null)
                         {
@@ -162,21 +157,21 @@ namespace WebService1
                             // The checks run in order, so "regular" cancels a "bold" found earlier.
                             // Italic, strikeout and underline are added on top of whichever of the two
                             // remains.
-                            if (advancedDATASet[i].GhalamStyle.ToLower().IndexOf("bold") >= 0)
+                            if (showSetting[i].GhalamStyle.ToLower().IndexOf("bold") >= 0)
                                 _FontStyle = FontStyle.Bold;
-                            if (advancedDATASet[i].GhalamStyle.ToLower().IndexOf("regular") >= 0)
+                            if (showSetting[i].GhalamStyle.ToLower().IndexOf("regular") >= 0)
                                 _FontStyle = FontStyle.Regular;
-                            if (advancedDATASet[i].GhalamStyle.ToLower().IndexOf("italic") >= 0)
+                            if (showSetting[i].GhalamStyle.ToLower().IndexOf("italic") >= 0)
                                 _FontStyle = _FontStyle | FontStyle.Italic;
-                            if (advancedDATASet[i].GhalamStyle.ToLower().IndexOf("strikeout") >= 0)
+                            if (showSetting[i].GhalamStyle.ToLower().IndexOf("strikeout") >= 0)
                                 _FontStyle = _FontStyle | FontStyle.Strikeout;
-                            if (advancedDATASet[i].GhalamStyle.ToLower().IndexOf("underline") >= 0)
+                            if (showSetting[i].GhalamStyle.ToLower().IndexOf("underline") >= 0)
                                 _FontStyle = _FontStyle | FontStyle.Underline;
-                            _Font = new System.Drawing.Font(advancedDATASet[i].GhalamName, advancedDATASet[i].GhalamSize, _FontStyle);
+                            _Font = new System.Drawing.Font(showSetting[i].GhalamName, showSetting[i].GhalamSize, _FontStyle);
                             _FieldObject.ApplyFont(_Font);
                             // Only 1, 2 and 3 change the alignment. Any other value keeps the
                             // alignment set in the report design.
-                            switch (advancedDATASet[i].JahateNamayesh)
+                            switch (showSetting[i].JahateNamayesh)
                             {
                                 //چپ چین
                                 case 1:
@@ -194,7 +189,7 @@ namespace WebService1
                             _FieldObject.Height = _Details.Height;
                             // Saved widths are in the same units as the margins, scaled by 55. A width
                             // of 30 gives 1650.
-                            _FieldObject.Width = advancedDATASet[i].Pahna*55;
+                            _FieldObject.Width = showSetting[i].Pahna*55;
                             // Columns are placed from the right edge leftwards, each taking its width
                             // plus a 40 gap. With a width of 4000 and the default layout: ProductName
                             // 1650 leaves 2310, Few 385 leaves 1885, ItemDescription 1100 leaves 745.
@@ -207,11 +202,11 @@ namespace WebService1
                                 _FieldObject.Top = 0;
                                 _TextObject.Left = PageWidth;
                                 _TextObject.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-                                _TextObject.Text = advancedDATASet[i].OnvaneTitr;
+                                _TextObject.Text = showSetting[i].OnvaneTitr;
                                 _TextObject.Width = _FieldObject.Width;
-                                // ttt keeps the last column that was placed, which is the leftmost
+                                // lastPlacedIndex keeps the last column that was placed, which is the leftmost
                                 // one. If none was placed it stays 0.
-                                ttt = i;
+                                lastPlacedIndex = i;
                             }
                             else
                             {
@@ -236,8 +231,8 @@ namespace WebService1
 
                 // The leftmost placed column gets no left border, so a vertical line never sits on the
                 // slip's left edge.
-                _FieldObject = _Details.ReportObjects[advancedDATASet[ttt].FieldName] as FieldObject;
-                _TextObject = _TitleDetail.ReportObjects[advancedDATASet[ttt].FieldName + "1"] as TextObject;
+                _FieldObject = _Details.ReportObjects[showSetting[lastPlacedIndex].FieldName] as FieldObject;
+                _TextObject = _TitleDetail.ReportObjects[showSetting[lastPlacedIndex].FieldName + "1"] as TextObject;
                 if (_FieldObject != null)
                 {
                     _FieldObject.Border.LeftLineStyle = LineStyle.NoLine;
@@ -246,10 +241,10 @@ namespace WebService1
 
                 // This continues from the index where the first loop stopped. If all columns fit, i
                 // already equals Count and nothing runs.
-                for (; i < advancedDATASet.Count; i++)
+                for (; i < showSetting.Count; i++)
                 {
-                    _FieldObject = _Details.ReportObjects[advancedDATASet[i].FieldName] as FieldObject;
-                    _TextObject = _TitleDetail.ReportObjects[advancedDATASet[i].FieldName + "1"] as TextObject;
+                    _FieldObject = _Details.ReportObjects[showSetting[i].FieldName] as FieldObject;
+                    _TextObject = _TitleDetail.ReportObjects[showSetting[i].FieldName + "1"] as TextObject;
                     if (_FieldObject != null)
                     {
                         _FieldObject.ObjectFormat.EnableSuppress = true;
@@ -258,53 +253,50 @@ namespace WebService1
                 }
 
 
-                TextObject _TextObject1;
+                TextObject headingText;
 
-                _TextObject1 = _TitleDetail.ReportObjects["ProductName1"] as TextObject;
+                headingText = _TitleDetail.ReportObjects["ProductName1"] as TextObject;
                 // Column headings sit 50 below the top of the title box.
-                _TextObject1.Top = _BoxObject.Top + 50;
+                headingText.Top = TitleBox.Top + 50;
 
-                _TextObject1 = _TitleDetail.ReportObjects["Few1"] as TextObject;
-                _TextObject1.Top = _BoxObject.Top + 50;
+                headingText = _TitleDetail.ReportObjects["Few1"] as TextObject;
+                headingText.Top = TitleBox.Top + 50;
 
-                _TextObject1 = _TitleDetail.ReportObjects["ItemDescription1"] as TextObject;
-                _TextObject1.Top = _BoxObject.Top + 50;
+                headingText = _TitleDetail.ReportObjects["ItemDescription1"] as TextObject;
+                headingText.Top = TitleBox.Top + 50;
 
-                FieldObject _FieldObject1;
+                FieldObject Text_DeskNumber;
 
-                _FieldObject1 = _TitleDetail.ReportObjects["Text_DeskNumber"] as FieldObject;
-                FieldObject _DesiNumberField;
+                Text_DeskNumber = _TitleDetail.ReportObjects["Text_DeskNumber"] as FieldObject;
+                FieldObject DeskNumber;
             
          
 
                 // Table number label and value are hidden for takeaway orders and shown for dine-in.
-                _FieldObject1.ObjectFormat.EnableSuppress = _Outer;
-                _DesiNumberField = _TitleDetail.ReportObjects["DeskNumber"] as FieldObject;
-                _DesiNumberField.ObjectFormat.EnableSuppress = _Outer;
+                Text_DeskNumber.ObjectFormat.EnableSuppress = _Outer;
+                DeskNumber = _TitleDetail.ReportObjects["DeskNumber"] as FieldObject;
+                DeskNumber.ObjectFormat.EnableSuppress = _Outer;
 
-                if (!_Outer)
-                {
-                }
            
-                TextObject _TextObject2;
-                _TextObject2 = _TitleDetail.ReportObjects["Text_RePrint"] as TextObject;
+                TextObject Text_RePrint;
+                Text_RePrint = _TitleDetail.ReportObjects["Text_RePrint"] as TextObject;
                 // The reprint mark is hidden for a new order and shown only when NewMode is false.
-                _TextObject2.ObjectFormat.EnableSuppress = NewMode;
+                Text_RePrint.ObjectFormat.EnableSuppress = NewMode;
 
                 // چاپ وسط بالایی که حضوری و بیرون بر را مشخص می کند
-                TextObject _TextObject3;
-                _TextObject3 = _Title.ReportObjects["Text_Title"] as TextObject;
+                TextObject Text_Title;
+                Text_Title = _Title.ReportObjects["Text_Title"] as TextObject;
                 if (_Outer)
-                    _TextObject3.Text = "بیرون بَر";
+                    Text_Title.Text = "بیرون بَر";
                 else
-                    _TextObject3.Text = "حضوری";
+                    Text_Title.Text = "حضوری";
                 // The data is attached only after all layout changes, so the print uses the adjusted
                 // layout.
                 rpt.SetDataSource(ds);
                 // One copy, not collated; a start and end page of 0 print all pages.
                 rpt.PrintToPrinter(1, false, 0, 0);
                 ds = null;
-                advancedDATASet = null;
+                showSetting = null;
             }
             finally
             {

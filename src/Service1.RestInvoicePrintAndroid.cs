@@ -23,14 +23,14 @@ namespace WebService1
         [WebMethod]
         public void RestInvoicePrintAndroid(int SpeedInvoiceId, int UserId, bool NewMode, bool RePrint)
         {
-            SqlCommand comand = new SqlCommand();
+            SqlCommand command = new SqlCommand();
             SqlConnection connection = new SqlConnection();
             connection.ConnectionString = ConfigurationManager.ConnectionStrings["MyConstring"].ConnectionString;
             string SelectedServerName = ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
-            comand.Connection = connection;
+            command.Connection = connection;
 
 
-            comand.CommandText = @"SELECT     dbo.SpeedInvoice.SpeedInvoiceId, dbo.SpeedInvoice.StartDate, dbo.SpeedInvoice.StartTime, dbo.Customer.CustomerCode, 
+            command.CommandText = @"SELECT     dbo.SpeedInvoice.SpeedInvoiceId, dbo.SpeedInvoice.StartDate, dbo.SpeedInvoice.StartTime, dbo.Customer.CustomerCode, 
                       dbo.Customer.FirstName + ' ' + dbo.Customer.LastName AS CustomerName, dbo.Customer.Address, dbo.Users.UserName, 
                       ISNULL(Customer_1.FirstName + ' ' + Customer_1.LastName, '') AS PeikName, dbo.Product.ProductName, 
                       dbo.SpeedInvoiceItem.Few, dbo.UOM.UOMName, dbo.SpeedInvoiceItem.Price, dbo.SpeedInvoiceItem.TotalPrice, dbo.SpeedInvoice.FNaghd, 
@@ -58,8 +58,8 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
 
             SpeedInvoice_DataSet mySpeedInvoice_DataSet = new SpeedInvoice_DataSet();
             connection.Open();
-            SqlDataAdapter DS = new SqlDataAdapter(comand.CommandText, connection);
-            try { DS.Fill(mySpeedInvoice_DataSet.Tables["SpeedInvoiceDT"]); }
+            SqlDataAdapter dataAdapter = new SqlDataAdapter(command.CommandText, connection);
+            try { dataAdapter.Fill(mySpeedInvoice_DataSet.Tables["SpeedInvoiceDT"]); }
             finally { connection.Close(); }
 
             SpeedInvoice_DataSet MySpeedInvoice_DataSetNew = new SpeedInvoice_DataSet();
@@ -165,11 +165,11 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
             if (ColumnList.Count == 0)
             {
                 ColumnList = new List<AdvancedPrintSetupDATA>();
-                int t = 1;
+                int Col = 1;
 
-                ColumnList.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, t++, "B Tehran", 11, Color.Black.ToArgb(), "Bold", 1, 30));
-                ColumnList.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, t++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
-                ColumnList.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, t++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
+                ColumnList.Add(new AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, Col++, "B Tehran", 11, Color.Black.ToArgb(), "Bold", 1, 30));
+                ColumnList.Add(new AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, Col++, "B Nazanin", 11, Color.Black.ToArgb(), "Bold", 2, 7));
+                ColumnList.Add(new AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, Col++, "B Tehran", 10, Color.Black.ToArgb(), "Bold", 2, 20));
 
             }
 
@@ -209,12 +209,12 @@ ORDER BY Product.PlaceId  , SpeedInvoiceItem.KitchenId";
 
                         int FewPrintBoofeh = MyPcDefaultDA.GetIdByName(SelectedServerName, "FewPrintBoofeh");
 
-                        int FlineRight = SetupNetDA.GetIdByName(1, "KitchenInvoiceRight");
-                        int FlineLeft = SetupNetDA.GetIdByName(1, "KitchenInvoiceLeft");
+                        int RightMargin = SetupNetDA.GetIdByName(1, "KitchenInvoiceRight");
+                        int LeftMargin = SetupNetDA.GetIdByName(1, "KitchenInvoiceLeft");
 
                         for (int i = 0; i < FewPrintBoofeh; i++)
                         {
-                            SetPrintForBack(MySpeedInvoice_DataSetNew, "DefaultRestBoofPrinterName", "DefaultRestBoofPaperSize", " سفارشات مشتری ", Outer_OrderInvoice, UserId, NewMode, KitchenInvoiceHorLine, KitchenInvoiceVerLine, FlineLeft, FlineRight);
+                            SetPrintForBack(MySpeedInvoice_DataSetNew, "DefaultRestBoofPrinterName", "DefaultRestBoofPaperSize", " سفارشات مشتری ", Outer_OrderInvoice, UserId, NewMode, KitchenInvoiceHorLine, KitchenInvoiceVerLine, LeftMargin, RightMargin);
                         }
                     }
                 }

@@ -31,7 +31,7 @@ namespace WebService1
             // The lowercased ServerName is the key for every myPcDefaultDA lookup below. The same
             // setting can therefore differ between machines, and the stored key must match in
             // lower case.
-            string ServerSqlName = ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
+            string ServerName = ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
             string conStr = ConfigurationManager.ConnectionStrings["MyConstring"].ConnectionString;
             DATA.KitchenEdited_DataSet kitchenEdited_DataSet = new DATA.KitchenEdited_DataSet();
             using (SqlConnection con = new SqlConnection(conStr))
@@ -140,22 +140,22 @@ namespace WebService1
             string RepName = setupNetDA.GetStringByName(UserId, "KitchenInvoiceRepDefaultName");
             // The saved column layout is looked up by the report name stored for this user under
             // KitchenInvoiceRepDefaultName.
-            IList<DATA.AdvancedPrintSetupDATA> printsetupDataSet = advancedPrintSetupDA.GetByName(UserId, "KitchenInvoiceSetting", RepName);
+            IList<DATA.AdvancedPrintSetupDATA> ColumnList = advancedPrintSetupDA.GetByName(UserId, "KitchenInvoiceSetting", RepName);
             // When the user has no saved layout, a default of three columns is built: product
             // name, quantity and item description, numbered in order 1, 2, 3 by myOrder.
-            if (printsetupDataSet.Count == 0)
+            if (ColumnList.Count == 0)
             {
-                printsetupDataSet = new List<DATA.AdvancedPrintSetupDATA>();
+                ColumnList = new List<DATA.AdvancedPrintSetupDATA>();
                 int myOrder = 1;
-                printsetupDataSet.Add(
+                ColumnList.Add(
                     new DATA.AdvancedPrintSetupDATA("ProductName", "نام کالا", "نام کالا", true, myOrder++, "B Tehran", 11,
                         Color.Black.ToArgb(), "Bold", 1, 30));
 
-                printsetupDataSet.Add(
+                ColumnList.Add(
                     new DATA.AdvancedPrintSetupDATA("Few", "تعداد", "تعداد", true, myOrder++, "B Nazanin", 11,
                         Color.Black.ToArgb(), "Bold", 2, 7));
 
-                printsetupDataSet.Add(
+                ColumnList.Add(
                     new DATA.AdvancedPrintSetupDATA("ItemDescription", "توضيحات", "توضيحات", true, myOrder++, "B Tehran", 10,
                         Color.Black.ToArgb(), "Bold", 2, 20));
             }
@@ -164,14 +164,14 @@ namespace WebService1
             // It is an invoice-level column, repeated on each row by the query.
             bool outerOrder = Convert.ToBoolean(sortedkitchenEdited_DataSet.Tables["KitchenEditedDT"].Rows[0]["Outer_Order"]);
             ///-----------------تفکیک نوع پرینت ----------
-            if (myPcDefaultDA.GetBoolByName(ServerSqlName, "RestFoodTafkik") == false)
+            if (myPcDefaultDA.GetBoolByName(ServerName, "RestFoodTafkik") == false)
             {
                 //-----------پرینت صندوق -که همه غذا در صندوق پرینت میشوند-------------
                 if (sortedkitchenEdited_DataSet.Tables["KitchenEditedDT"].Rows.Count > 0)
                 {
                     // FewPrintCustomer is the number of cash desk copies. Zero or a negative value
                     // prints nothing.
-                    int FewPrintCustomer = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintCustomer");
+                    int FewPrintCustomer = myPcDefaultDA.GetIdByName(ServerName, "FewPrintCustomer");
                     for (int j = 0; j < FewPrintCustomer; j++)
                     {
                          SetEditedPrintAndroid(sortedkitchenEdited_DataSet, 3, "DefaultRestCustPrinterName",
@@ -185,10 +185,10 @@ namespace WebService1
                 // PrintAllOrderInBack prints the complete invoice at the buffet printer. It
                 // reloads the invoice through SpeedInvoiceDA, so every item is included, not only
                 // the edited rows. This happens before the normal buffet and kitchen split.
-                if(myPcDefaultDA.GetBoolByName(ServerSqlName, "PrintAllOrderInBack"))
+                if(myPcDefaultDA.GetBoolByName(ServerName, "PrintAllOrderInBack"))
                 {
                     //--------------پرینت همه محصولات در بوفه
-                    int FewPrintBoofeh = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintBoofeh");
+                    int FewPrintBoofeh = myPcDefaultDA.GetIdByName(ServerName, "FewPrintBoofeh");
                     // Zero buffet copies skips the reload entirely.
                     if (FewPrintBoofeh > 0)
                     {
@@ -249,11 +249,11 @@ namespace WebService1
                         {
                             // These two margins are read for user id 1, not for UserId, so every
                             // caller gets the same values here.
-                            int Right1 = setupNetDA.GetIdByName(1, "KitchenInvoiceRight");
-                            int Left1 = setupNetDA.GetIdByName(1, "KitchenInvoiceLeft");
+                            int RightMargin = setupNetDA.GetIdByName(1, "KitchenInvoiceRight");
+                            int LeftMargin = setupNetDA.GetIdByName(1, "KitchenInvoiceLeft");
                             for (int j = 0; j < FewPrintBoofeh; j++)
                             {
-                                SetPrintForBack(speedInvoice_DataSet, "DefaultRestBoofPrinterName", "DefaultRestBoofPaperSize", " سفارشات مشتری ", outerOrder, UserId, NewMode, HorLines, VerLines, Left1, Right1);
+                                SetPrintForBack(speedInvoice_DataSet, "DefaultRestBoofPrinterName", "DefaultRestBoofPaperSize", " سفارشات مشتری ", outerOrder, UserId, NewMode, HorLines, VerLines, LeftMargin, RightMargin);
                             }
                         }
 
@@ -295,9 +295,9 @@ namespace WebService1
                 }
                 if (boofehKitchenEdited_DataSet.Tables["KitchenEditedDT"].Rows.Count > 0)
                 {
-                    int FewPrintBoofeh = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintBoofeh");
-                    string PrinterName = myPcDefaultDA.GetStringByName(ServerSqlName, "DefaultRestBoofPrinterName");
-                    string PaperName = myPcDefaultDA.GetStringByName(ServerSqlName, "DefaultRestBoofPaperSize");
+                    int FewPrintBoofeh = myPcDefaultDA.GetIdByName(ServerName, "FewPrintBoofeh");
+                    string PrinterName = myPcDefaultDA.GetStringByName(ServerName, "DefaultRestBoofPrinterName");
+                    string PaperName = myPcDefaultDA.GetStringByName(ServerName, "DefaultRestBoofPaperSize");
 
                     // An empty printer or paper name skips both the buffet copies and the manager
                     // copies for these rows.
@@ -313,12 +313,12 @@ namespace WebService1
                         }
                         // The manager copies are printed only when the buffet printer itself is
                         // configured, because this check sits inside that branch.
-                        bool PrintKitchenForModir = myPcDefaultDA.GetBoolByName(ServerSqlName, "PrintKitchenForModir");
+                        bool PrintKitchenForModir = myPcDefaultDA.GetBoolByName(ServerName, "PrintKitchenForModir");
                         if (PrintKitchenForModir)
                         {
-                            PrinterName = myPcDefaultDA.GetStringByName(ServerSqlName, "DefaultRestModirPrinterName");
-                            PaperName = myPcDefaultDA.GetStringByName(ServerSqlName, "DefaultRestModirPaperSize");
-                            int FewPrintModir = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintModir");
+                            PrinterName = myPcDefaultDA.GetStringByName(ServerName, "DefaultRestModirPrinterName");
+                            PaperName = myPcDefaultDA.GetStringByName(ServerName, "DefaultRestModirPaperSize");
+                            int FewPrintModir = myPcDefaultDA.GetIdByName(ServerName, "FewPrintModir");
                             for (int j = 0; j < FewPrintModir; j++) // پرینت سفارشات در مدیر
                             {
                                 SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName, " بوفه",
@@ -437,14 +437,14 @@ namespace WebService1
                                             // Manager copies are printed per kitchen group, so one
                                             // edited order can produce several manager slips.
                                             bool PrintKitchenForModir =
-                                                myPcDefaultDA.GetBoolByName(ServerSqlName, "PrintKitchenForModir");
+                                                myPcDefaultDA.GetBoolByName(ServerName, "PrintKitchenForModir");
                                             if (PrintKitchenForModir)
                                             {
-                                                PrinterName = myPcDefaultDA.GetStringByName(ServerSqlName,
+                                                PrinterName = myPcDefaultDA.GetStringByName(ServerName,
                                                     "DefaultRestModirPrinterName");
-                                                PaperName = myPcDefaultDA.GetStringByName(ServerSqlName,
+                                                PaperName = myPcDefaultDA.GetStringByName(ServerName,
                                                     "DefaultRestModirPaperSize");
-                                                int FewPrintModir = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintModir");
+                                                int FewPrintModir = myPcDefaultDA.GetIdByName(ServerName, "FewPrintModir");
                                                 for (int j = 0; j < FewPrintModir; j++) // پرینت سفارشات در مدیر
                                                 {
                                                     SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName,
@@ -485,14 +485,14 @@ namespace WebService1
                                                 FontSize, ForeColorCode, RepBorder, HorLines, VerLines, Right);
 
                                         bool PrintKitchenForModir =
-                                            myPcDefaultDA.GetBoolByName(ServerSqlName, "PrintKitchenForModir");
+                                            myPcDefaultDA.GetBoolByName(ServerName, "PrintKitchenForModir");
                                         if (PrintKitchenForModir)
                                         {
-                                            PrinterName = myPcDefaultDA.GetStringByName(ServerSqlName,
+                                            PrinterName = myPcDefaultDA.GetStringByName(ServerName,
                                                 "DefaultRestModirPrinterName");
-                                            PaperName = myPcDefaultDA.GetStringByName(ServerSqlName,
+                                            PaperName = myPcDefaultDA.GetStringByName(ServerName,
                                                 "DefaultRestModirPaperSize");
-                                            int FewPrintModir = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintModir");
+                                            int FewPrintModir = myPcDefaultDA.GetIdByName(ServerName, "FewPrintModir");
                                             for (int j = 0; j < FewPrintModir; j++) // پرینت سفارشات در مدیر
                                             {
                                                 SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName,
@@ -529,14 +529,14 @@ namespace WebService1
                                         FontSize, ForeColorCode, RepBorder, HorLines, VerLines, Right);
 
                                 bool PrintKitchenForModir =
-                                    myPcDefaultDA.GetBoolByName(ServerSqlName, "PrintKitchenForModir");
+                                    myPcDefaultDA.GetBoolByName(ServerName, "PrintKitchenForModir");
                                 if (PrintKitchenForModir)
                                 {
-                                    PrinterName = myPcDefaultDA.GetStringByName(ServerSqlName,
+                                    PrinterName = myPcDefaultDA.GetStringByName(ServerName,
                                         "DefaultRestModirPrinterName");
-                                    PaperName = myPcDefaultDA.GetStringByName(ServerSqlName,
+                                    PaperName = myPcDefaultDA.GetStringByName(ServerName,
                                         "DefaultRestModirPaperSize");
-                                    int FewPrintModir = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintModir");
+                                    int FewPrintModir = myPcDefaultDA.GetIdByName(ServerName, "FewPrintModir");
                                     for (int j = 0; j < FewPrintModir; j++) // پرینت سفارشات در مدیر
                                     {
                                         SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName,
@@ -602,9 +602,9 @@ namespace WebService1
                     // Copy count and printer come from their own settings,
                     // FewPrintNoBoofAndKitchen and DefaultRestNoBoofehAndKitchen*, despite the
                     // variable's name.
-                    int FewPrintBoofeh = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintNoBoofAndKitchen");
-                    string PrinterName = myPcDefaultDA.GetStringByName(ServerSqlName, "DefaultRestNoBoofehAndKitchenPrinterName");
-                    string PaperName = myPcDefaultDA.GetStringByName(ServerSqlName, "DefaultRestNoBoofehAndKitchenPaperSize");
+                    int FewPrintBoofeh = myPcDefaultDA.GetIdByName(ServerName, "FewPrintNoBoofAndKitchen");
+                    string PrinterName = myPcDefaultDA.GetStringByName(ServerName, "DefaultRestNoBoofehAndKitchenPrinterName");
+                    string PaperName = myPcDefaultDA.GetStringByName(ServerName, "DefaultRestNoBoofehAndKitchenPaperSize");
 
                     if (PrinterName != "" && PaperName != "")
                     {
@@ -613,12 +613,12 @@ namespace WebService1
                             SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName, " صندوق ", outerOrder, UserId, NewMode, FontName, FontStyle, FontSize, ForeColorCode, RepBorder, HorLines, VerLines, Right);
 
                         }
-                        bool PrintKitchenForModir = myPcDefaultDA.GetBoolByName(ServerSqlName, "PrintKitchenForModir");
+                        bool PrintKitchenForModir = myPcDefaultDA.GetBoolByName(ServerName, "PrintKitchenForModir");
                         if (PrintKitchenForModir)
                         {
-                            PrinterName = myPcDefaultDA.GetStringByName(ServerSqlName, "DefaultRestModirPrinterName");
-                            PaperName = myPcDefaultDA.GetStringByName(ServerSqlName, "DefaultRestModirPaperSize");
-                            int FewPrintModir = myPcDefaultDA.GetIdByName(ServerSqlName, "FewPrintModir");
+                            PrinterName = myPcDefaultDA.GetStringByName(ServerName, "DefaultRestModirPrinterName");
+                            PaperName = myPcDefaultDA.GetStringByName(ServerName, "DefaultRestModirPaperSize");
+                            int FewPrintModir = myPcDefaultDA.GetIdByName(ServerName, "FewPrintModir");
                             for (int j = 0; j < FewPrintModir; j++) // پرینت سفارشات در مدیر
                             {
                                 SetEditedPrintAndroid(boofehKitchenEdited_DataSet, 2, PrinterName, PaperName, " صندوق ", outerOrder, UserId, NewMode, FontName, FontStyle, FontSize, ForeColorCode, RepBorder, HorLines, VerLines, Right);
@@ -917,7 +917,7 @@ namespace WebService1
                 }
 
                 // Drops the references to the datasets once printing is finished.
-                printsetupDataSet = null;
+                ColumnList = null;
                 sortedkitchenEdited_DataSet = null;
                 kitchenEdited_DataSet = null;
                 boofehKitchenEdited_DataSet = null;

@@ -25,31 +25,31 @@ namespace WebService1
         {
             if (SpeedInvoiceId > 0)
             {
-                WebService1.DATA.SpeedInvoiceItemAndroidDATA myItemS = new WebService1.DATA.SpeedInvoiceItemAndroidDATA();
-                myItemS.SpeedInvoiceId = SpeedInvoiceId;
-                myItemS.AnbarId = AnbarId;
-                myItemS.ProductId = ProductId;
+                WebService1.DATA.SpeedInvoiceItemAndroidDATA item = new WebService1.DATA.SpeedInvoiceItemAndroidDATA();
+                item.SpeedInvoiceId = SpeedInvoiceId;
+                item.AnbarId = AnbarId;
+                item.ProductId = ProductId;
                 decimal Fewdecimal = 0;
-                decimal.TryParse(Few, NumberStyles.Any, CultureInfo.InvariantCulture, out Fewdecimal); myItemS.Few = Fewdecimal;
+                decimal.TryParse(Few, NumberStyles.Any, CultureInfo.InvariantCulture, out Fewdecimal); item.Few = Fewdecimal;
                 decimal Pricedecimal = 0;
-                decimal.TryParse(Price, NumberStyles.Any, CultureInfo.InvariantCulture, out Pricedecimal); myItemS.Price = Pricedecimal;
-                myItemS.Description = Description;
-                myItemS.KitchenId = KitchenId;
-                myItemS.OtherKitchen = OtherKitchen;
+                decimal.TryParse(Price, NumberStyles.Any, CultureInfo.InvariantCulture, out Pricedecimal); item.Price = Pricedecimal;
+                item.Description = Description;
+                item.KitchenId = KitchenId;
+                item.OtherKitchen = OtherKitchen;
                 decimal Maliatdecimal = 0;
-                decimal.TryParse(Maliat, NumberStyles.Any, CultureInfo.InvariantCulture, out Maliatdecimal); myItemS.Maliat = Maliatdecimal;
+                decimal.TryParse(Maliat, NumberStyles.Any, CultureInfo.InvariantCulture, out Maliatdecimal); item.Maliat = Maliatdecimal;
                 decimal Avarezdecimal = 0;
-                decimal.TryParse(Avarez, NumberStyles.Any, CultureInfo.InvariantCulture, out Avarezdecimal); myItemS.Avarez = Avarezdecimal;
+                decimal.TryParse(Avarez, NumberStyles.Any, CultureInfo.InvariantCulture, out Avarezdecimal); item.Avarez = Avarezdecimal;
                 decimal DiscountPercentdecimal = 0;
-                decimal.TryParse(DiscountPercent, NumberStyles.Any, CultureInfo.InvariantCulture, out DiscountPercentdecimal); myItemS.DiscountPercent = DiscountPercentdecimal;
+                decimal.TryParse(DiscountPercent, NumberStyles.Any, CultureInfo.InvariantCulture, out DiscountPercentdecimal); item.DiscountPercent = DiscountPercentdecimal;
                 decimal DiscountValuedecimal = 0;
-                decimal.TryParse(DiscountValue, NumberStyles.Any, CultureInfo.InvariantCulture, out DiscountValuedecimal); myItemS.DiscountValue = DiscountValuedecimal;
+                decimal.TryParse(DiscountValue, NumberStyles.Any, CultureInfo.InvariantCulture, out DiscountValuedecimal); item.DiscountValue = DiscountValuedecimal;
                 decimal SubTotalPricedecimal = 0;
-                decimal.TryParse(SubTotalPrice, NumberStyles.Any, CultureInfo.InvariantCulture, out SubTotalPricedecimal); myItemS.SubTotalPrice = SubTotalPricedecimal;
+                decimal.TryParse(SubTotalPrice, NumberStyles.Any, CultureInfo.InvariantCulture, out SubTotalPricedecimal); item.SubTotalPrice = SubTotalPricedecimal;
                 decimal TotalPricedecimal = 0;
-                decimal.TryParse(TotalPrice, NumberStyles.Any, CultureInfo.InvariantCulture, out TotalPricedecimal); myItemS.TotalPrice = TotalPricedecimal;
-                WebService1.DA.SpeedInvoiceItemDA myDAS = new WebService1.DA.SpeedInvoiceItemDA();
-                myDAS.InsertForAndroidEVROBEX(myItemS);
+                decimal.TryParse(TotalPrice, NumberStyles.Any, CultureInfo.InvariantCulture, out TotalPricedecimal); item.TotalPrice = TotalPricedecimal;
+                WebService1.DA.SpeedInvoiceItemDA itemDA = new WebService1.DA.SpeedInvoiceItemDA();
+                itemDA.InsertForAndroidEVROBEX(item);
             }
         }
 
@@ -58,15 +58,15 @@ namespace WebService1
         {
             if (SpeedInvoiceId > 0)
             {
-                WebService1.DATA.SpeedInvoiceAdjustmentDATA myItemS = new WebService1.DATA.SpeedInvoiceAdjustmentDATA();
-                myItemS.SpeedInvoiceId = SpeedInvoiceId;
-                myItemS.AdjustmentId = AdjustmentId;
-                myItemS.Ispercent = IsPercent;
-                myItemS.BaseValue = BaseValue;
-                myItemS.Amount = Amount;
-                myItemS.CommentLine = CommentLine;
-                WebService1.DA.SpeedInvoiceAdjustmentDA myDAS = new WebService1.DA.SpeedInvoiceAdjustmentDA();
-                myDAS.InsertForAndroid(myItemS);
+                WebService1.DATA.SpeedInvoiceAdjustmentDATA item = new WebService1.DATA.SpeedInvoiceAdjustmentDATA();
+                item.SpeedInvoiceId = SpeedInvoiceId;
+                item.AdjustmentId = AdjustmentId;
+                item.Ispercent = IsPercent;
+                item.BaseValue = BaseValue;
+                item.Amount = Amount;
+                item.CommentLine = CommentLine;
+                WebService1.DA.SpeedInvoiceAdjustmentDA adjustmentDA = new WebService1.DA.SpeedInvoiceAdjustmentDA();
+                adjustmentDA.InsertForAndroid(item);
             }
         }
         #endregion 
@@ -230,11 +230,9 @@ namespace WebService1
         [WebMethod]
         public decimal GetRealExistOfProductInAnbar(int AnbarId, int ProductId)
         {
-            decimal realExistOfProductInAnbar = 0;
             WebService1.DA.Product_AnbarDA Product_AnbarDA = new WebService1.DA.Product_AnbarDA();
-            realExistOfProductInAnbar = Product_AnbarDA.GetRealExistOfProductInAnbar(AnbarId, ProductId);
 
-            return realExistOfProductInAnbar;
+            return Product_AnbarDA.GetRealExistOfProductInAnbar(AnbarId, ProductId);
         }
 
         [WebMethod]
@@ -242,7 +240,7 @@ namespace WebService1
         {
             WebService1.DA.ProductDA ProductDA = new WebService1.DA.ProductDA();
 
-            return ProductDA.GetByCode(ProductCode); ;
+            return ProductDA.GetByCode(ProductCode);
         }
 
         [WebMethod]
@@ -250,7 +248,7 @@ namespace WebService1
         {
             WebService1.DA.ProductDA ProductDA = new WebService1.DA.ProductDA();
 
-            return ProductDA.GetProductByCodeInAnbar(AnbarId, ProductCode); ;
+            return ProductDA.GetProductByCodeInAnbar(AnbarId, ProductCode);
         }
 
         [WebMethod]
@@ -285,7 +283,7 @@ namespace WebService1
         {
             WebService1.DA.ProductCodeDA ProductCodeDA = new WebService1.DA.ProductCodeDA();
 
-            return ProductCodeDA.GetByCode(ProductCode); ;
+            return ProductCodeDA.GetByCode(ProductCode);
 
         }
         #endregion Product
@@ -312,7 +310,7 @@ namespace WebService1
         {
             WebService1.DA.Pro_UOMDA Pro_UOMDA = new WebService1.DA.Pro_UOMDA();
 
-            return Pro_UOMDA.GetByCode(ProCode); ;
+            return Pro_UOMDA.GetByCode(ProCode);
         }
         #endregion Pro_UOM
         #region Product_Anbar
@@ -321,7 +319,7 @@ namespace WebService1
         {
             WebService1.DA.Product_AnbarDA Product_AnbarDA = new WebService1.DA.Product_AnbarDA();
 
-            return Product_AnbarDA.GetById(Product_AnbarID); ;
+            return Product_AnbarDA.GetById(Product_AnbarID);
         }
 
         [WebMethod]
@@ -358,8 +356,8 @@ namespace WebService1
         [WebMethod]
         public System.Collections.Generic.List<WebService1.DATA.StatusDATA> FindAllStatus()
         {
-            WebService1.DA.StatusDA myAllStatus = new WebService1.DA.StatusDA();
-            return myAllStatus.FindAllStatus();
+            WebService1.DA.StatusDA StatusDA = new WebService1.DA.StatusDA();
+            return StatusDA.FindAllStatus();
         }
 
         [WebMethod]

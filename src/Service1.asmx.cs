@@ -189,119 +189,95 @@ namespace WebService1
         [WebMethod]
         public int GetStatusId(int SpeedInvoiceId)
         {
-            int StatusId = 1;//درحال پردازش
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
-            StatusId = speedInvoiceDA.GetStatusId(SpeedInvoiceId);
-            return StatusId;
+            return speedInvoiceDA.GetStatusId(SpeedInvoiceId);
         }
 
         [WebMethod]
         public bool GetStatuOfEditting(int SpeedInvoiceId)
         {
-            bool StatuOfEditting = false;
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
-            StatuOfEditting = speedInvoiceDA.GetStatuOfEditting(SpeedInvoiceId);
-            return StatuOfEditting;
+            return speedInvoiceDA.GetStatuOfEditting(SpeedInvoiceId);
         }
 
         [WebMethod]
         public List<SpeedInvoiceItemDATA> GetSpeedInvoiceItemById(int SpeedInvoiceId)
         {
-            List<SpeedInvoiceItemDATA> List = new List<SpeedInvoiceItemDATA>();
             SpeedInvoiceItemDA speedInvoiceItemDA = new SpeedInvoiceItemDA();
-            List = speedInvoiceItemDA.FillSpeedInvoiceListAndroid(SpeedInvoiceId);
-            return List;
+            return speedInvoiceItemDA.FillSpeedInvoiceListAndroid(SpeedInvoiceId);
         }
 
 
         [WebMethod]
         public List<SpeedInvoiceItemDATA> GetSpeedInvoiceItemByIdEVROBEX(int SpeedInvoiceId)
         {
-            List<SpeedInvoiceItemDATA> List = new List<SpeedInvoiceItemDATA>();
             SpeedInvoiceItemDA speedInvoiceItemDA = new SpeedInvoiceItemDA();
-            List = speedInvoiceItemDA.GetSpeedInvoiceItemByIdEVROBEX(SpeedInvoiceId);
-            return List;
+            return speedInvoiceItemDA.GetSpeedInvoiceItemByIdEVROBEX(SpeedInvoiceId);
         }
 
 
         [WebMethod]
         public CustomerDATA GetCustomerById(int CustomerId)
         {
-            CustomerDATA CustomerDATA = new CustomerDATA();
             CustomerDA customerDA = new CustomerDA();
-            CustomerDATA = customerDA.GetById(CustomerId);
-            return CustomerDATA;
+            return customerDA.GetById(CustomerId);
         }
 
         [WebMethod]
         public SpeedInvoiceAndroidDATA GetSpeedInvoiceById(int SpeedInvoiceId)
         {
-            SpeedInvoiceAndroidDATA SpeedInvoiceDATA = new SpeedInvoiceAndroidDATA();
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
-            SpeedInvoiceDATA = speedInvoiceDA.GetByIdAndroid(SpeedInvoiceId);
-            return SpeedInvoiceDATA;
+            return speedInvoiceDA.GetByIdAndroid(SpeedInvoiceId);
         }
 
 
         [WebMethod]
         public SpeedInvoiceAndroidDATA GetSpeedInvoiceByIdEVROBEX(int SpeedInvoiceId)
         {
-            SpeedInvoiceAndroidDATA SpeedInvoiceDATA = new SpeedInvoiceAndroidDATA();
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
-            SpeedInvoiceDATA = speedInvoiceDA.GetSpeedInvoiceByIdEVROBEX(SpeedInvoiceId);
-            return SpeedInvoiceDATA;
+            return speedInvoiceDA.GetSpeedInvoiceByIdEVROBEX(SpeedInvoiceId);
         }
 
         [WebMethod]
         public List<SpeedInvoiceAdjustmentDATA> GetSpeedInvoiceAdjustmentBySpeedInvoiceId(int SpeedInvoiceId)
         {
-            List<SpeedInvoiceAdjustmentDATA> List = new List<SpeedInvoiceAdjustmentDATA>();
             SpeedInvoiceAdjustmentDA speedInvoiceAdjustmentDA = new SpeedInvoiceAdjustmentDA();
-            List = speedInvoiceAdjustmentDA.GetSpeedInvoiceAdjustmentBySpeedInvoiceId(SpeedInvoiceId);
-            return List;
+            return speedInvoiceAdjustmentDA.GetSpeedInvoiceAdjustmentBySpeedInvoiceId(SpeedInvoiceId);
         }
 
         [WebMethod]
         public List<SpeedInvoiceVasetehDATA> GetSpeedInvoiceVasetehBySpeedInvoiceId(int SpeedInvoiceId)
         {
-            List<SpeedInvoiceVasetehDATA> List = new List<SpeedInvoiceVasetehDATA>();
             SpeedInvoiceVasetehDA speedInvoiceVasetehDA = new SpeedInvoiceVasetehDA();
-            List = speedInvoiceVasetehDA.GetSpeedInvoiceVasetehBySpeedInvoiceId(SpeedInvoiceId);
-            return List;
+            return speedInvoiceVasetehDA.GetSpeedInvoiceVasetehBySpeedInvoiceId(SpeedInvoiceId);
         }
 
         [WebMethod]
         public string ChangeLocationOfSpeedInvoice(int SpeedInvoiceId, int LocationId, int DeskNumber)
         {
-            string str = "";
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
-            str = speedInvoiceDA.ChangeLocationOfSpeedInvoice(SpeedInvoiceId, LocationId, DeskNumber);
-            return str;
+            return speedInvoiceDA.ChangeLocationOfSpeedInvoice(SpeedInvoiceId, LocationId, DeskNumber);
         }
 
         [WebMethod]
         public string DeleteSpeedInvoice(int SpeedInvoiceId)
         {
-            string str = "";
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
-            str = speedInvoiceDA.Delete(SpeedInvoiceId);
-            return str;
+            return speedInvoiceDA.Delete(SpeedInvoiceId);
         }
 
         [WebMethod]
         public int GetRepeatedDeskNumber(int LocationId, int DeskNumber)
         {
-            int SpeedInvoiceId = 0;
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
-            SpeedInvoiceId = speedInvoiceDA.GetRepeatedDeskNumber(LocationId, DeskNumber);
-            return SpeedInvoiceId;
+            return speedInvoiceDA.GetRepeatedDeskNumber(LocationId, DeskNumber);
         }
 
 
         [WebMethod]
         public List<SpeedInvoiceDTO> FindSpeedInvoiceForUserId(int UserId)
         {
-            List<SpeedInvoiceDTO> List = new List<SpeedInvoiceDTO>();
+            List<SpeedInvoiceDTO> result = new List<SpeedInvoiceDTO>();
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
             List<int> SpeedInvoiceIdList = speedInvoiceDA.FindSpeedInvoiceIdFordUserIdAndroid(UserId);
             for (int i = 0; i < SpeedInvoiceIdList.Count; i++)
@@ -314,16 +290,16 @@ namespace WebService1
                 speedInvoiceDTO.DeskNumber = speedInvoiceDATA.DeskNumber;
                 speedInvoiceDTO.CustomerName = speedInvoiceDATA.TheCustomer.CustomerName;
                 speedInvoiceDTO.Outer_Order = speedInvoiceDATA.Outer_Order;
-                List.Add(speedInvoiceDTO);
+                result.Add(speedInvoiceDTO);
             }
-            return List;
+            return result;
         }
 
 
         [WebMethod]
         public List<SpeedInvoiceDTO> FindMarketSpeedInvoiceForUserId(int UserId)
         {
-            List<SpeedInvoiceDTO> List = new List<SpeedInvoiceDTO>();
+            List<SpeedInvoiceDTO> result = new List<SpeedInvoiceDTO>();
             SpeedInvoiceDA speedInvoiceDA = new SpeedInvoiceDA();
             List<int> SpeedInvoiceIdList = speedInvoiceDA.FindMarketSpeedInvoiceIdFordUserIdAndroid(UserId);
             for (int i = 0; i < SpeedInvoiceIdList.Count; i++)
@@ -334,9 +310,9 @@ namespace WebService1
                 speedInvoiceDTO.SpeedInvoiceId = speedInvoiceDATA.SpeedInvoiceId;
                 speedInvoiceDTO.TotalPrice = speedInvoiceDATA.TotalPrice;
                 speedInvoiceDTO.CustomerName = speedInvoiceDATA.TheCustomer.CustomerName;
-                List.Add(speedInvoiceDTO);
+                result.Add(speedInvoiceDTO);
             }
-            return List;
+            return result;
         }
 
         [WebMethod]

@@ -84,7 +84,7 @@ namespace WebService1.DA
 
         public List<AdjustmentDATA> FindAllAdjustment()
         {
-            List<AdjustmentDATA> AdjustmentDataLiast = new List<AdjustmentDATA>();
+            List<AdjustmentDATA> AdjustmentDataList = new List<AdjustmentDATA>();
 
             DataSet ds = new DataSet();
             SqlDataAdapter da = new SqlDataAdapter();
@@ -129,7 +129,7 @@ namespace WebService1.DA
                     if (!DR.IsDBNull(ColumnIndex6))
                         AdjustmentData.BaseValue = Convert.ToDecimal(DR[ColumnIndex6]);
 
-                    AdjustmentDataLiast.Add(AdjustmentData);
+                    AdjustmentDataList.Add(AdjustmentData);
                 }
                 DR.Close();
             }
@@ -140,7 +140,7 @@ namespace WebService1.DA
             finally { m_sqlconn.Close(); }
 
 
-            return AdjustmentDataLiast;
+            return AdjustmentDataList;
         }
 
     }

@@ -81,7 +81,6 @@ namespace WebService1.DA
             }
             catch (Exception ex)
             {
-                Exception exp = ex;
                 datareader.Close();
                 throw;
             }

@@ -61,7 +61,6 @@ namespace WebService1.DA
             }
             catch (Exception e)
             {
-                Exception exp = e;
                 throw;
             }
             finally

@@ -25,7 +25,7 @@ public class ProductDA
     }
     public List<ProductData> FindAllProduct(string Criteria)
     {
-        List<ProductData> SH_RankList = new List<ProductData>();
+        List<ProductData> productList = new List<ProductData>();
         m_sqlcommand.CommandType = CommandType.Text;
         m_sqlcommand.CommandText = "SELECT  ProductId,   AnbarId,ProductSubGroupId,UOMId, ProductCode, ProductName, AvePurchasePrice, PurchasePrice, SalePrice, IsActive, ISNULL(dbo.Product.Model, '') AS Model, P_Country, Description,  KitchenId,   PlaceId , Personeli, Include_MaliatAvarez , Maliat, Avarez ,PercentDiscount,HasOtherKitchen,OtherKitchenId,DiscountValue ,  ForceDiscountByValue, CASE WHEN ISNULL(dbo.Product.ForceDiscountByValue, 0)= 0 THEN ISNULL(dbo.Product.SalePrice, 0)  - ISNULL(dbo.Product.SalePrice, 0) * ISNULL(dbo.Product.PercentDiscount, 0) / 100 ELSE  ISNULL(dbo.Product.SalePrice, 0) - ISNULL(dbo.Product.DiscountValue, 0) END AS SalePriceAfterDiscount,  dbo.Product.MasrafkonandehPrice, dbo.Product.LastSalePrice, dbo.Product.PhiTamamShodehAfterMaliatAvarez, dbo.Product.Vazn,  dbo.Product.Picture  FROM         dbo.Product " + Criteria;
         m_sqlcommand.Parameters.Clear();
@@ -102,7 +102,7 @@ public class ProductDA
                     if (!myreader.IsDBNull(Ordinal_Vazn)) myObj.Vazn = Convert.ToDecimal(myreader[Ordinal_Vazn]);
                     if (!myreader.IsDBNull(Ordinal_Picture)) myObj.Picture = (System.Byte[])myreader[Ordinal_Picture];
                   
-                    SH_RankList.Add(myObj);
+                    productList.Add(myObj);
             }
             myreader.Close();
 
@@ -117,7 +117,7 @@ public class ProductDA
         {
             m_sqlconn.Close();
         }
-        return SH_RankList;
+        return productList;
     }
 
 
@@ -482,7 +482,7 @@ public class ProductDA
 
     public List<ProductData> GetmyProductListByPartioalName(string Criteria)
     {
-        List<ProductData> SH_RankList = new List<ProductData>();
+        List<ProductData> productList = new List<ProductData>();
         m_sqlcommand.CommandType = CommandType.Text;
         m_sqlcommand.CommandText = "SELECT     dbo.Product_Anbar.AnbarId, dbo.Product_Anbar.ProductId,  ISNULL(dbo.Product.ProductFanniCode, '') AS ProductFanniCode,  ISNULL(dbo.Product.ProductCode, '') AS ProductCode, dbo.Product.ProductName,  dbo.Product.SalePrice, dbo.Product_Anbar.Exist,ISNULL(dbo.Product.Model, '') AS Model  FROM         dbo.Product INNER JOIN  dbo.Product_Anbar ON dbo.Product.ProductId = dbo.Product_Anbar.ProductId " + Criteria;
         m_sqlcommand.Parameters.Clear();
@@ -514,13 +514,13 @@ public class ProductDA
                 if (!myreader.IsDBNull(Ordinal_Model)) myObj.Model = myreader[Ordinal_Model].ToString();
 
 
-                SH_RankList.Add(myObj);
+                productList.Add(myObj);
             }
 
         }
         catch (Exception ex)
         {
-            SH_RankList = null;
+            productList = null;
         }
         finally
         {
@@ -528,11 +528,11 @@ public class ProductDA
             m_sqlconn.Close();
         }
 
-        return SH_RankList;
+        return productList;
     }
     public List<ProductData> GetmyProductListByPartioalNameForAnbargardani(string Criteria)
     {
-        List<ProductData> SH_RankList = new List<ProductData>();
+        List<ProductData> productList = new List<ProductData>();
         m_sqlcommand.CommandType = CommandType.Text;
         m_sqlcommand.CommandText = "SELECT     dbo.Product_Anbar.AnbarId, dbo.Product_Anbar.ProductId,  dbo.Anbar.AnbarName, ISNULL(dbo.Product.ProductFanniCode, '') AS ProductFanniCode,  ISNULL(dbo.Product.ProductCode, '') AS ProductCode, dbo.Product.ProductName,  dbo.Product.SalePrice, dbo.Product_Anbar.Exist,ISNULL(dbo.Product.Model, '') AS Model  FROM         dbo.Product INNER JOIN  dbo.Product_Anbar ON dbo.Product.ProductId = dbo.Product_Anbar.ProductId INNER JOIN  dbo.Anbar ON dbo.Product_Anbar.AnbarId = dbo.Anbar.AnbarId " + Criteria;
         m_sqlcommand.Parameters.Clear();
@@ -566,13 +566,13 @@ public class ProductDA
                 if (!myreader.IsDBNull(Ordinal_Model)) myObj.Model = myreader[Ordinal_Model].ToString();
 
 
-                SH_RankList.Add(myObj);
+                productList.Add(myObj);
             }
 
         }
         catch (Exception ex)
         {
-            SH_RankList = null;
+            productList = null;
         }
         finally
         {
@@ -580,7 +580,7 @@ public class ProductDA
             m_sqlconn.Close();
         }
 
-        return SH_RankList;
+        return productList;
     }
    }
 }

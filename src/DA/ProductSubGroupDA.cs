@@ -50,7 +50,6 @@ namespace WebService1.DA
             }
             catch (Exception  ex)
             {
-                Exception exp = ex;
                 throw;
             }
             finally

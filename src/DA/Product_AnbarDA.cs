@@ -401,9 +401,9 @@ namespace WebService1.DA
 
             decimal KhorojHaSumFewInForiSD = SumFewInForiSD(_AnbarId, _ProductId);
             decimal VorodHaSumFewInForiW = SumFewInForiW(_AnbarId, _ProductId);
-            decimal ExistInProant_Anbar = GetExistByAnbarIdProductId(_AnbarId, _ProductId);
+            decimal ExistInProduct_Anbar = GetExistByAnbarIdProductId(_AnbarId, _ProductId);
 
-            RealExist = ExistInProant_Anbar - KhorojHaSumFewInForiSD + VorodHaSumFewInForiW;
+            RealExist = ExistInProduct_Anbar - KhorojHaSumFewInForiSD + VorodHaSumFewInForiW;
 
             return RealExist;
         }

@@ -41,7 +41,7 @@ namespace WebService1.DA
 
         public List<RestInvoiceLocationDATA> FindAllLocation()
         {
-            List<RestInvoiceLocationDATA> _Locationt = new List<RestInvoiceLocationDATA>();
+            List<RestInvoiceLocationDATA> _Locations = new List<RestInvoiceLocationDATA>();
             DataSet aTable = new DataSet();
             SqlDataAdapter adapter = new SqlDataAdapter();
 
@@ -59,18 +59,18 @@ namespace WebService1.DA
             {
                 while (dr.Read())
                 {
-                    RestInvoiceLocationDATA _Loca = new RestInvoiceLocationDATA();
+                    RestInvoiceLocationDATA _Location = new RestInvoiceLocationDATA();
 
                     int column;
                     column = dr.GetOrdinal("LocationId");
                     int column2;
                     column2 = dr.GetOrdinal("LocationName");
                     if (!dr.IsDBNull(column))
-                        _Loca.LocationId = Convert.ToInt32(dr[column]);
+                        _Location.LocationId = Convert.ToInt32(dr[column]);
                     if (!dr.IsDBNull(column2))
-                        _Loca.LocationName = dr[column2].ToString();
+                        _Location.LocationName = dr[column2].ToString();
 
-                    _Locationt.Add(_Loca);
+                    _Locations.Add(_Location);
 
                 }
                 dr.Close();
@@ -84,7 +84,7 @@ namespace WebService1.DA
                 m_sqlconn.Close();
             }
 
-            return _Locationt;
+            return _Locations;
         }
 
 

@@ -83,17 +83,17 @@ namespace WebService1.DA
 
             if (retList.Count > 1)
             {
-                decimal angani = 0;
+                decimal balance = 0;
                 for (int i = 1; i < retList.Count; i++)
                 {
                     if (retList[i - 1].Tashkhis == "بد")
-                        angani = retList[i - 1].Mandeh + retList[i].Bed - retList[i].Bes;
+                        balance = retList[i - 1].Mandeh + retList[i].Bed - retList[i].Bes;
                     else
-                        angani = (-1) * retList[i - 1].Mandeh + retList[i].Bed - retList[i].Bes;
-                    retList[i].Mandeh = Math.Abs(angani);
-                    if (angani > 0)
+                        balance = (-1) * retList[i - 1].Mandeh + retList[i].Bed - retList[i].Bes;
+                    retList[i].Mandeh = Math.Abs(balance);
+                    if (balance > 0)
                         retList[i].Tashkhis = "بد";
-                    else if (angani < 0)
+                    else if (balance < 0)
                         retList[i].Tashkhis = "بس";
                     else
                         retList[i].Tashkhis = "---";

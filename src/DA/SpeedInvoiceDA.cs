@@ -311,7 +311,7 @@ namespace WebService1.DA
                 int TotalDiscountIndex = dr.GetOrdinal("TotalDiscount");
                 int TotalChargeIndex = dr.GetOrdinal("TotalCharge");
                 int TotalProductIndex = dr.GetOrdinal("TotalProduct");
-                int SubTotalPriceeIndex = dr.GetOrdinal("SubTotalPrice");
+                int SubTotalPriceIndex = dr.GetOrdinal("SubTotalPrice");
                 int TotalPriceIndex = dr.GetOrdinal("TotalPrice");
                 int DeskNumberIndex = dr.GetOrdinal("DeskNumber");
                 int SaveFlagIndex = dr.GetOrdinal("SaveFlag");
@@ -351,8 +351,8 @@ namespace WebService1.DA
                     myData.TotalCharge = Convert.ToDecimal(dr[TotalChargeIndex]);
                 if (!dr.IsDBNull(TotalProductIndex))
                     myData.TotalProduct = Convert.ToDecimal(dr[TotalProductIndex]);
-                if (!dr.IsDBNull(SubTotalPriceeIndex))
-                    myData.SubTotalPrice = Convert.ToDecimal(dr[SubTotalPriceeIndex]);
+                if (!dr.IsDBNull(SubTotalPriceIndex))
+                    myData.SubTotalPrice = Convert.ToDecimal(dr[SubTotalPriceIndex]);
                 if (!dr.IsDBNull(TotalPriceIndex))
                     myData.TotalPrice = Convert.ToDecimal(dr[TotalPriceIndex]);
                 if (!dr.IsDBNull(DeskNumberIndex))
@@ -456,7 +456,7 @@ namespace WebService1.DA
                 int StartDateIndex = dr.GetOrdinal("StartDate");
                 int StartTimeIndex = dr.GetOrdinal("StartTime");
                 int FNaghdIndex = dr.GetOrdinal("FNaghd");
-                int SubTotalPriceeIndex = dr.GetOrdinal("SubTotalPrice");
+                int SubTotalPriceIndex = dr.GetOrdinal("SubTotalPrice");
                 int TotalPriceIndex = dr.GetOrdinal("TotalPrice");
                 int SaveFlagIndex = dr.GetOrdinal("SaveFlag");
                 int MyTimeStampIndex = dr.GetOrdinal("myTimeStamp");
@@ -476,8 +476,8 @@ namespace WebService1.DA
                     myData.StartTime = Convert.ToString(dr[StartTimeIndex]);
                 if (!dr.IsDBNull(FNaghdIndex))
                     myData.FNaghd = Convert.ToDecimal(dr[FNaghdIndex]);
-                if (!dr.IsDBNull(SubTotalPriceeIndex))
-                    myData.SubTotalPrice = Convert.ToDecimal(dr[SubTotalPriceeIndex]);
+                if (!dr.IsDBNull(SubTotalPriceIndex))
+                    myData.SubTotalPrice = Convert.ToDecimal(dr[SubTotalPriceIndex]);
                 if (!dr.IsDBNull(TotalPriceIndex))
                     myData.TotalPrice = Convert.ToDecimal(dr[TotalPriceIndex]);
                 if (!dr.IsDBNull(SaveFlagIndex))
@@ -797,8 +797,8 @@ namespace WebService1.DA
                 m_sqlcommand.Parameters.AddWithValue("@SpeedInvoiceId", myData.SpeedInvoiceId);
 
                 m_sqlconn.Open();
-                SqlTransaction tan = m_sqlconn.BeginTransaction();
-                m_sqlcommand.Transaction = tan;
+                SqlTransaction tran = m_sqlconn.BeginTransaction();
+                m_sqlcommand.Transaction = tran;
                 try
                 {
                     // The header update and the item update share one command and one transaction,
@@ -809,12 +809,12 @@ namespace WebService1.DA
                     // touched by this method.
                     myItemDA.Update(myData, m_sqlcommand);
 
-                    tan.Commit();
+                    tran.Commit();
                 }
                 catch (Exception)
                 {
 
-                    tan.Rollback();
+                    tran.Rollback();
                     throw;
                 }
                 finally
@@ -1188,7 +1188,7 @@ namespace WebService1.DA
         public string ChangeLocationOfSpeedInvoice(int SpeedInvoiceId, int LocationId, int DeskNumber)
         {
             string MSg = "";
-            RestInvoiceLocationDA RestInvoiceLocationDataa = new RestInvoiceLocationDA();
+            RestInvoiceLocationDA RestInvoiceLocationData = new RestInvoiceLocationDA();
 
             // The invoice is read before the update so the kitchen notice can show the old area
             // and desk. Reading it after the update would return the new values.
@@ -1225,7 +1225,7 @@ namespace WebService1.DA
                 IList<ChangePlaceNameDTO> Prints = FindChangePlaceNameDTO(SpeedInvoiceId);
                 // The new location is looked up once for all printers. Its name goes on the notice
                 // as the destination.
-                WebService1.DATA.RestInvoiceLocationDATA NewLocation = RestInvoiceLocationDataa.GetById(LocationId);
+                WebService1.DATA.RestInvoiceLocationDATA NewLocation = RestInvoiceLocationData.GetById(LocationId);
                 for (int i = 0; i < Prints.Count; i++)
                 {
                     if (mySpeedInvoice.TheLocation != null)
@@ -1252,27 +1252,27 @@ namespace WebService1.DA
             MyPcDefaultDA pcDA = new MyPcDefaultDA();
             SetupNetDA SetupDA = new SetupNetDA();
 
-            WebService1.Report.ChangeLocationPaper_CrystalReport CrystalReport = new WebService1.Report.ChangeLocationPaper_CrystalReport();
+            WebService1.Report.ChangeLocationPaper_CrystalReport rpt = new WebService1.Report.ChangeLocationPaper_CrystalReport();
             System.Drawing.Printing.PrinterSettings MyPrinters = new System.Drawing.Printing.PrinterSettings();
             System.Drawing.Printing.PrintDocument MyPrint = new System.Drawing.Printing.PrintDocument();
             string thePrinter = "";
             string ThePaperSize = "";
             thePrinter = _PrinterNameKey;
             ThePaperSize = _PaperSizeKey;
-            string mythis = System.Configuration.ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
+            string serverName = System.Configuration.ConfigurationManager.AppSettings["ServerName"].ToString().ToLower();
             // An empty printer name from the kitchen row falls back to the machine's default
             // printer and paper. Both are then stored under this server's name with the keys
             // "1PrinterName" and "1PaperName".
             if (thePrinter == "")
             {
                 thePrinter = MyPrinters.DefaultPageSettings.PrinterSettings.PrinterName;
-                pcDA.UpdateString(mythis, "1PrinterName", thePrinter);
+                pcDA.UpdateString(serverName, "1PrinterName", thePrinter);
                 ThePaperSize = MyPrinters.DefaultPageSettings.PaperSize.PaperName;
-                pcDA.UpdateString(mythis, "1PaperName", ThePaperSize);
+                pcDA.UpdateString(serverName, "1PaperName", ThePaperSize);
             }
 
             MyPrint.PrinterSettings.PrinterName = thePrinter;
-            CrystalReport.PrintOptions.PrinterName = thePrinter;
+            rpt.PrintOptions.PrinterName = thePrinter;
             CrystalDecisions.Shared.PageMargins CrPageMar;
             CrPageMar = new CrystalDecisions.Shared.PageMargins();
             // Margins come from setup entries of group 1. If those entries are absent, the margins
@@ -1287,7 +1287,7 @@ namespace WebService1.DA
             CrPageMar.leftMargin = theLeftMarg * 55;
             CrPageMar.bottomMargin = 0;
 
-            CrystalReport.PrintOptions.ApplyPageMargins(CrPageMar);
+            rpt.PrintOptions.ApplyPageMargins(CrPageMar);
 
             for (int x = 0; x < MyPrint.PrinterSettings.PaperSizes.Count; x++)
             {
@@ -1298,21 +1298,21 @@ namespace WebService1.DA
                     // PaperSize enum. If no installed size matches ThePaperSize by name, the report keeps
                     // its own paper size.
                     PaperSizeKind = MyPrint.PrinterSettings.PaperSizes[x].RawKind;
-                    CrystalReport.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)PaperSizeKind;
+                    rpt.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)PaperSizeKind;
                     break;
                 }
             }
 
-            CrystalReport.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
-            CrystalReport.PrintOptions.PaperOrientation = CrystalDecisions.Shared.PaperOrientation.Portrait;
-            CrystalReport.SetParameterValue("OldPlaceName", _OldPlaceName);
-            CrystalReport.SetParameterValue("OldDeskNumber", _OldDeskNumber);
-            CrystalReport.SetParameterValue("NewPlaceName", _NewPlaceName);
-            CrystalReport.SetParameterValue("NewDeskNumber", _NewDeskNumber);
+            rpt.PrintOptions.PaperSource = CrystalDecisions.Shared.PaperSource.Auto;
+            rpt.PrintOptions.PaperOrientation = CrystalDecisions.Shared.PaperOrientation.Portrait;
+            rpt.SetParameterValue("OldPlaceName", _OldPlaceName);
+            rpt.SetParameterValue("OldDeskNumber", _OldDeskNumber);
+            rpt.SetParameterValue("NewPlaceName", _NewPlaceName);
+            rpt.SetParameterValue("NewDeskNumber", _NewDeskNumber);
             // Prints one copy, not collated, and 0,0 means all pages.
-            CrystalReport.PrintToPrinter(1, false, 0, 0);
-            CrystalReport.Close();
-            CrystalReport.Dispose();
+            rpt.PrintToPrinter(1, false, 0, 0);
+            rpt.Close();
+            rpt.Dispose();
             // The report object holds unmanaged print resources. A collection is forced after each
             // notice so repeated moves do not build up those resources.
             GC.Collect();
@@ -1335,7 +1335,7 @@ namespace WebService1.DA
             // it after the live rows are gone. If this read returns null, building the archive
             // throws inside the transaction, everything rolls back, and the message is returned.
             SpeedInvoiceDATA mySaveInvoiceDataFirst = GetById(SpeedInvoice_Id);
-            SpeedInvoiceDeletedDA myDATa = new SpeedInvoiceDeletedDA();
+            SpeedInvoiceDeletedDA deletedDA = new SpeedInvoiceDeletedDA();
             using (SqlConnection myCon = new SqlConnection(_ConSTR))
             {
                 using (SqlCommand myCom = new SqlCommand())
@@ -1363,7 +1363,7 @@ namespace WebService1.DA
                                 mySpeedInvoiceVasetehDA.Delete(SpeedInvoice_Id, myCom);
 
                                 SpeedInvoiceDeletedDATA mySaveInvoiceData = Save_SpeedInvoiceDeleted_From_EditSpeedInvoice(mySaveInvoiceDataFirst);
-                                long bb = myDATa.Insert(mySaveInvoiceData, myCom);
+                                deletedDA.Insert(mySaveInvoiceData, myCom);
 
 
                                 thetran.Commit();

@@ -128,7 +128,7 @@ public class ProductDA
         m_sqlcommand.CommandType = CommandType.Text;
         m_sqlcommand.CommandText = "SELECT     AnbarId, ProductCode, ProductName, AvePurchasePrice, PurchasePrice, SalePrice, LastSalePrice,IsActive, ISNULL(dbo.Product.Model, '') AS Model, UOMId, PlaceId, KitchenId,  P_Country, Description, myTimeStamp , PercentDiscount ,Include_MaliatAvarez , Maliat, Avarez ,WeightUnit ,  CASE WHEN ISNULL(dbo.Product.ForceDiscountByValue, 0)= 0 THEN ISNULL(dbo.Product.SalePrice, 0)  - ISNULL(dbo.Product.SalePrice, 0) * ISNULL(dbo.Product.PercentDiscount, 0) / 100 ELSE  ISNULL(dbo.Product.SalePrice, 0) - ISNULL(dbo.Product.DiscountValue, 0) END AS SalePriceAfterDiscount,  dbo.Product.ForceDiscountByValue,dbo.Product.DiscountValue  FROM         dbo.Product  where ProductId=@ProductId";
         m_sqlcommand.Parameters.Clear();
-        m_sqlcommand.Parameters.AddWithValue("@ProductId", (object)Product_Id);
+        m_sqlcommand.Parameters.AddWithValue("@ProductId", Product_Id);
 
         m_sqlconn.Open();
         SqlDataReader myreader;
@@ -199,7 +199,7 @@ public class ProductDA
                 if (thisObj.UOMId > 0)
                 {
                     UOMDA da = new UOMDA();
-                    thisObj.TheUOM = da.GetById((int)thisObj.UOMId);
+                    thisObj.TheUOM = da.GetById(thisObj.UOMId);
                 }
             }
             catch (Exception ex)
@@ -217,7 +217,7 @@ public class ProductDA
         m_sqlcommand.CommandType = CommandType.Text;
                         m_sqlcommand.CommandText = "SELECT  ISNULL(dbo.Product.ProductCode, '') AS ProductCode, ISNULL(dbo.Product.ProductFanniCode, '') AS ProductFanniCode, dbo.Product.ProductName,   dbo.Product.SalePrice, dbo.Product.PercentDiscount, dbo.Product.PurchasePrice , dbo.UOM.UOMName AS BaseUOMName,ISNULL(dbo.Product.Model, '') AS Model   FROM         dbo.Product INNER JOIN   dbo.UOM ON dbo.Product.UOMId = dbo.UOM.UOMId  where (dbo.Product.ProductId=@ProductId)";
         m_sqlcommand.Parameters.Clear();
-        m_sqlcommand.Parameters.AddWithValue("@ProductId", (object)ProductId);
+        m_sqlcommand.Parameters.AddWithValue("@ProductId", ProductId);
 
         m_sqlconn.Open();
         SqlDataReader myreader;
@@ -330,8 +330,8 @@ public class ProductDA
         m_sqlcommand.CommandType = CommandType.Text;
         m_sqlcommand.CommandText = "SELECT     ProductId,  ProductName, AvePurchasePrice, PurchasePrice, SalePrice, LastSalePrice,IsActive, ISNULL(dbo.Product.Model, '') AS Model, UOMId, PlaceId, KitchenId,  P_Country, Description, myTimeStamp , PercentDiscount ,Include_MaliatAvarez , Maliat, Avarez ,WeightUnit ,  CASE WHEN ISNULL(dbo.Product.ForceDiscountByValue, 0)= 0 THEN ISNULL(dbo.Product.SalePrice, 0)  - ISNULL(dbo.Product.SalePrice, 0) * ISNULL(dbo.Product.PercentDiscount, 0) / 100 ELSE  ISNULL(dbo.Product.SalePrice, 0) - ISNULL(dbo.Product.DiscountValue, 0) END AS SalePriceAfterDiscount,  dbo.Product.ForceDiscountByValue,dbo.Product.DiscountValue  FROM         dbo.Product  where (AnbarId=@AnbarId) AND (ProductCode=@ProductCode)";
         m_sqlcommand.Parameters.Clear();
-        m_sqlcommand.Parameters.AddWithValue("@AnbarId", (object)AnbarId);
-        m_sqlcommand.Parameters.AddWithValue("@ProductCode", (object)ProductCode);
+        m_sqlcommand.Parameters.AddWithValue("@AnbarId", AnbarId);
+        m_sqlcommand.Parameters.AddWithValue("@ProductCode", ProductCode);
 
         m_sqlconn.Open();
         SqlDataReader myreader;
@@ -363,8 +363,8 @@ public class ProductDA
             int Ordinal_ForceDiscountByValue = myreader.GetOrdinal("ForceDiscountByValue");
             int Ordinal_DiscountValue = myreader.GetOrdinal("DiscountValue");
 
-            thisObj.AnbarId = (int)AnbarId;
-            thisObj.ProductCode = (string)ProductCode;
+            thisObj.AnbarId = AnbarId;
+            thisObj.ProductCode = ProductCode;
             if (!myreader.IsDBNull(Ordinal_ProductId)) thisObj.ProductId = (int)myreader[Ordinal_ProductId];
             if (!myreader.IsDBNull(Ordinal_ProductName)) thisObj.ProductName = myreader[Ordinal_ProductName].ToString();
             if (!myreader.IsDBNull(Ordinal_AvePurchasePrice)) thisObj.AvePurchasePrice = (decimal)myreader[Ordinal_AvePurchasePrice];
@@ -401,7 +401,7 @@ public class ProductDA
                 if (thisObj.UOMId > 0)
                 {
                     UOMDA da = new UOMDA();
-                    thisObj.TheUOM = da.GetById((int)thisObj.UOMId);
+                    thisObj.TheUOM = da.GetById(thisObj.UOMId);
                 }
             }
             catch (Exception ex)

@@ -126,12 +126,12 @@ namespace WebService1.DA
             }
 
 
-            Int32 Number32 = PPC_ProductMenuData2.MyTimeStamp.GetLength(0);
-            for (Int32 i = 0; i < Number32; i = i + 1)
+            Int32 TimeStampLength = PPC_ProductMenuData2.MyTimeStamp.GetLength(0);
+            for (Int32 i = 0; i < TimeStampLength; i = i + 1)
             {
-                string x1 = PPC_ProductMenuData.MyTimeStamp.GetValue(i).ToString();
-                string x2 = PPC_ProductMenuData2.MyTimeStamp.GetValue(i).ToString();
-                if (x1 != x2)
+                string myByte1 = PPC_ProductMenuData.MyTimeStamp.GetValue(i).ToString();
+                string myByte2 = PPC_ProductMenuData2.MyTimeStamp.GetValue(i).ToString();
+                if (myByte1 != myByte2)
                 {
                     NetWorkCode = 1;
                     return;

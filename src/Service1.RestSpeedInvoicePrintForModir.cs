@@ -654,7 +654,6 @@ namespace WebService1
                     {
                         rpt.ReportHeaderSection3.SectionFormat.EnableSuppress = true;
                     }
-                    InvoicePrintSettingDA InvoicePrintSettingDA1 = new InvoicePrintSettingDA();
                     rpt.SetParameterValue("Sarbarg1", Sarbarg1Text);
                     //Sarbarg2
                     string Sarbarg2Text = SetupNetDA.GetStringByName(1, "SpeedInvoiceSarbarg2");
@@ -699,8 +698,8 @@ namespace WebService1
                     rpt.SetParameterValue("Endcomment5", SetupNetDA.GetStringByName(1, "SpeedInvoiceEndComment5"));
 
 
-                    rpt.SetParameterValue("HasArm", InvoicePrintSettingDA1.GetBoolByName("HasArm"));
-                    rpt.SetParameterValue("CurrencyText", InvoicePrintSettingDA1.GetStringLowByName("UnitMali"));
+                    rpt.SetParameterValue("HasArm", InvoicePrintSettingDA.GetBoolByName("HasArm"));
+                    rpt.SetParameterValue("CurrencyText", InvoicePrintSettingDA.GetStringLowByName("UnitMali"));
                     rpt.SetParameterValue("PrintCode", speedInvoiceData.TheCustomer.PrintCode);
                     rpt.SetParameterValue("PrintAddress", speedInvoiceData.TheCustomer.PrintAddress);
 
@@ -1132,8 +1131,8 @@ namespace WebService1
                         // sits 40 units to the left of its label. Example: content 4000 and label
                         // width 600 put the label at 3360. A value of width 1000 then starts at 2320.
                         Text_Shomareh.Left = FullWidth - Text_Shomareh.Width - 40;
-                        CrystalDecisions.CrystalReports.Engine.FieldObject SpeedInvoiceId2 = reportHeaderSection3_2.ReportObjects["SpeedInvoiceId1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
-                        SpeedInvoiceId2.Left = Text_Shomareh.Left - SpeedInvoiceId2.Width - 40;
+                        CrystalDecisions.CrystalReports.Engine.FieldObject SpeedInvoiceId1 = reportHeaderSection3_2.ReportObjects["SpeedInvoiceId1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
+                        SpeedInvoiceId1.Left = Text_Shomareh.Left - SpeedInvoiceId1.Width - 40;
                         CrystalDecisions.CrystalReports.Engine.TextObject Text_CustomerName = reportHeaderSection3_2.ReportObjects["Text_CustomerName"] as CrystalDecisions.CrystalReports.Engine.TextObject;
                         Text_CustomerName.Left = FullWidth - Text_CustomerName.Width - 40;
                         CrystalDecisions.CrystalReports.Engine.FieldObject CustomerName2 = reportHeaderSection3_2.ReportObjects["CustomerName1"] as CrystalDecisions.CrystalReports.Engine.FieldObject;
@@ -1169,7 +1168,6 @@ namespace WebService1
 
                         rpt.SetDataSource(ds);
 
-                        InvoicePrintSettingDA InvoicePrintSettingDA3 = new InvoicePrintSettingDA();
 
 
                         rpt.SetParameterValue("Sarbarg1", SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiSarbarg1"));
@@ -1191,7 +1189,7 @@ namespace WebService1
                         // always receives a non-empty value.
                         if (EndComment1 == "") EndComment1 = " ";
                         rpt.SetParameterValue("EndComment1", EndComment1);
-                        rpt.SetParameterValue("CurencyText", InvoicePrintSettingDA3.GetStringLowByName("UnitMali"));
+                        rpt.SetParameterValue("CurencyText", InvoicePrintSettingDA.GetStringLowByName("UnitMali"));
                         AdjustmentDATA adjustmentData;
                         adjustmentData = AdjustmentDA.GetById(6);
                         if (adjustmentData.AdjustmentAliasName == null)

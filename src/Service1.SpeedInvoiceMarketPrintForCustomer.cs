@@ -373,9 +373,9 @@ namespace WebService1
 
                     int w = 0;
                     int k = w;
-                    string RepDefaulteName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRepDefaultName");
+                    string RepDefaultName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRepDefaultName");
                     var AdvancedPrintSetupDA = new AdvancedPrintSetupDA();
-                    var ApsDataList = AdvancedPrintSetupDA.GetByName(1, "SpeedInvoiceSetting", RepDefaulteName);
+                    var ApsDataList = AdvancedPrintSetupDA.GetByName(1, "SpeedInvoiceSetting", RepDefaultName);
                     // When no saved column setup exists under this layout name, a built-in default
                     // list is used. The counter i gives each entry its order, 1 to 6. Its last two
                     // numbers feed JahateNamayesh (alignment) and Pahna (width factor), for example 3
@@ -1010,9 +1010,9 @@ namespace WebService1
 
                         int w = 0;
                         int k = w;
-                        string RepDefaulteName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiRepDefaultName");
+                        string RepDefaultName = SetupNetDA.GetStringByName(1, "SpeedInvoiceRasmiRepDefaultName");
                         var AdvancedPrintSetupDA = new AdvancedPrintSetupDA();
-                        var ApsDataList = AdvancedPrintSetupDA.GetByName(1, "SpeedInvoiceRasmiSetting", RepDefaulteName);
+                        var ApsDataList = AdvancedPrintSetupDA.GetByName(1, "SpeedInvoiceRasmiSetting", RepDefaultName);
                         // The formal invoice falls back to a built-in list of six columns when nothing
                         // is saved. That list includes a Row column, and unlike the receipt default it
                         // shows UOMName and leaves out DiscountPercent.

@@ -1188,7 +1188,7 @@ namespace WebService1.DA
         public string ChangeLocationOfSpeedInvoice(int SpeedInvoiceId, int LocationId, int DeskNumber)
         {
             string MSg = "";
-            RestInvoiceLocationDA RestInvoiceLocationData = new RestInvoiceLocationDA();
+            RestInvoiceLocationDA locationDA = new RestInvoiceLocationDA();
 
             // The invoice is read before the update so the kitchen notice can show the old area
             // and desk. Reading it after the update would return the new values.
@@ -1225,7 +1225,7 @@ namespace WebService1.DA
                 IList<ChangePlaceNameDTO> Prints = FindChangePlaceNameDTO(SpeedInvoiceId);
                 // The new location is looked up once for all printers. Its name goes on the notice
                 // as the destination.
-                WebService1.DATA.RestInvoiceLocationDATA NewLocation = RestInvoiceLocationData.GetById(LocationId);
+                WebService1.DATA.RestInvoiceLocationDATA NewLocation = locationDA.GetById(LocationId);
                 for (int i = 0; i < Prints.Count; i++)
                 {
                     if (mySpeedInvoice.TheLocation != null)
